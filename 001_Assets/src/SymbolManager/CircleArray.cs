@@ -1,0 +1,144 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CircleArray
+{
+	public int START_UNIT = 10;
+	public int STEP_UNIT = 10;
+	public Circle[] vectorArray;
+	public int length = 0;
+	
+	public virtual void AddObject(Circle obj)
+	{
+		if (System.Object.ReferenceEquals(vectorArray, null))
+		{
+			vectorArray = new Circle[START_UNIT];
+		}
+		vectorArray[length] = obj;
+		length++;
+		if (length >= vectorArray.Length)
+		{
+			var vectorArrayTemp = new Circle[vectorArray.Length + STEP_UNIT];
+			for (var i = 0; i < vectorArray.Length; i++)
+			{
+				vectorArrayTemp[i] = vectorArray[i];
+			}
+			vectorArray = vectorArrayTemp;
+		}
+	}
+	
+	public virtual void RemoveObject(Circle obj)
+	{
+		var b = false;
+		var i = 0;
+		while (i < length)
+		{
+			if (b == false && vectorArray[i] == obj)
+			{
+				b = true;
+			}
+			if (b)
+			{
+				vectorArray[i] = vectorArray[i + 1];
+			}
+			i++;
+		}
+		if (b)
+		{
+			vectorArray[i] = null;
+			length--;
+		}
+		else
+		{
+			Debug.Log("WARNING :: CircleArray::RemoveObject :: Object not found not found");
+		}
+	}
+	
+	public virtual void RemoveAt(int index)
+	{
+		var i = index;
+		while (i < length - 1)
+		{
+			vectorArray[i] = vectorArray[i + 1];
+			i++;
+		}
+		vectorArray[i] = null;
+		length--;
+	}
+	
+	public virtual Boolean Contains(Circle c)
+	{
+		for (var i = 0; i < length; i++)
+		{
+			if (vectorArray[i] == c)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+	
+	public virtual void Clear()
+	{
+		for (var i = 0; i < length; i++)
+		{
+			vectorArray[i] = null;
+		}
+		length = 0;
+	}
+	
+	public virtual void AddIfNotIn(Circle obj)
+	{
+		if (Contains(obj))
+		{
+			return;
+		}
+		AddObject(obj);
+	}
+	
+	public virtual Circle push(Circle o)
+	{
+		AddObject(o);
+		return null;
+	}
+	
+	public virtual Circle shift()
+	{
+		var toReturn = vectorArray[0];
+		var i = 0;
+		while (i < length - 1)
+		{
+			vectorArray[i] = vectorArray[i + 1];
+			i++;
+		}
+		vectorArray[i] = null;
+		length--;
+		return toReturn;
+	}
+	
+	public virtual Circle pop()
+	{
+		if (length <= 0)
+		{
+			return null;
+		}
+		length--;
+		var toReturn = vectorArray[length];
+		vectorArray[length] = null;
+		return toReturn;
+	}
+	
+	public virtual int GetIndex(Circle obj)
+	{
+		for (var i = 0; i < length; i++)
+		{
+			if (vectorArray[i] == obj)
+			{
+				return i;
+			}
+		}
+		return -1;
+	}
+	
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class LevelEventNull : LevelEvent
+{
+    public LevelEventNull()
+    { }
+}

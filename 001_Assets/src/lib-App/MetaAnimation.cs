@@ -1,0 +1,6 @@
+[System.Serializable]
+public class MetaAnimation : MetaObject
+{
+    public MetaAnimation()
+    { }
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class MetaItem : MetaActor
+{
+    public MetaItem()
+    { }
+}

@@ -1,0 +1,96 @@
+using System;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class SK_Item : SK_Actor
+{
+	private FlashAnimation _anim;
+	private Hero _hero;
+	private double _speed;
+	private int _yOffset;
+	private bool _collected;
+
+	public override void Init(MetaObject metaObject, Game context)
+	{
+		base.Init(metaObject, context);
+		_anim = AnimationManager.getinstance().CreateAnimation(animId);
+		((DisplayObjectContainer)animationContainer).addChild((DisplayObject)(object)_anim);
+		_hero = SK_Game.getinstance().hero;
+		_speed = speed;
+		mass = 0.25f;
+		_collected = false;
+		int num = SK_GameProgress.getGameProgess().metaHeroProgress.ingameMainSpeed;
+		vy = (float)(-1 + 10 * (num + 1));
+		SetRayon((float)2);
+	}
+
+	protected override int speed
+	{
+		get { return 5; }
+	}
+
+	public override void Destroy()
+	{
+		SK_Item sK_Item = this;
+		base.Destroy();
+		sK_Item.DestroyAnimation();
+	}
+
+	private void DestroyAnimation()
+	{
+		if (!RuntimeServices.EqualityOperator(_anim, (object)null))
+		{
+			AnimationManager.getinstance().Destroy(_anim);
+			_anim = null;
+		}
+	}
+
+	public override void Update(Game context)
+	{
+		base.Update(context);
+		_anim.Update(context);
+		if (_hero.isFalling)
+		{
+			vy = vy - 1;
+		}
+		if (py < _hero.py - 1000 || !(py <= _hero.py + 200))
+		{
+			((ActorManager)context.itemManager).DestroyActor((Actor)(object)this);
+		}
+	}
+
+	public override void Move()
+	{
+		base.Move();
+		py = py + vy;
+	}
+
+	protected override void Hit(Ammo ammo)
+	{
+		base.Hit(ammo);
+		if (!_collected && RuntimeServices.EqualityOperator(ammo.owner, (object)context.GetPlayer1()))
+		{
+			Hero hero = context.GetPlayer1() as Hero;
+			Collect(hero);
+			_collected = true;
+			if (destroyedOnCollect)
+			{
+				((ActorManager)context.itemManager).DestroyActor((Actor)(object)this);
+			}
+		}
+	}
+
+	protected override bool destroyedOnCollect
+	{
+		get { return true; }
+	}
+
+	protected override void Collect(Hero hero)
+	{
+	}
+
+	protected override int animId
+	{
+		get { return -1; }
+	}
+}

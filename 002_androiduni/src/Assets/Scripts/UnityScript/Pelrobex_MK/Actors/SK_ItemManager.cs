@@ -1,0 +1,40 @@
+using System;
+
+[Serializable]
+public class SK_ItemManager : ItemManager
+{
+	public SK_ItemManager(Game context, ItemFactory itemFactory)
+		: base(context, itemFactory)
+	{
+	}
+
+	public override void SpawnCashBonus1(int px, int py)
+	{
+		MetaMKActor value = SK_MetaManager.getTypedInstance().CreateCustomMetaMKActor(SK_MetaFactory.ID_META_MK_ACTOR, SK_ItemFactory.ID_ITEM_CASH1, px, py, 0, (int)(Math.random() * 100.0 - 50.0), (int)(Math.random() * 100.0 - 50.0), ((FactoryObjectManager)this).context.teamFactory.ALLY_ITEM_TEAM, -1, ((FactoryObjectManager)this).context.actionLayer.metaLayer, null);
+		((ActorManager)this).CreateActor((MetaActor)(object)value);
+	}
+
+	public override void SpawnCashBonus2(int px, int py)
+	{
+		MetaMKActor value = SK_MetaManager.getTypedInstance().CreateCustomMetaMKActor(SK_MetaFactory.ID_META_MK_ACTOR, SK_ItemFactory.ID_ITEM_CASH2, px, py, 0, (int)(Math.random() * 100.0 - 50.0), (int)(Math.random() * 100.0 - 50.0), ((FactoryObjectManager)this).context.teamFactory.ALLY_ITEM_TEAM, -1, ((FactoryObjectManager)this).context.actionLayer.metaLayer, null);
+		((ActorManager)this).CreateActor((MetaActor)(object)value);
+	}
+
+	public override void SpawnCashBonus3(int px, int py)
+	{
+		MetaMKActor value = SK_MetaManager.getTypedInstance().CreateCustomMetaMKActor(SK_MetaFactory.ID_META_MK_ACTOR, SK_ItemFactory.ID_ITEM_CASH3, px, py, 0, (int)(Math.random() * 100.0 - 50.0), (int)(Math.random() * 100.0 - 50.0), ((FactoryObjectManager)this).context.teamFactory.ALLY_ITEM_TEAM, -1, ((FactoryObjectManager)this).context.actionLayer.metaLayer, null);
+		((ActorManager)this).CreateActor((MetaActor)(object)value);
+	}
+
+	public override void SpawnFuelBonus(int px, int py)
+	{
+		MetaMKActor value = SK_MetaManager.getTypedInstance().CreateCustomMetaMKActor(SK_MetaFactory.ID_META_MK_ACTOR, SK_ItemFactory.ID_ITEM_FUEL, px, py, 0, (int)(Math.random() * 100.0 - 50.0), (int)(Math.random() * 100.0 - 50.0), ((FactoryObjectManager)this).context.teamFactory.ALLY_ITEM_TEAM, -1, ((FactoryObjectManager)this).context.actionLayer.metaLayer, null);
+		((ActorManager)this).CreateActor((MetaActor)(object)value);
+	}
+
+	public override void SpawnRocket(int px, int py)
+	{
+		MetaMKActor value = SK_MetaManager.getTypedInstance().CreateCustomMetaMKActor(SK_MetaFactory.ID_META_MK_ACTOR, SK_ItemFactory.ID_ITEM_ROCKET, px, py, 0, (int)(Math.random() * 100.0 - 50.0), (int)(Math.random() * 100.0 - 50.0), ((FactoryObjectManager)this).context.teamFactory.ALLY_ITEM_TEAM, -1, ((FactoryObjectManager)this).context.actionLayer.metaLayer, null);
+		((ActorManager)this).CreateActor((MetaActor)(object)value);
+	}
+}

@@ -1,0 +1,88 @@
+using System;
+using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
+
+[Serializable]
+public class ModelUpgradeEnum
+{
+	[NonSerialized]
+	private static int _id;
+
+	[NonSerialized]
+	public static Array ALL;
+
+	[NonSerialized]
+	public static ModelUpgrade NULL;
+
+	[NonSerialized]
+	public static ModelUpgrade UPGRADE_FUEL_TANK;
+
+	[NonSerialized]
+	public static ModelUpgrade UPGRADE_SIDE_TANK;
+
+	[NonSerialized]
+	public static ModelUpgrade UPGRADE_CASH_BONUS;
+
+	[NonSerialized]
+	public static ModelUpgrade UPGRADE_COIN_RATE;
+
+	[NonSerialized]
+	public static ModelUpgrade UPGRADE_FUEL_RATE;
+
+	[NonSerialized]
+	public static ModelUpgrade UPGRADE_ROCKET_RATE;
+
+	static ModelUpgradeEnum()
+	{
+		ALL = new Array();
+		NULL = new ModelUpgrade(-1, -1, -1);
+		int num = _id;
+		_id = num + 1;
+		UPGRADE_FUEL_TANK = Create(num, SK_TextFactory.ID_UPGRADE_FUEL_TANK, 1);
+		num = _id;
+		_id = num + 1;
+		UPGRADE_SIDE_TANK = Create(num, SK_TextFactory.ID_UPGRADE_SIDE_TANK, 2);
+		num = _id;
+		_id = num + 1;
+		UPGRADE_CASH_BONUS = Create(num, SK_TextFactory.ID_UPGRADE_CASH_BONUS, 3);
+		num = _id;
+		_id = num + 1;
+		UPGRADE_COIN_RATE = Create(num, SK_TextFactory.ID_UPGRADE_COIN_RATE, 4);
+		num = _id;
+		_id = num + 1;
+		UPGRADE_FUEL_RATE = Create(num, SK_TextFactory.ID_UPGRADE_FUEL_RATE, 5);
+		num = _id;
+		_id = num + 1;
+		UPGRADE_ROCKET_RATE = Create(num, SK_TextFactory.ID_UPGRADE_ROCKET_RATE, 6);
+	}
+
+	public static ModelUpgrade Create(int id, int titleId, int iconFrame)
+	{
+		ModelUpgrade modelUpgrade = new ModelUpgrade(id, titleId, iconFrame);
+		ALL.push((object)modelUpgrade);
+		return modelUpgrade;
+	}
+
+	public static ModelUpgrade GetFromId(int id)
+	{
+		for (int i = 0; i < ALL.length; i++)
+		{
+			object obj = ALL[i];
+			if (!(obj is ModelUpgrade))
+			{
+				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(ModelUpgrade));
+			}
+			ModelUpgrade modelUpgrade = (ModelUpgrade)obj;
+			if (id == modelUpgrade.id)
+			{
+				return modelUpgrade;
+			}
+		}
+		return NULL;
+	}
+
+	public static int GetNum()
+	{
+		return _id;
+	}
+}

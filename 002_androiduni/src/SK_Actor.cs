@@ -1,0 +1,266 @@
+using Boo.Lang.Runtime;
+using System;
+
+[Serializable]
+public class SK_Actor : Actor, IHeurtableContainer
+{
+	
+	private CircleCollision _circleCol;
+
+	private bool _isDead;
+
+	private SecureNumber _hp = new SecureNumber();
+
+	private Point _handleMove = new Point();
+
+	private Point _handleAim = new Point();
+
+	private bool _handleShoot;
+
+	private Behavior _behavior;
+
+	private double _blinkTime;
+
+	private bool _blinkWhite;
+
+	private Callback _blinkCallback;
+
+	public override void Init(MetaObject metaObject, Game context)
+	{
+		SK_Actor self = this;
+		base.Init(metaObject, context);
+		_circleCol = PhysicManager.getinstance().CreateCircleCollision(px, py, rayon, this);
+		SetRayon(13f);
+		layer.AddTeamCollision(_circleCol, metaMKActor.team);
+		_isDead = false;
+		_hp.value = metaMKActor.hp;
+		_handleMove.x = (_handleMove.y = (_handleAim.x = (_handleAim.y = 0)));
+		_handleShoot = false;
+		self.SwitchBehavior(metaMKActor.metaBehavior);
+	}
+
+	public override void Destroy()
+	{
+		SK_Actor self = this;
+		self.RemoveCol();
+		self.DestroyBehavior();
+		base.Destroy();
+		_isDead = true;
+	}
+
+	private void DestroyBehavior()
+	{
+		if (!RuntimeServices.EqualityOperator(_behavior, null) && !RuntimeServices.EqualityOperator(_behavior, SK_BehaviorFactory.BEHAVIOR_NULL))
+		{
+			context.behaviorManager.DestroyBehavior(_behavior);
+			_behavior = null;
+		}
+	}
+
+	private void SwitchBehavior(MetaBehavior metaBehavior)
+	{
+		SK_Actor self = this;
+		self.DestroyBehavior();
+		if (RuntimeServices.EqualityOperator(metaBehavior, null))
+		{
+			_behavior = SK_BehaviorFactory.BEHAVIOR_NULL;
+		}
+		else
+		{
+			_behavior = context.behaviorManager.CreateBehavior(metaBehavior);
+		}
+	}
+
+	private void RemoveCol()
+	{
+		if (!RuntimeServices.EqualityOperator(_circleCol, null))
+		{
+			layer.RemoveTeamCollision(_circleCol, metaMKActor.team);
+			PhysicManager.getinstance().DestroyPhysicObject(_circleCol);
+			_circleCol = null;
+		}
+	}
+
+	public override void Update(Game context)
+	{
+		base.Update(context);
+		if (canBehave)
+		{
+			Behave();
+		}
+		if (canMove)
+		{
+			Move();
+		}
+		if (canShoot && _handleShoot)
+		{
+			Shoot();
+		}
+		if (!RuntimeServices.EqualityOperator(_circleCol, null))
+		{
+			_circleCol.x = px;
+			_circleCol.y = py;
+		}
+		if (_blinkTime > 0.0)
+		{
+			_blinkTime -= context.speedManager.GetSpeed();
+			_blinkWhite = !_blinkWhite;
+			if (!(_blinkTime > 0.0))
+			{
+				SetTint(0, 0, 0);
+				if (_blinkCallback != null)
+				{
+					_blinkCallback.DoCallback();
+				}
+				_blinkCallback = null;
+			}
+			else if (_blinkWhite)
+			{
+				SetTint(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+			}
+			else
+			{
+				SetTint(0, 0, 0);
+			}
+		}
+	}
+
+	public override void Blink(double time, Callback c)
+	{
+		_blinkTime = time;
+		_blinkCallback = c;
+	}
+
+	public override bool isBlinking
+	{
+		get
+		{
+			return _blinkTime > 0.0;
+		}
+	}
+
+	public override void Behave()
+	{
+		_behavior.Control(context, this);
+	}
+
+	public override void Move()
+	{
+	}
+
+	protected override void Shoot()
+	{
+	}
+
+	protected override void Unshoot()
+	{
+	}
+
+	protected override void Die()
+	{
+		_isDead = true;
+	}
+
+	public override bool IsDead()
+	{
+		return !(_hp.value > 0.0);
+	}
+
+	public override void OnOwnerHit(IHeurtable victimCol, IHeurtable attackerCol, Collision2D oCol)
+	{
+		if (canBeHit && RuntimeServices.EqualityOperator(victimCol, _circleCol) && (object)attackerCol is Ammo)
+		{
+			Hit((object)attackerCol as Ammo);
+		}
+	}
+
+	protected override void Hit(Ammo ammo)
+	{
+		SK_Actor self = this;
+		self.hp = self.hp - ammo.dmg;
+		if (IsDead())
+		{
+			Die();
+		}
+	}
+
+	public override bool canBehave
+	{
+		get
+		{
+			return true;
+		}
+	}
+
+	public override bool canMove
+	{
+		get
+		{
+			return true;
+		}
+	}
+
+	public override bool canShoot
+	{
+		get
+		{
+			return true;
+		}
+	}
+
+	public override bool canBeHit
+	{
+		get
+		{
+			return true;
+		}
+	}
+
+	public override MetaMKActor metaMKActor
+	{
+		get
+		{
+			return metaInfo as MetaMKActor;
+		}
+	}
+
+	public override Point handleMove
+	{
+		get
+		{
+			return _handleMove;
+		}
+	}
+
+	public override Point handleAim
+	{
+		get
+		{
+			return _handleAim;
+		}
+	}
+
+	public override bool handleShoot
+	{
+		get
+		{
+			return _handleShoot;
+		}
+		set
+		{
+			_handleShoot = value;
+		}
+	}
+
+	public override double hp
+	{
+		get
+		{
+			return _hp.value;
+		}
+		set
+		{
+			_hp.value = (float)value;
+		}
+	}
+}

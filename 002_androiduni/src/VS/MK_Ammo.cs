@@ -1,0 +1,48 @@
+using Boo.Lang.Runtime;
+using System;
+
+[Serializable]
+public class MK_Ammo : Ammo
+{
+	
+	private FlashAnimation _anim;
+
+	public override void Init(MetaObject metaObject, Game context)
+	{
+		base.Init(metaObject, context);
+		_anim = AnimationManager.getinstance().CreateAnimation(animId);
+		((DisplayObjectContainer)animationContainer).addChild(_anim);
+	}
+
+	public override void Destroy()
+	{
+		MK_Ammo self = this;
+		base.Destroy();
+		self.DestroyAnimation();
+	}
+
+	private void DestroyAnimation()
+	{
+		if (!RuntimeServices.EqualityOperator(_anim, null))
+		{
+			AnimationManager.getinstance().Destroy(_anim);
+			_anim = null;
+		}
+	}
+
+	protected override int animId
+	{
+		get
+		{
+			return  -1;
+		}
+	}
+
+	public override FlashAnimation anim
+	{
+		get
+		{
+			return _anim;
+		}
+	}
+}

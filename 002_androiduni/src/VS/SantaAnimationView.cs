@@ -1,0 +1,135 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SantaAnimationView : AnimationView
+{
+	
+	private Hero _hero;
+
+	private bool _idle;
+
+	private double _frameSmooth;
+
+	private double _rotSmooth;
+
+	public SantaAnimationView(MovieClip visual, Hero h) : base(visual)
+	{
+		_hero = h;
+		_idle = false;
+		_frameSmooth = 1.0;
+		_rotSmooth = 0.0;
+	}
+
+	public override void SetIdle()
+	{
+		SantaAnimationView self = this;
+		SetAnim(SK_AnimationFactory.ID_SANTA_FLIGHT);
+		self.RefreshHead();
+		_idle = true;
+	}
+
+	public override void SetFall()
+	{
+		SantaAnimationView self = this;
+		SetAnim(SK_AnimationFactory.ID_SANTA_FALL);
+		self.RefreshHead();
+		_idle = false;
+	}
+
+	public override void SetLanded()
+	{
+		SetAnim(SK_AnimationFactory.ID_SANTA_LANDED);
+		_idle = false;
+	}
+
+	public override void Update()
+	{
+		base.Update();
+		if (_idle)
+		{
+			float ratio = _hero.vx / (float)(-Hero.X_SPEED);
+			int targetFrame = (int)((float)anim.totalFrames * 0.5f * ratio + (float)anim.totalFrames * 0.5f);
+			_rotSmooth += (ratio * 15f - _rotSmooth) * 0.1f;
+			_frameSmooth += (targetFrame - _frameSmooth) * 0.1f;
+			anim.rotation = (float)(0.0 - _rotSmooth);
+			anim.gotoAndStop(Mathf.CeilToInt((float)_frameSmooth));
+		}
+	}
+
+	public override void SetAnim(int idAnim)
+	{
+		SantaAnimationView self = this;
+		base.SetAnim(idAnim);
+		anim.playChildren = false;
+		self.RefreshRocket();
+	}
+
+	private void RefreshRocket()
+	{
+		mainRocket.gotoAndStop(SK_GameProgress.getGameProgess().metaHeroProgress.equippedMain.frameIngame);
+		sideRocket1.gotoAndStop(SK_GameProgress.getGameProgess().metaHeroProgress.equippedSide.frameIngame);
+		sideRocket2.gotoAndStop(SK_GameProgress.getGameProgess().metaHeroProgress.equippedSide.frameIngame);
+	}
+
+	private void RefreshHead()
+	{
+		headMc.gotoAndStop(SK_GameProgress.getGameProgess().metaHeroProgress.equippedAir.frameIngame);
+	}
+
+	public override MovieClip head
+	{
+		get
+		{
+			return anim.getChildByName("head") as MovieClip;
+		}
+	}
+
+	public override MovieClip headMc
+	{
+		get
+		{
+			return head.getChildByName("head") as MovieClip;
+		}
+	}
+
+	public override MovieClip rocket
+	{
+		get
+		{
+			return anim.getChildByName("mainRocket") as MovieClip;
+		}
+	}
+
+	public override MovieClip mainRocket
+	{
+		get
+		{
+			return rocket.getChildByName("mainRocket") as MovieClip;
+		}
+	}
+
+	public override MovieClip sideRocket1
+	{
+		get
+		{
+			return rocket.getChildByName("sideRocket1") as MovieClip;
+		}
+	}
+
+	public override MovieClip sideRocket2
+	{
+		get
+		{
+			return rocket.getChildByName("sideRocket2") as MovieClip;
+		}
+	}
+
+	public override bool idle
+	{
+		get
+		{
+			return _idle;
+		}
+	}
+}

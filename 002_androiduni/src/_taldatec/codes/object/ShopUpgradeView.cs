@@ -1,0 +1,99 @@
+using System;
+using Boo.Lang;
+using flash.filters;
+
+[Serializable]
+public class ShopUpgradeView : ObjectView
+{
+    private MetaUpgradeItem _metaUpgrade;
+
+    public ShopUpgradeView(flash.display.MovieClip visual) : base(visual)
+    {
+    }
+
+    public virtual flash.display.MovieClip costMc
+    {
+        get => visual.getChildByName("costMc") as flash.display.MovieClip;
+    }
+
+    public virtual flash.display.TextField costTxt
+    {
+        get => costMc.getChildByName("costTxt") as flash.display.TextField;
+    }
+
+    public virtual flash.display.MovieClip meter0
+    {
+        get => visual.getChildByName("meter0") as flash.display.MovieClip;
+    }
+
+    public virtual flash.display.MovieClip meter1
+    {
+        get => visual.getChildByName("meter1") as flash.display.MovieClip;
+    }
+
+    public virtual flash.display.MovieClip meter2
+    {
+        get => visual.getChildByName("meter2") as flash.display.MovieClip;
+    }
+
+    public virtual flash.display.MovieClip meter3
+    {
+        get => visual.getChildByName("meter3") as flash.display.MovieClip;
+    }
+
+    public virtual flash.display.MovieClip meter4
+    {
+        get => visual.getChildByName("meter4") as flash.display.MovieClip;
+    }
+
+    public virtual flash.display.MovieClip allIcons
+    {
+        get => visual.getChildByName("allIcons") as flash.display.MovieClip;
+    }
+
+    public virtual flash.display.MovieClip buyMc
+    {
+        get => visual.getChildByName("buyMc") as flash.display.MovieClip;
+    }
+
+    public virtual ButtonSelect visualBtn
+    {
+        get => visual as ButtonSelect;
+    }
+
+    public override MetaUpgradeItem metaUpgrade
+    {
+        get => _metaUpgrade;
+    }
+
+    public override void SetMetaUpgrade(MetaUpgradeItem m)
+    {
+        _metaUpgrade = m;
+    }
+
+    public override void Refresh()
+    {
+        base.Refresh();
+        costTxt.text = _metaUpgrade.costStr;
+        if (!_metaUpgrade.isMaxed)
+        {
+            if (_metaUpgrade.affordable)
+            {
+                visualBtn.Deselect();
+            }
+            else
+            {
+                visualBtn.Select();
+                visualBtn.gotoAndStop("notaffordable");
+            }
+        }
+
+        allIcons.gotoAndStop(_metaUpgrade.modelShopUpgrade.iconFrame);
+        meter0.gotoAndStop(_metaUpgrade.lvl < 1 ? 1 : 2);
+        meter1.gotoAndStop(_metaUpgrade.lvl < 2 ? 1 : 2);
+        meter2.gotoAndStop(_metaUpgrade.lvl < 3 ? 1 : 2);
+        meter3.gotoAndStop(_metaUpgrade.lvl < 4 ? 1 : 2);
+        meter4.gotoAndStop(_metaUpgrade.lvl < 5 ? 1 : 2);
+        buyMc.visible = false;
+    }
+}

@@ -1,0 +1,182 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Prime31AmazonIAP : IPremiumAPIController
+{
+	private AmazonIAPManager _gameCenterManager;
+	private AmazonIAPEventListener _gameCenterEventListener;
+	private MetaExternalPremiumItem _lastSoldItem;
+	private MetaExternalPremiumItem _pendingItem;
+	private Callback _onPurchaseComplete;
+	private Callback _onPurchaseFailed;
+	private Callback _onLogin;
+	private Callback _onLoginFailed;
+	private string[] _allItemsAvailable;
+	
+	public Prime31AmazonIAP()
+	{
+		this._allItemsAvailable = new string[3];
+		GameObject gameObject = new GameObject("AmazonIAPManager");
+		this._gameCenterManager = (AmazonIAPManager)gameObject.AddComponent(typeof(AmazonIAPManager));
+		this._gameCenterEventListener = (AmazonIAPEventListener)gameObject.AddComponent(typeof(AmazonIAPEventListener));
+		AmazonIAPManager.purchaseFailedEvent += this.onPurchaseFailed;
+		AmazonIAPManager.purchaseSuccessfulEvent += delegate
+		{
+			this.onPurchaseSuccess();
+		};
+	}
+
+	public virtual void Connect(MovieClip root, Callback success, Callback error)
+	{
+		this._allItemsAvailable[0] = MetaInAppEnum.META_IN_APP_0.idAmazonIAP;
+		this._allItemsAvailable[1] = MetaInAppEnum.META_IN_APP_1.idAmazonIAP;
+		this._allItemsAvailable[2] = MetaInAppEnum.META_IN_APP_2.idAmazonIAP;
+		AmazonIAP.initiateItemDataRequest(this._allItemsAvailable);
+		this._onLogin = success;
+		this._onLoginFailed = error;
+	}
+	
+	public virtual void onPurchaseFailed()
+	{
+		this._pendingItem = null;
+		if (this._onPurchaseFailed != null)
+		{
+			this._onPurchaseFailed.DoCallback();
+		}
+	}
+
+	public virtual void onPurchaseSuccess()
+	{
+		this._lastSoldItem = this._pendingItem;
+		Debug.Log("PURCHASE COMPLETE " + this._lastSoldItem.idAmazonIAP);
+		if (this._onPurchaseComplete != null)
+		{
+			this._onPurchaseComplete.DoCallback();
+		}
+		this._pendingItem = null;
+	}
+
+	public virtual bool getconnected()
+	{
+		return true;
+	}
+	public virtual bool getloggedIn()
+	{
+		return true;
+	}
+	public virtual string getnameOfSystem()
+	{
+		return "prime31";
+	}
+	public virtual void ShowBar(object o)
+	{
+	}
+	public virtual void ShowLogin(object o)
+	{
+	}
+	public virtual void ShowItem(MetaExternalPremiumItem m)
+	{
+		if (this._pendingItem != null)
+		{
+			return;
+		}
+		this._pendingItem = m;
+		Debug.Log("m.idAmazonIAP " + m.idAmazonIAP);
+		AmazonIAP.initiatePurchaseRequest(m.idAmazonIAP);
+	}
+	public virtual void ShowStore(object o)
+	{
+	}	
+	public virtual void HideBar()
+	{
+	}
+	public virtual void FlashBar()
+	{
+	}
+	public virtual bool InUse()
+	{
+		return false;
+	}
+	public virtual bool HasItem(MetaExternalPremiumItem m)
+	{
+		return this.GetItemNumBought(m) > 0;
+	}
+	public virtual bool IsLastItemPurchased(MetaExternalPremiumItem m)
+	{
+		return this._lastSoldItem == m;
+	}
+	public virtual void setonPurchaseCallback(Callback c)
+	{
+		this._onPurchaseComplete = c;
+	}
+	public virtual void setonPurchaseCallbackError(Callback c)
+	{
+		this._onPurchaseFailed = c;
+	}
+	public virtual void setonLogInCallback(Callback c)
+	{
+	}
+	public virtual int GetItemNumBought(MetaExternalPremiumItem m)
+	{
+		int numItem = 0;
+		UnityScript.Lang.Array arr = StoreKitBinding.getAllSavedTransactions().ToArray();
+		for (int i = 0; i < arr.length; i++)
+		{
+			StoreKitTransaction tran = (arr[i] as StoreKitTransaction);
+			if (tran.productIdentifier == m.idInAppApple)
+			{
+				numItem++;
+			}
+		}
+		return numItem;
+	}
+	public virtual int GetItemCostGold(MetaExternalPremiumItem m)
+	{
+		return 0;
+	}
+	public virtual int GetItemCostPoint(MetaExternalPremiumItem m)
+	{
+		return 0;
+	}	
+
+	public virtual void ConsumeItem(MetaExternalPremiumItem m, int numToConsume, Callback callback)
+	{
+	}
+	public virtual string getgoldCurrencyName()
+	{
+		return string.Empty;
+	}
+	public virtual string getpointCurrencyName()
+	{
+		return string.Empty;
+	}
+	public virtual string getgoldAcronym()
+	{
+		return string.Empty;
+	}
+	public virtual string getpointAcronym()
+	{
+		return string.Empty;
+	}
+	public virtual string getaccountName()
+	{
+		return string.Empty;
+	}
+	public virtual int getmyGold()
+	{
+		return 0;
+	}
+	public virtual int getmyPoint()
+	{
+		return 0;
+	}
+	public virtual bool getcanShowMyMoney()
+	{
+		return false;
+	}	
+	public virtual bool getmustShowPurchasePopup()
+	{
+		return false;
+	}
+}
