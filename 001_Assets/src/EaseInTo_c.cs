@@ -25,7 +25,7 @@ public class EaseInTo : Behavior
         MetaBehavior metaBehavior = metaObject as MetaBehavior;
         UnityScript.Lang.Array param = metaBehavior.param;
 
-        if (param[0] == null || Convert.ToSingle(param[0]).myIsNan() || param[1] == null || Convert.ToSingle(param[1]).myIsNan())
+        if (param[0] == null || FlashUtils.myIsNan(Convert.ToSingle(param[0])) || param[1] == null || FlashUtils.myIsNan(Convert.ToSingle(param[1])))
             new Error("ERROR :: MoveTo_c :: Init :: Wrong Paramaters : " + param);
         else
         {
@@ -33,8 +33,8 @@ public class EaseInTo : Behavior
             m_Endy = Convert.ToSingle(param[1]);
             if (param[2] != null)
             {
-                if (!Convert.ToSingle(param[2]).myIsNan())
-                    m_Endz = ((string) param[2]).myParseFloat();
+                if (!FlashUtils.myIsNan(Convert.ToSingle(param[2])))
+                    m_Endz = FlashUtils.myParseFloat((string)param[2]);
                 else
                     new Error("ERROR: MoveTo :: Init :: Wrong Parameters : " + param);
             }
@@ -43,8 +43,8 @@ public class EaseInTo : Behavior
             
             if (param[3] != null)
             {
-                if (!Convert.ToSingle(param[3]).myIsNan())
-                    m_vitesse = ((string) param[3]).myParseFloat();
+                if (!FlashUtils.myIsNan(Convert.ToSingle(param[3])))
+                    m_vitesse = FlashUtils.myParseFloat((string)param[3]);
                 else
                     new Error("ERROR: MoveTo :: Init :: Wrong Parameters" + param);
             }

@@ -23,7 +23,7 @@ public class EaseOutTo : Behavior
         base.Init(metaObject,context);
         MetaBehavior metaBehavior = metaObject as MetaBehavior;
         UnityScript.Lang.Array param = metaBehavior.param;
-        if (param[0] == null || Convert.ToSingle(param[0]).myIsNan() || param[1] == null || Convert.ToSingle(param[1]).myIsNan())
+        if (param[0] == null || FlashUtils.myIsNan(Convert.ToSingle(param[0])) || param[1] == null || FlashUtils.myIsNan(Convert.ToSingle(param[1])))
             new Error("ERROR :: MoveTo_c :: Init :: Wrong Paramaters : " + param);
         else
         {
@@ -31,8 +31,8 @@ public class EaseOutTo : Behavior
             m_Endy = Convert.ToSingle(param[1]);
             if (param[2] != null)
             {
-                if (!Convert.ToSingle(param[2]).myIsNan())
-                    m_Endz = ((string)param[2]).myParseFloat();
+                if (!FlashUtils.myIsNan(Convert.ToSingle(param[2])))
+                    m_Endz = FlashUtils.myParseFloat((string)param[2]);
                 else
                     new Error("ERROR: MoveTo :: Init :: Wrong Parameters : " + param);
             }
@@ -40,8 +40,8 @@ public class EaseOutTo : Behavior
                 m_Endz = 0;
             if (param[3] != null)
             {
-                if (!Convert.ToSingle(param[3]).myIsNan())
-                    m_vitesse = ((string)param[3]).myParseFloat();
+                if (!FlashUtils.myIsNan(Convert.ToSingle(param[3])))
+                    m_vitesse = FlashUtils.myParseFloat((string)param[3]);
                 else
                     new Error("ERROR: MoveTo :: Init :: Wrong Parameters" + param);
             }

@@ -24,7 +24,7 @@ public class MoveTo : Behavior
         UnityScript.Lang.Array param = metaBehavior.param;
         
 
-        if( param[0] == null || Convert.ToSingle(param[0]).myIsNan()  || param[1] == null || Convert.ToSingle(param[1]).myIsNan() )
+        if( param[0] == null || FlashUtils.myIsNan(Convert.ToSingle(param[0]))  || param[1] == null || FlashUtils.myIsNan(Convert.ToSingle(param[1])) )
             new Error("ERROR :: MoveTo_c :: Init :: Wrong Paramaters : " + param);
         else
         {
@@ -32,7 +32,7 @@ public class MoveTo : Behavior
             m_Endy = Convert.ToSingle(param[1]);
             if( param[2] != null )
             {
-                if (!Convert.ToSingle(param[2]).myIsNan())
+                if (!FlashUtils.myIsNan(Convert.ToSingle(param[2])))
                     m_Endz = Convert.ToSingle(param[2]);
                 else
                     new Error("ERROR: MoveTo :: Init :: Wrong Parameters : " + param);
@@ -42,8 +42,8 @@ public class MoveTo : Behavior
 
             if( param[3]!=null )
             {
-                if (!Convert.ToSingle(param[3]).myIsNan())
-                    m_vitesse = ((string)param[3]).myParseFloat();
+                if (!FlashUtils.myIsNan(Convert.ToSingle(param[3])))
+                    m_vitesse = FlashUtils.myParseFloat((string)param[3]);
                 else
                     new Error("ERROR: MoveTo :: Init :: Wrong Parameters" + param);
             }

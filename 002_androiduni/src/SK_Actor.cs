@@ -125,13 +125,13 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override void Blink(double time, Callback c)
+	public virtual void Blink(double time, Callback c)
 	{
 		_blinkTime = time;
 		_blinkCallback = c;
 	}
 
-	public override bool isBlinking
+	public virtual bool isBlinking
 	{
 		get
 		{
@@ -139,34 +139,34 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override void Behave()
+	public virtual void Behave()
 	{
 		_behavior.Control(context, this);
 	}
 
-	public override void Move()
+	public virtual void Move()
 	{
 	}
 
-	protected override void Shoot()
+	protected virtual void Shoot()
 	{
 	}
 
-	protected override void Unshoot()
+	protected virtual void Unshoot()
 	{
 	}
 
-	protected override void Die()
+	protected virtual void Die()
 	{
 		_isDead = true;
 	}
 
-	public override bool IsDead()
+	public virtual bool IsDead()
 	{
 		return !(_hp.value > 0.0);
 	}
 
-	public override void OnOwnerHit(IHeurtable victimCol, IHeurtable attackerCol, Collision2D oCol)
+	public virtual void OnOwnerHit(IHeurtable victimCol, IHeurtable attackerCol, Collision2D oCol)
 	{
 		if (canBeHit && RuntimeServices.EqualityOperator(victimCol, _circleCol) && (object)attackerCol is Ammo)
 		{
@@ -174,7 +174,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	protected override void Hit(Ammo ammo)
+	protected virtual void Hit(Ammo ammo)
 	{
 		SK_Actor self = this;
 		self.hp = self.hp - ammo.dmg;
@@ -184,7 +184,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override bool canBehave
+	public virtual bool canBehave
 	{
 		get
 		{
@@ -192,7 +192,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override bool canMove
+	public virtual bool canMove
 	{
 		get
 		{
@@ -200,7 +200,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override bool canShoot
+	public virtual bool canShoot
 	{
 		get
 		{
@@ -208,7 +208,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override bool canBeHit
+	public virtual bool canBeHit
 	{
 		get
 		{
@@ -216,7 +216,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override MetaMKActor metaMKActor
+	public virtual MetaMKActor metaMKActor
 	{
 		get
 		{
@@ -224,7 +224,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override Point handleMove
+	public virtual Point handleMove
 	{
 		get
 		{
@@ -232,7 +232,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override Point handleAim
+	public virtual Point handleAim
 	{
 		get
 		{
@@ -240,7 +240,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override bool handleShoot
+	public virtual bool handleShoot
 	{
 		get
 		{
@@ -252,7 +252,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 		}
 	}
 
-	public override double hp
+	public virtual double hp
 	{
 		get
 		{

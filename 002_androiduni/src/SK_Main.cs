@@ -218,7 +218,7 @@ public class SK_Main : MainGame
 		}
 	}
 
-	public override void OnLoadEntitlements(string[] array)
+	public virtual void OnLoadEntitlements(string[] array)
 	{
 	}
 
@@ -252,7 +252,7 @@ public class SK_Main : MainGame
 		ScreenManager.getinstance().RefreshAll();
 	}
 
-	public override TutoScreen ShowTuto(int frame)
+	public virtual TutoScreen ShowTuto(int frame)
 	{
 		if (RuntimeServices.EqualityOperator(_tutoScreen, null))
 		{
@@ -262,12 +262,12 @@ public class SK_Main : MainGame
 		return _tutoScreen;
 	}
 
-	public override bool HasTuto()
+	public virtual bool HasTuto()
 	{
 		return !RuntimeServices.EqualityOperator(_tutoScreen, null);
 	}
 
-	public override void HideTuto()
+	public virtual void HideTuto()
 	{
 		if (!RuntimeServices.EqualityOperator(_tutoScreen, null))
 		{
@@ -276,12 +276,12 @@ public class SK_Main : MainGame
 		}
 	}
 
-	public override void LaunchGame()
+	public virtual void LaunchGame()
 	{
 		_game.LoadLevel(AllMetaLevels.A1_Outside, new Callback(new MethodCallable(LevelLoaded), this, null), null);
 	}
 
-	public override void LevelLoaded()
+	public virtual void LevelLoaded()
 	{
 		MetaMKActor metaMKActor = ((SK_HeroManager)_game.heroManager).CreateMetaHero(240, 0);
 		_game.AddPlayerFromMeta(metaMKActor, false);

@@ -61,7 +61,7 @@ public class IngameScreen : FlashScreen
 		SK_Game.instance.Options();
 	}
 	
-	public override void Start()
+	public virtual void Start()
 	{
 		_hero = SK_Game.getinstance().hero;
 		
@@ -183,35 +183,35 @@ public class IngameScreen : FlashScreen
 		this._canonMeter.visual.visible = !this._hasBeenLaunched;
 	}
 	
-	public override TextField cashTxt{
+	public virtual TextField cashTxt{
 		get{ return this.visual.getChildByName( "cashTxt" ) as TextField; }
 	}
 	
-	public override MovieClip heightMeter{
+	public virtual MovieClip heightMeter{
 		get{ return this.visual.getChildByName( "heightMeter" ) as MovieClip; }
 	}
 	
-	public override MovieClip fuelMeter{
+	public virtual MovieClip fuelMeter{
 		get{ return this.visual.getChildByName( "fuelMeter" ) as MovieClip; }
 	}
 	
-	public override MovieClip mainFuel{
+	public virtual MovieClip mainFuel{
 		get{ return this.fuelMeter.getChildByName( "mainFuel" ) as MovieClip; }
 	}
 	
-	public override MovieClip sideFuel{
+	public virtual MovieClip sideFuel{
 		get{ return this.fuelMeter.getChildByName( "sideFuel" ) as MovieClip; }
 	}
 	
-	public override MovieClip canonMeter{
+	public virtual MovieClip canonMeter{
 		get{ return this.visual.getChildByName( "canonMeter" ) as MovieClip; }
 	}
 	
-	public override MovieClip pauseBtn{
+	public virtual MovieClip pauseBtn{
 		get{ return this.visual.getChildByName( "pauseBtn" ) as MovieClip; }
 	}
 	
-	public override CashIngameView cashIngame{
+	public virtual CashIngameView cashIngame{
 		get{ return this._cashIngame; }
 	}
 	
@@ -219,17 +219,17 @@ public class IngameScreen : FlashScreen
 		return AnimationManager.getinstance().CreateAnimation( SK_AnimationFactory.ID_INGAME_SCREEN );
 	}
 	
-	public override void Show()
+	public virtual void Show()
 	{
 		this.visual.visible = true;
 	}
 	
-	public override void Hide()
+	public virtual void Hide()
 	{
 		this.visual.visible = false;
 	}
 	
-	public override void FlashFuel()
+	public virtual void FlashFuel()
 	{
 		this._mainFuelView.Flash();
 		this._sideFuelView.Flash();

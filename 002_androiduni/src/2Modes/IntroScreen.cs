@@ -27,19 +27,19 @@ public class IntroScreen : SK_Screen
 		ResolutionManager.MoveDisplayObjectOf( this.cancelBtn, xRight, 0 );
 	}
 	
-	public override MovieClip cancelBtn{
+	public virtual MovieClip cancelBtn{
 		get{ return this.panel.getChildByName( "cancelBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip story1{
+	public virtual MovieClip story1{
 		get{ return this.panel.getChildByName( "story1" ) as MovieClip; }
 	}
 	
-	public override MovieClip story2{
+	public virtual MovieClip story2{
 		get{ return this.panel.getChildByName( "story2" ) as MovieClip; }
 	}
 	
-	public override MovieClip story3{
+	public virtual MovieClip story3{
 		get{ return this.panel.getChildByName( "story3" ) as MovieClip; }
 	}
 	

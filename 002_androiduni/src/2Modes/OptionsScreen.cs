@@ -77,23 +77,23 @@ public class OptionsScreen : SK_Screen
 		this.onClickMenu( null );
 	}
 	
-	public override MovieClip cancelBtn{
+	public virtual MovieClip cancelBtn{
 		get{ return this.panel.getChildByName( "cancelBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip optionsMc{
+	public virtual MovieClip optionsMc{
 		get{ return this.panel.getChildByName( "optionsMc" ) as MovieClip; }
 	}
 	
-	public override MovieClip mainMenuBtn{
+	public virtual MovieClip mainMenuBtn{
 		get{ return this.panel.getChildByName( "mainMenuBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip sponsorBtn{
+	public virtual MovieClip sponsorBtn{
 		get{ return this.panel.getChildByName( "sponsorBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip moreGamesBtn{
+	public virtual MovieClip moreGamesBtn{
 		get{ return this.panel.getChildByName( "moreGamesBtn" ) as MovieClip; }
 	}
 	

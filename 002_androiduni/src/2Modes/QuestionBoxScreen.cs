@@ -83,7 +83,7 @@ public class QuestionBoxScreen : OpenCloseScreen
 		return AnimationManager.getinstance().CreateAnimation( SK_AnimationFactory.ID_QUESTIONBOX_SCREEN );
 	}
 	
-	public override void InitMsgBox(int msgId, Callback yesCallback, Callback noCallback, int size, int typeMsg)
+	public virtual void InitMsgBox(int msgId, Callback yesCallback, Callback noCallback, int size, int typeMsg)
 	{
 		this.desc.text = TextFactory.getinstance().GetMsg( msgId );
 		TextFormat format = this.desc.getTextFormat();
@@ -99,7 +99,7 @@ public class QuestionBoxScreen : OpenCloseScreen
 		}
 	}
 	
-	public override void InitMsgBoxWithString(string msgText, Callback yesCallback, Callback noCallback)
+	public virtual void InitMsgBoxWithString(string msgText, Callback yesCallback, Callback noCallback)
 	{
 		this.desc.text = msgText;
 		TextFormat format = this.desc.getTextFormat();

@@ -8,7 +8,7 @@ public class SK_Screen : OpenCloseScreen
 {
 	private Callback _closeCall;
 	
-	public override void CloseToScreen(int i, Callback c)
+	public virtual void CloseToScreen(int i, Callback c = null)
 	{
 		if( FadeGUI.getInstance().getIsFading() )
 			return;
@@ -16,7 +16,7 @@ public class SK_Screen : OpenCloseScreen
 		this.RemoveListeners();
 		
 		_closeCall = c;
-		Close( true, delegate(){ this.onClose( i ); }, false );
+		Close( true, new Callback( delegate(){ this.onClose( i ); } ), false );
 		
 		FadeGUI.getInstance().FadeFromTo( 
 			32, 
@@ -47,7 +47,7 @@ public class SK_Screen : OpenCloseScreen
 			this.Back();
 	}
 	
-	protected override void Back()
+	protected virtual void Back()
 	{
 	}
 }

@@ -67,27 +67,27 @@ public class ShopScreen : SK_Screen
 		SK_Main.CacheChartBoost();
 	}
 	
-	public override MovieClip cancelBtn{
+	public virtual MovieClip cancelBtn{
 		get{ return this.panel.getChildByName( "cancelBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip sponsorBtn{
+	public virtual MovieClip sponsorBtn{
 		get{ return this.panel.getChildByName( "sponsorBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip moreGamesBtn{
+	public virtual MovieClip moreGamesBtn{
 		get{ return this.panel.getChildByName( "moreGamesBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip moreMoneyBtn{
+	public virtual MovieClip moreMoneyBtn{
 		get{ return this.panel.getChildByName( "moreMoneyBtn" ) as MovieClip; }
 	}
 	
-	public override MovieClip moreMoneyLbl{
+	public virtual MovieClip moreMoneyLbl{
 		get{ return this.moreMoneyBtn.getChildByName( "moreMoney" ) as MovieClip; }
 	}
 	
-	public override MovieClip forFreeLbl{
+	public virtual MovieClip forFreeLbl{
 		get{ return this.moreMoneyBtn.getChildByName( "forFree" ) as MovieClip; }
 	}
 	
@@ -116,14 +116,14 @@ public class ShopScreen : SK_Screen
 			32, 
 			new Color( 1, 1, 1, 0 ),
 			Color.white,
-			delegate()
+			new Callback( delegate()
 			{
 				ScreenManager.getinstance().RemoveScreen( this );
 				
 				SK_Main.getInstance().LaunchGame();
 				
 				SK_Main.RecordFlurryEvent( "SantaLaunched", false );
-			}
+			} )
 		);
 		
 		FileManager.getinstance().SaveToExternalAPI();
@@ -158,9 +158,9 @@ public class ShopScreen : SK_Screen
 	
 	protected override void Back()
 	{
-		this.Close( true, delegate(){
+		this.Close( true, new Callback( delegate(){
 			onRetryClosed();
-		}, false );
+		} ), false );
 	}
 	
 	private void onBackClosed()

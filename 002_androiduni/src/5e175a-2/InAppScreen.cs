@@ -21,7 +21,7 @@ public class InAppScreen : SK_Screen {
         this.AddViews(_inApp2);
         Refresh();
     }
-    public override void Buy(MetaExternalPremiumItem m) {
+    public virtual void Buy(MetaExternalPremiumItem m) {
         ExternalAPIManager.getPremiumAPI().ShowItem(m);
         loadingMc.visible = true;
         AUTO_1.visible = false;

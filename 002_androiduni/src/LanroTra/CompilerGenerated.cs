@@ -3,9 +3,9 @@ namespace CompilerGenerated
 [System.Serializable]
 internal sealed class AmazonReceiptAdapter
 {
-	protected k callback;
+	protected System.Action callback;
 
-	public AmazonReceiptAdapter(k from)
+	public AmazonReceiptAdapter(System.Action from)
 	{
 		callback = from;
 	}
@@ -15,7 +15,7 @@ internal sealed class AmazonReceiptAdapter
 		callback.Invoke();
 	}
 
-	public static System.Action<AmazonReceipt> Adapt(k from)
+	public static System.Action<AmazonReceipt> Adapt(System.Action from)
 	{
 		return new System.Action<AmazonReceipt>(new AmazonReceiptAdapter(from).Invoke);
 	}
@@ -24,9 +24,9 @@ internal sealed class AmazonReceiptAdapter
 [System.Serializable]
 internal sealed class PauseAdapter
 {
-	protected k callback;
+	protected System.Action callback;
 
-	public PauseAdapter(k from)
+	public PauseAdapter(System.Action from)
 	{
 		callback = from;
 	}
@@ -36,7 +36,7 @@ internal sealed class PauseAdapter
 		callback.Invoke();
 	}
 
-	public static System.Action<bool> Adapt(k from)
+	public static System.Action<bool> Adapt(System.Action from)
 	{
 		return new System.Action<bool>(new PauseAdapter(from).Invoke);
 	}
@@ -45,9 +45,9 @@ internal sealed class PauseAdapter
 [System.Serializable]
 internal sealed class StringPairAdapter
 {
-	protected k callback;
+	protected System.Action callback;
 
-	public StringPairAdapter(k from)
+	public StringPairAdapter(System.Action from)
 	{
 		callback = from;
 	}
@@ -57,7 +57,7 @@ internal sealed class StringPairAdapter
 		callback.Invoke();
 	}
 
-	public static System.Action<string, string> Adapt(k from)
+	public static System.Action<string, string> Adapt(System.Action from)
 	{
 		return new System.Action<string, string>(new StringPairAdapter(from).Invoke);
 	}
@@ -66,9 +66,9 @@ internal sealed class StringPairAdapter
 [System.Serializable]
 internal sealed class EventNameAdapter
 {
-	protected k callback;
+	protected System.Action callback;
 
-	public EventNameAdapter(k from)
+	public EventNameAdapter(System.Action from)
 	{
 		callback = from;
 	}
@@ -78,7 +78,7 @@ internal sealed class EventNameAdapter
 		callback.Invoke();
 	}
 
-	public static System.Action<string> Adapt(k from)
+	public static System.Action<string> Adapt(System.Action from)
 	{
 		return new System.Action<string>(new EventNameAdapter(from).Invoke);
 	}
@@ -87,9 +87,9 @@ internal sealed class EventNameAdapter
 [System.Serializable]
 internal sealed class StoreKitTransactionAdapter
 {
-	protected k callback;
+	protected System.Action callback;
 
-	public StoreKitTransactionAdapter(k from)
+	public StoreKitTransactionAdapter(System.Action from)
 	{
 		callback = from;
 	}
@@ -99,7 +99,7 @@ internal sealed class StoreKitTransactionAdapter
 		callback.Invoke();
 	}
 
-	public static System.Action<StoreKitTransaction> Adapt(k from)
+	public static System.Action<StoreKitTransaction> Adapt(System.Action from)
 	{
 		return new System.Action<StoreKitTransaction>(new StoreKitTransactionAdapter(from).Invoke);
 	}
@@ -108,9 +108,9 @@ internal sealed class StoreKitTransactionAdapter
 [System.Serializable]
 internal sealed class StoreKitProductListAdapter
 {
-	protected k callback;
+	protected System.Action callback;
 
-	public StoreKitProductListAdapter(k from)
+	public StoreKitProductListAdapter(System.Action from)
 	{
 		callback = from;
 	}
@@ -120,7 +120,7 @@ internal sealed class StoreKitProductListAdapter
 		callback.Invoke();
 	}
 
-	public static System.Action<System.Collections.Generic.List<StoreKitProduct>> Adapt(k from)
+	public static System.Action<System.Collections.Generic.List<StoreKitProduct>> Adapt(System.Action from)
 	{
 		return new System.Action<System.Collections.Generic.List<StoreKitProduct>>(new StoreKitProductListAdapter(from).Invoke);
 	}

@@ -76,14 +76,14 @@ public class PrefabManager : SymbolManager
 		_totalToPreload = _prefabsToPreload.Length;
 	}
 	
-	public override void OnApplicationQuit(){
+	public virtual void OnApplicationQuit(){
 		FlurryBinding.endTimedEvent("SessionTime");
 	}
 	
-	public override void OnApplicationPause(bool pause){
+	public virtual void OnApplicationPause(bool pause){
 	}
 	
-	public override void Update(){
+	public virtual void Update(){
 		if(loadOnInit){
 			if(GetPrctPreloadComplete() < 1) PreloadFrame();
 			if(isInit){
@@ -104,7 +104,7 @@ public class PrefabManager : SymbolManager
 		_gameStarted = true;
 	}
 	
-	public override MetaFla GetMetaFlaByName(string name)
+	public virtual MetaFla GetMetaFlaByName(string name)
 	{
 		
 		int i = 0;
@@ -120,7 +120,7 @@ public class PrefabManager : SymbolManager
         return null;
 	}
 	
-	public override int GetMetaFlaIdByName(string name)
+	public virtual int GetMetaFlaIdByName(string name)
 	{
 		int i = 0;
 		for(;i < metaFlasToLoad.Length; i++)
@@ -133,11 +133,11 @@ public class PrefabManager : SymbolManager
 		return -1;
 	}
 	
-	public override TextAsset GetFontTextAsset(string str){
+	public virtual TextAsset GetFontTextAsset(string str){
 		return null;
 	}
 	
-	public override TextAsset GetFontAsset(string str){
+	public virtual TextAsset GetFontAsset(string str){
 		return null;
 	}
 	
@@ -238,7 +238,7 @@ public class PrefabManager : SymbolManager
 		m.onCache();
 	}
 	
-	public override void ClearCache(){
+	public virtual void ClearCache(){
 		_clearCache = true;
 	}
 	
@@ -335,7 +335,7 @@ public class PrefabManager : SymbolManager
 	
 	bool _gameStarted;
 	
-	public override MetaCachedGO GetPrefabById(int prefabId, String loadName, DisplayObject s, int packedSpriteFrame, bool isLite, bool isShape){
+	public virtual MetaCachedGO GetPrefabById(int prefabId, String loadName, DisplayObject s, int packedSpriteFrame, bool isLite, bool isShape){
 		if(s.hasMetaGo){
 			s.metaGo.notUsed = false;
 			s.metaGo.renderer.enabled = true;
@@ -414,11 +414,11 @@ public class PrefabManager : SymbolManager
 		}
 	}
 	
-	public override void UnloadAll(){
+	public virtual void UnloadAll(){
 		_unloadAll = true;
 	}
 	
-	public override void UnloadAllNow(){
+	public virtual void UnloadAllNow(){
 		int transitionIndex = GetMetaFlaIdByName(_transition);
 		CacheAll();
 		
@@ -446,7 +446,7 @@ public class PrefabManager : SymbolManager
 		Resources.UnloadUnusedAssets();
 	}
 	
-	public override MetaCachedGO GetPrefabByTextField(TextField s){
+	public virtual MetaCachedGO GetPrefabByTextField(TextField s){
 		if(s.prefabId == -1){
 			s.prefabName = 
 					getInstance().GetFontPrefabFromFontName(s.fontNameUsed);
@@ -463,7 +463,7 @@ public class PrefabManager : SymbolManager
 	int _textprefab_aharoni       ;
 	int _textprefab_arial         ;
 	
-	public override int GetPrefabIdFromFontName(String fontName){
+	public virtual int GetPrefabIdFromFontName(String fontName){
 		int retour;
 		if(fontName == "masterforce solid")								retour = _textprefab_aharoni;
 		else if(fontName == "arial")									retour = _textprefab_arial;
@@ -474,7 +474,7 @@ public class PrefabManager : SymbolManager
 		return retour;
 	}
 	
-	public override String GetFontPrefabFromFontName(String fontName){
+	public virtual String GetFontPrefabFromFontName(String fontName){
 		
 		
 		String retour;
@@ -487,7 +487,7 @@ public class PrefabManager : SymbolManager
 		return retour;
 	}
 	
-	public override void Preload(UnityScript.Lang.Array flaToPreload){
+	public virtual void Preload(UnityScript.Lang.Array flaToPreload){
 		String metaFlaName = null;
 		
 		_prctPreloaded = 0;
@@ -500,7 +500,7 @@ public class PrefabManager : SymbolManager
 			
 	}
 	
-	public override void PreloadSingle(String metaFlaName){
+	public virtual void PreloadSingle(String metaFlaName){
 		int index = 0;
 			MetaCachedGO go = null;
 			index = GetMetaFlaIdByName(metaFlaName);
@@ -516,7 +516,7 @@ public class PrefabManager : SymbolManager
 			
 	}
 	
-	public override void Unload(UnityScript.Lang.Array flaToUnload){
+	public virtual void Unload(UnityScript.Lang.Array flaToUnload){
 		String metaFlaName = null;
 			int index = 0;
 			bool FinalTest = false;
@@ -549,13 +549,13 @@ public class PrefabManager : SymbolManager
 			}
 	}
   	
-	public override MetaCachedGO GetPrefabByShapeObject(ShapeObject s){
+	public virtual MetaCachedGO GetPrefabByShapeObject(ShapeObject s){
 		MetaCachedGO m = GetPrefabById(s.prefabId, s.prefabName, s, s.packedSpriteframe, true, true);
 		
 		return m;
 	}
 	
-	public override int numPrefabs {
+	public virtual int numPrefabs {
 		get{
 			return metaFlas.Length;
 		}

@@ -23,7 +23,7 @@ public class ExplosionBranch : Actor
 		_scaleStart = _anim.scaleY = _anim.scaleX = Math.random() * 1 + 0.5f;
 		_rectBounds = layer.boundsVisibleInCam;
 	}
-	public override void SetPrct(double prct)
+	public virtual void SetPrct(double prct)
 	{
 		_anim.gotoAndStop((int)(Math.ceil((float)(_anim.totalFrames * prct)) + 1));
 	}

@@ -6,21 +6,21 @@ public class SK_GameEffectManager : GameEffectManager
 	public SK_GameEffectManager(Game context, GameEffectFactory gameEffectFactory) : base(context, gameEffectFactory)
 	{
 	}
-	public override void CreateRocketExplosion(int px, int py, int vy, double prctTint)
+	public virtual void CreateRocketExplosion(int px, int py, int vy, double prctTint)
 	{
 		for (int i = 0; i < 2; i++)
 		{
 			CreateExplosionRocket(px, py, (int)(Math.random() * 10 - 5), vy, prctTint);
 		}
 	}
-	public override void CreateBigExplosion(int px, int py)
+	public virtual void CreateBigExplosion(int px, int py)
 	{
 		for (int i = 0; i < 10; i++)
 		{
 			CreateExplosionBranch(px, py, (int)(Math.random() * 10 - 5));
 		}
 	}
-	public override void CreateSmallExplosion(int px, int py)
+	public virtual void CreateSmallExplosion(int px, int py)
 	{
 		for (int i = 0; i < 5; i++)
 		{
@@ -51,7 +51,7 @@ public class SK_GameEffectManager : GameEffectManager
 		expl.SetPrct(prctTint);
 		return expl;
 	}
-	public override FxCloud CreateCloud(int px, int py)
+	public virtual FxCloud CreateCloud(int px, int py)
 	{
 		MetaGameEffect me = MetaManager.getinstance().CreateMetaGameEffect(SK_GameEffectFactory.ID_FX_CLOUD, -1, GameEffectContainerId.BELOW, px, py, -1, false, context.actionLayer.metaLayer);
 		FxCloud expl = CreateGameEffect(me) as FxCloud;

@@ -90,7 +90,7 @@ public class ShopView : ObjectGroupView
 		}
 	}
 
-	public override TextField descTxt
+	public virtual TextField descTxt
 	{
 		get
 		{
@@ -98,7 +98,7 @@ public class ShopView : ObjectGroupView
 		}
 	}
 
-	public override TextField cashTxt
+	public virtual TextField cashTxt
 	{
 		get
 		{
@@ -112,12 +112,12 @@ public class ShopView : ObjectGroupView
 		this.cashTxt.text = SK_GameProgress.getGameProgess().metaHeroProgress.cashStr;
 	}
 
-	public override MovieClip GetItemVisual(int i)
+	public virtual MovieClip GetItemVisual(int i)
 	{
 		return this.visual.getChildByName(RuntimeServices.op_Addition("item", i)) as MovieClip;
 	}
 
-	public override MovieClip GetUpgradeVisual(int i)
+	public virtual MovieClip GetUpgradeVisual(int i)
 	{
 		return this.visual.getChildByName(RuntimeServices.op_Addition("upgrade", i)) as MovieClip;
 	}

@@ -22,7 +22,7 @@ public class AnimationView : ObjectView
 		DestroyAnimation();
 	}
 
-	protected override void DestroyAnimation()
+	protected virtual void DestroyAnimation()
 	{
 		if (!RuntimeServices.EqualityOperator(_anim,  null))
 		{
@@ -33,7 +33,7 @@ public class AnimationView : ObjectView
 		}
 	}
 
-	public override void SetAnim(int idAnim)
+	public virtual void SetAnim(int idAnim)
 	{
 		if (idAnim == _animId)
 		{
@@ -54,7 +54,7 @@ public class AnimationView : ObjectView
 		}
 	}
 
-	public override FlashAnimation anim
+	public virtual FlashAnimation anim
 	{
 		get
 		{
@@ -62,7 +62,7 @@ public class AnimationView : ObjectView
 		}
 	}
 
-	public override int animId
+	public virtual int animId
 	{
 		get
 		{

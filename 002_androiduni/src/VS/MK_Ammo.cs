@@ -30,7 +30,7 @@ public class MK_Ammo : Ammo
 		}
 	}
 
-	protected override int animId
+	protected virtual int animId
 	{
 		get
 		{
@@ -38,7 +38,7 @@ public class MK_Ammo : Ammo
 		}
 	}
 
-	public override FlashAnimation anim
+	public virtual FlashAnimation anim
 	{
 		get
 		{

@@ -21,7 +21,7 @@ public class SantaAnimationView : AnimationView
 		_rotSmooth = 0.0;
 	}
 
-	public override void SetIdle()
+	public virtual void SetIdle()
 	{
 		SantaAnimationView self = this;
 		SetAnim(SK_AnimationFactory.ID_SANTA_FLIGHT);
@@ -29,7 +29,7 @@ public class SantaAnimationView : AnimationView
 		_idle = true;
 	}
 
-	public override void SetFall()
+	public virtual void SetFall()
 	{
 		SantaAnimationView self = this;
 		SetAnim(SK_AnimationFactory.ID_SANTA_FALL);
@@ -37,7 +37,7 @@ public class SantaAnimationView : AnimationView
 		_idle = false;
 	}
 
-	public override void SetLanded()
+	public virtual void SetLanded()
 	{
 		SetAnim(SK_AnimationFactory.ID_SANTA_LANDED);
 		_idle = false;
@@ -77,7 +77,7 @@ public class SantaAnimationView : AnimationView
 		headMc.gotoAndStop(SK_GameProgress.getGameProgess().metaHeroProgress.equippedAir.frameIngame);
 	}
 
-	public override MovieClip head
+	public virtual MovieClip head
 	{
 		get
 		{
@@ -85,7 +85,7 @@ public class SantaAnimationView : AnimationView
 		}
 	}
 
-	public override MovieClip headMc
+	public virtual MovieClip headMc
 	{
 		get
 		{
@@ -93,7 +93,7 @@ public class SantaAnimationView : AnimationView
 		}
 	}
 
-	public override MovieClip rocket
+	public virtual MovieClip rocket
 	{
 		get
 		{
@@ -101,7 +101,7 @@ public class SantaAnimationView : AnimationView
 		}
 	}
 
-	public override MovieClip mainRocket
+	public virtual MovieClip mainRocket
 	{
 		get
 		{
@@ -109,7 +109,7 @@ public class SantaAnimationView : AnimationView
 		}
 	}
 
-	public override MovieClip sideRocket1
+	public virtual MovieClip sideRocket1
 	{
 		get
 		{
@@ -117,7 +117,7 @@ public class SantaAnimationView : AnimationView
 		}
 	}
 
-	public override MovieClip sideRocket2
+	public virtual MovieClip sideRocket2
 	{
 		get
 		{
@@ -125,7 +125,7 @@ public class SantaAnimationView : AnimationView
 		}
 	}
 
-	public override bool idle
+	public virtual bool idle
 	{
 		get
 		{

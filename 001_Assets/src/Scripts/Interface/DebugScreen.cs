@@ -89,7 +89,7 @@ public class DebugScreen	:	FlashScreen
 		SetHeight();
 		ShowTree(context.game);
 		
-		if ( KeyManager.IsKeyPressed(flash.ui.Keyboard.ENTER) )
+		if ( KeyManager.IsKeyPressed(Keyboard.ENTER) )
 		{
 			GameTree.DoCallback(_txtDebug.text);
 			_txtDebug.text = string.Empty;
@@ -128,5 +128,5 @@ public class DebugScreen	:	FlashScreen
 	private int _height = -1;
 	private Game _context;
 	
-	private flash.text.TextField _txtDebug = new flash.text.TextField();
+	private TextField _txtDebug = new TextField();
 }

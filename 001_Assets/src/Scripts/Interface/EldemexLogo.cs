@@ -30,7 +30,7 @@ public class EldemexLogo : FlashScreen
 		
 		if (VersionInfo.canHaveExternalLinks)
 		{
-			this.visual.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, 
+			this.visual.addEventListener(MouseEvent.MOUSE_DOWN, 
 											VersionInfo.OnClickEldemexSite
 										);
 			this.visual.buttonMode = true;
@@ -95,7 +95,7 @@ public class EldemexLogo : FlashScreen
 	private	int _nextScreen;
 	
 	// flash visuals
-	private flash.display.MovieClip _sponsorVisual;
+	private MovieClip _sponsorVisual;
 	
 	//stats
 	

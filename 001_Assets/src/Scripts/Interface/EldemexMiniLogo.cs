@@ -30,7 +30,7 @@ public class EldemexMiniLogo : FlashScreen
 		
 		if ( VersionInfo.canHaveExternalLinks )
 		{
-			this.visual.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, 
+			this.visual.addEventListener(MouseEvent.MOUSE_DOWN, 
 											VersionInfo.OnClickEldemexSite
 										);
 			this.visual.buttonMode = true;
@@ -96,7 +96,7 @@ public class EldemexMiniLogo : FlashScreen
 	private	int _nextScreen;
 	
 	// flash visuals
-	private flash.display.MovieClip _sponsorVisual;
+	private MovieClip _sponsorVisual;
 	
 	//stats
 	

@@ -269,7 +269,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override void  DEBUG_Fall()
+	public virtual void  DEBUG_Fall()
 	{
 		vy = 0;
 		_santaAnimationView.SetFall();
@@ -284,7 +284,7 @@ public class Hero :SK_Actor
 		_fallingSound = Jukebox.getinstance().PlaySound(SK_SfxFactory.ID_SFX_SANTA_FALLING);
 	}
 	
-	public override void  Land()
+	public virtual void  Land()
 	{
 		_santaAnimationView.SetLanded();
 		
@@ -309,7 +309,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override void  Launch(double prct)
+	public virtual void  Launch(double prct)
 	{
 		_hasBeenLaunched = true;
 		vy = (float)(_launchSpeed*0.5f + _launchSpeed * 0.5f * prct); 
@@ -327,7 +327,7 @@ public class Hero :SK_Actor
 		
 	}
 	
-	public override void  RocketBoost()
+	public virtual void  RocketBoost()
 	{
 		if (_rocketBoostTime <= 0)
 			vy -= 25;
@@ -391,7 +391,7 @@ public class Hero :SK_Actor
 		animationContainer.visible = false;
 	}
 	
-	public override bool isInvincible
+	public virtual bool isInvincible
 	{
 		get
 		{
@@ -453,7 +453,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override MetaMKHero metaHero
+	public virtual MetaMKHero metaHero
 	{
 		get
 		{
@@ -461,7 +461,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override MovieClip pupille
+	public virtual MovieClip pupille
 	{
 		get
 		{
@@ -469,7 +469,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override void  AddFuel()
+	public virtual void  AddFuel()
 	{
 		
 		_fuelPrct += 0.1f;
@@ -485,7 +485,7 @@ public class Hero :SK_Actor
 	}
 	
 	
-	public override bool hasBeenLaunched
+	public virtual bool hasBeenLaunched
 	{
 		get
 		{
@@ -494,7 +494,7 @@ public class Hero :SK_Actor
 	}
 	
 	
-	public override double fuelPrct
+	public virtual double fuelPrct
 	{
 		get
 		{
@@ -502,7 +502,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override double sideFuelPrct
+	public virtual double sideFuelPrct
 	{
 		get
 		{
@@ -510,7 +510,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override bool isFalling
+	public virtual bool isFalling
 	{
 		get
 		{
@@ -518,7 +518,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override bool usingRocket
+	public virtual bool usingRocket
 	{
 		get
 		{
@@ -526,7 +526,7 @@ public class Hero :SK_Actor
 		}
 	}
 	
-	public override double inRocketBoostPrct
+	public virtual double inRocketBoostPrct
 	{
 		get
 		{

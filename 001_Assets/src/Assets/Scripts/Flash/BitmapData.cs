@@ -62,7 +62,7 @@ public class BitmapData
 
     public virtual bool compare(BitmapData bmpData)
     { 
-    	return false; 
+    	return bmpData != null && bmpData.width == _width && bmpData.height == _height && bmpData.transparent == _transparent && bmpData.color == _color; 
     }
 
     public virtual void copyPixels(BitmapData bmpData, Rectangle src, Point offset)

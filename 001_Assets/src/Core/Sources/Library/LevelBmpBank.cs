@@ -99,7 +99,7 @@ public partial class LevelBmpBank {
 		if(_blankBmpCheck ==null) _blankBmpCheck = new BitmapData(bd.width, bd.height,true, 0);
 		else if(_blankBmpCheck.width != bd.width || _blankBmpCheck.height != bd.height) _blankBmpCheck = new BitmapData(bd.width, bd.height, true, 0);
 		
-		return (bd.compare(_blankBmpCheck) == 0);
+		return bd.compare(_blankBmpCheck);
 	}
 
 	public virtual bool IsReady () { return _bFinishLoading; }

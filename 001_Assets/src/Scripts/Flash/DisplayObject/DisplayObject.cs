@@ -118,6 +118,8 @@ public class DisplayObject
 		if (s != null) s.Push(a);
 		hasMouseEvent = CheckIfHasMouseEvent();
 	}
+	public virtual void addEventListener(MetaFlashEvent e, System.Delegate fct, bool useCapture = true, int priority = 0, bool weakReference = false) { addEventListener(e, new CallableDelegate(fct), useCapture, priority, weakReference); }
+	public virtual void removeEventListener(MetaFlashEvent e, System.Delegate fct, bool useCapture = false) { removeEventListener(e, new CallableDelegate(fct)); }
 	/* Remove callback from this object */
 	public virtual void removeEventListener(MetaFlashEvent e, ICallable fct)
 	{
@@ -128,7 +130,7 @@ public class DisplayObject
 			for(var i = 0; i < s.length;i++)
 			{
 				t = s[i] as Callback;
-				if (t.fct == fct)
+				if (object.Equals(t.fct, fct))
 				{
 					s.splice(i,1);
 					break;

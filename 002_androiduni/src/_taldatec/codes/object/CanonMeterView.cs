@@ -1,7 +1,6 @@
 using System;
 using Boo.Lang;
 using Boo.Lang.Runtime;
-using flash.filters;
 using UnityScript.Lang;
 
 [Serializable]
@@ -12,7 +11,7 @@ public class CanonMeterView : ObjectView
     private int _mod;
     public float prct;
 
-    public CanonMeterView(flash.display.MovieClip visual) : base(visual)
+    public CanonMeterView(MovieClip visual) : base(visual)
     {
         VALUES = new UnityScript.Lang.Array();
         _mod = 1;
@@ -26,9 +25,9 @@ public class CanonMeterView : ObjectView
         _mod = 1;
     }
 
-    public virtual flash.display.MovieClip cursorMc
+    public virtual MovieClip cursorMc
     {
-        get => visual.getChildByName("cursorMc") as flash.display.MovieClip;
+        get => visual.getChildByName("cursorMc") as MovieClip;
     }
 
     public override void Update()

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 using UnityEngine;
 
 [Serializable]
@@ -11,7 +10,7 @@ public class CashIngameView : ObjectView
     private int _cash;
     private int _yStart;
 
-    public CashIngameView(flash.display.MovieClip visual) : base(visual)
+    public CashIngameView(MovieClip visual) : base(visual)
     {
         _yStart = (int)cashTxt.y;
     }
@@ -21,7 +20,7 @@ public class CashIngameView : ObjectView
         get => visual.getChildByName("cashTxt") as TextField;
     }
 
-    public override void SetBonus(int b)
+    public virtual void SetBonus(int b)
     {
         _cash = SK_GameProgress.getGameProgess().metaHeroProgress.cash;
         _bonusWait = 30;

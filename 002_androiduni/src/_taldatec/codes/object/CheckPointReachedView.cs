@@ -8,7 +8,7 @@ public class CheckPointReachedView : ObjectView
     private int _bonus;
     private int _height;
 
-    public CheckPointReachedView(flash.display.MovieClip visual, int bonus, int height) : base(visual)
+    public CheckPointReachedView(MovieClip visual, int bonus, int height) : base(visual)
     {
         _isOn = false;
         _bonus = bonus;
@@ -18,27 +18,27 @@ public class CheckPointReachedView : ObjectView
         cashTxt.text = string.Empty;
     }
 
-    public virtual flash.display.TextField cashTxt
+    public virtual TextField cashTxt
     {
-        get => visual.getChildByName("cashTxt") as flash.display.TextField;
+        get => visual.getChildByName("cashTxt") as TextField;
     }
 
-    public override int height
+    public virtual int height
     {
         get => _height;
     }
 
-    public override bool isOn
+    public virtual bool isOn
     {
         get => _isOn;
     }
 
-    public override int bonus
+    public virtual int bonus
     {
         get => _bonus;
     }
 
-    public override void SetOn()
+    public virtual void SetOn()
     {
         if (_isOn) return;
         visual.scaleX = visual.scaleY = 1.2f;

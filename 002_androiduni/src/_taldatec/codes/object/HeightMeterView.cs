@@ -1,13 +1,12 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 
 [Serializable]
 public class HeightMeterView : ObjectView
 {
     private int _y;
 
-    public HeightMeterView(flash.display.MovieClip visual) : base(visual)
+    public HeightMeterView(MovieClip visual) : base(visual)
     {
         for (var i = 0; i < 8; i++)
         {
@@ -17,12 +16,12 @@ public class HeightMeterView : ObjectView
         }
     }
 
-    public virtual flash.display.MovieClip cursorMc
+    public virtual MovieClip cursorMc
     {
-        get => visual.getChildByName("cursorMc") as flash.display.MovieClip;
+        get => visual.getChildByName("cursorMc") as MovieClip;
     }
 
-    public override void SetY(int y)
+    public virtual void SetY(int y)
     {
         _y = y;
     }
@@ -34,8 +33,8 @@ public class HeightMeterView : ObjectView
         cursorMc.y = Math.max(cursorMc.y, 0);
     }
 
-    public override flash.display.MovieClip GetCheckPointVisual(int i)
+    public virtual MovieClip GetCheckPointVisual(int i)
     {
-        return visual.getChildByName("checkpoint" + i) as flash.display.MovieClip;
+        return visual.getChildByName("checkpoint" + i) as MovieClip;
     }
 }

@@ -1,8 +1,5 @@
 using System;
-using flash.events;
 using Boo.Lang;
-using flash.filters;
-using flash.display;
 
 [Serializable]
 public class InappView : ObjectView
@@ -10,7 +7,7 @@ public class InappView : ObjectView
     private MetaExternalPremiumItem _metaExternalPremiumItem;
     private InAppScreen _inApp;
 
-    public InappView(flash.display.DisplayObjectContainer visual, InAppScreen inApp) : base((MovieClip)visual)
+    public InappView(DisplayObjectContainer visual, InAppScreen inApp) : base((MovieClip)visual)
     {
         visual.addEventListener(MouseEvent.MOUSE_DOWN, onClick);
         _inApp = inApp;
@@ -46,7 +43,7 @@ public class InappView : ObjectView
         _inApp.Buy(_metaExternalPremiumItem);
     }
 
-    public override void SetMetaInApp(MetaExternalPremiumItem m)
+    public virtual void SetMetaInApp(MetaExternalPremiumItem m)
     {
         _metaExternalPremiumItem = m;
     }

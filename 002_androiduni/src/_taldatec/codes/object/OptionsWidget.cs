@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 using UnityEngine;
 
 [Serializable]
@@ -9,12 +8,12 @@ public class OptionsWidget : ObjectView
     private ButtonSelectGroup _btnGroup;
     private MovieClip _visual;
 
-    public OptionsWidget(flash.display.MovieClip visual) : base(visual)
+    public OptionsWidget(MovieClip visual) : base(visual)
     {
         _btnGroup = new ButtonSelectGroup();
         _visual = visual;
-        sfxBtn.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onClickSound);
-        musicBtn.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onClickMusic);
+        sfxBtn.addEventListener(MouseEvent.MOUSE_DOWN, onClickSound);
+        musicBtn.addEventListener(MouseEvent.MOUSE_DOWN, onClickMusic);
     }
 
     public virtual MovieClip sfxBtn
@@ -44,8 +43,8 @@ public class OptionsWidget : ObjectView
 
     public override void Destroy()
     {
-        sfxBtn.removeEventListener(flash.events.MouseEvent.MOUSE_DOWN, onClickSound);
-        musicBtn.removeEventListener(flash.events.MouseEvent.MOUSE_DOWN, onClickMusic);
+        sfxBtn.removeEventListener(MouseEvent.MOUSE_DOWN, onClickSound);
+        musicBtn.removeEventListener(MouseEvent.MOUSE_DOWN, onClickMusic);
         _btnGroup.Destroy();
         _visual = null;
     }
@@ -55,13 +54,13 @@ public class OptionsWidget : ObjectView
         UpdateAll();
     }
 
-    private void onClickMusic(flash.events.MouseEvent e)
+    private void onClickMusic(MouseEvent e)
     {
         gamePrefs.ToggleMusic();
         UpdateAll();
     }
 
-    private void onClickSound(flash.events.MouseEvent e)
+    private void onClickSound(MouseEvent e)
     {
         gamePrefs.ToggleSound();
         UpdateAll();

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 using UnityEngine;
 
 [Serializable]
@@ -9,7 +8,7 @@ public class ProgressBarView : ObjectView
     private double _goto;
     private double _flash;
 
-    public ProgressBarView(flash.display.MovieClip visual) : base(visual)
+    public ProgressBarView(MovieClip visual) : base(visual)
     {
     }
 
@@ -18,12 +17,12 @@ public class ProgressBarView : ObjectView
         get => visual.getChildByName("bar") as MovieClip;
     }
 
-    public override void SetPrct(double n)
+    public virtual void SetPrct(double n)
     {
         _goto = 1 - n;
     }
 
-    public override void Flash()
+    public virtual void Flash()
     {
         _flash = 1;
     }

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 using UnityEngine;
 
 [Serializable]
@@ -8,7 +7,7 @@ public class ShopItemView : ObjectView
 {
     private ModelShopItem _modelShopItem;
 
-    public ShopItemView(flash.display.MovieClip visual) : base(visual)
+    public ShopItemView(MovieClip visual) : base(visual)
     {
         visual.hitArea.width = 60;
         visual.hitArea.height = 60;
@@ -16,24 +15,24 @@ public class ShopItemView : ObjectView
         visual.hitArea.y = 0;
     }
 
-    public virtual flash.display.MovieClip costMc
+    public virtual MovieClip costMc
     {
-        get => visual.getChildByName("costMc") as flash.display.MovieClip;
+        get => visual.getChildByName("costMc") as MovieClip;
     }
 
-    public virtual flash.display.TextField costTxt
+    public virtual TextField costTxt
     {
-        get => costMc.getChildByName("costTxt") as flash.display.TextField;
+        get => costMc.getChildByName("costTxt") as TextField;
     }
 
-    public virtual flash.display.MovieClip allIcons
+    public virtual MovieClip allIcons
     {
-        get => visual.getChildByName("allIcons") as flash.display.MovieClip;
+        get => visual.getChildByName("allIcons") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip equippedMc
+    public virtual MovieClip equippedMc
     {
-        get => visual.getChildByName("equippedMc") as flash.display.MovieClip;
+        get => visual.getChildByName("equippedMc") as MovieClip;
     }
 
     public virtual ButtonSelect visualBtn
@@ -41,27 +40,27 @@ public class ShopItemView : ObjectView
         get => visual as ButtonSelect;
     }
 
-    public virtual flash.display.MovieClip equipMc
+    public virtual MovieClip equipMc
     {
-        get => visual.getChildByName("equipMc") as flash.display.MovieClip;
+        get => visual.getChildByName("equipMc") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip buyMc
+    public virtual MovieClip buyMc
     {
-        get => visual.getChildByName("buyMc") as flash.display.MovieClip;
+        get => visual.getChildByName("buyMc") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip notOwnedMc
+    public virtual MovieClip notOwnedMc
     {
-        get => visual.getChildByName("notOwnedMc") as flash.display.MovieClip;
+        get => visual.getChildByName("notOwnedMc") as MovieClip;
     }
 
-    public override ModelShopItem modelShopItem
+    public virtual ModelShopItem modelShopItem
     {
         get => _modelShopItem;
     }
 
-    public override void SetModelShopItem(ModelShopItem m)
+    public virtual void SetModelShopItem(ModelShopItem m)
     {
         _modelShopItem = m;
     }

@@ -1,59 +1,58 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 
 [Serializable]
 public class ShopUpgradeView : ObjectView
 {
     private MetaUpgradeItem _metaUpgrade;
 
-    public ShopUpgradeView(flash.display.MovieClip visual) : base(visual)
+    public ShopUpgradeView(MovieClip visual) : base(visual)
     {
     }
 
-    public virtual flash.display.MovieClip costMc
+    public virtual MovieClip costMc
     {
-        get => visual.getChildByName("costMc") as flash.display.MovieClip;
+        get => visual.getChildByName("costMc") as MovieClip;
     }
 
-    public virtual flash.display.TextField costTxt
+    public virtual TextField costTxt
     {
-        get => costMc.getChildByName("costTxt") as flash.display.TextField;
+        get => costMc.getChildByName("costTxt") as TextField;
     }
 
-    public virtual flash.display.MovieClip meter0
+    public virtual MovieClip meter0
     {
-        get => visual.getChildByName("meter0") as flash.display.MovieClip;
+        get => visual.getChildByName("meter0") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip meter1
+    public virtual MovieClip meter1
     {
-        get => visual.getChildByName("meter1") as flash.display.MovieClip;
+        get => visual.getChildByName("meter1") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip meter2
+    public virtual MovieClip meter2
     {
-        get => visual.getChildByName("meter2") as flash.display.MovieClip;
+        get => visual.getChildByName("meter2") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip meter3
+    public virtual MovieClip meter3
     {
-        get => visual.getChildByName("meter3") as flash.display.MovieClip;
+        get => visual.getChildByName("meter3") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip meter4
+    public virtual MovieClip meter4
     {
-        get => visual.getChildByName("meter4") as flash.display.MovieClip;
+        get => visual.getChildByName("meter4") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip allIcons
+    public virtual MovieClip allIcons
     {
-        get => visual.getChildByName("allIcons") as flash.display.MovieClip;
+        get => visual.getChildByName("allIcons") as MovieClip;
     }
 
-    public virtual flash.display.MovieClip buyMc
+    public virtual MovieClip buyMc
     {
-        get => visual.getChildByName("buyMc") as flash.display.MovieClip;
+        get => visual.getChildByName("buyMc") as MovieClip;
     }
 
     public virtual ButtonSelect visualBtn
@@ -61,12 +60,12 @@ public class ShopUpgradeView : ObjectView
         get => visual as ButtonSelect;
     }
 
-    public override MetaUpgradeItem metaUpgrade
+    public virtual MetaUpgradeItem metaUpgrade
     {
         get => _metaUpgrade;
     }
 
-    public override void SetMetaUpgrade(MetaUpgradeItem m)
+    public virtual void SetMetaUpgrade(MetaUpgradeItem m)
     {
         _metaUpgrade = m;
     }

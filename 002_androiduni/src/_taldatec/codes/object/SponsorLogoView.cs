@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 using UnityEngine;
 
 [Serializable]
@@ -8,9 +7,9 @@ public class SponsorLogoView : ObjectView
 {
     private bool _linkToGame;
 
-    public SponsorLogoView(flash.display.MovieClip visual) : base(visual)
+    public SponsorLogoView(MovieClip visual) : base(visual)
     {
-        visual.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onClickLogo);
+        visual.addEventListener(MouseEvent.MOUSE_DOWN, onClickLogo);
         Refresh();
     }
 
@@ -28,7 +27,7 @@ public class SponsorLogoView : ObjectView
         }
     }
 
-    private void onClickLogo(flash.events.MouseEvent e)
+    private void onClickLogo(MouseEvent e)
     {
         if (linkToGame)
         {
@@ -47,7 +46,7 @@ public class SponsorLogoView : ObjectView
     public override void Destroy()
     {
         base.Destroy();
-        visual.removeEventListener(flash.events.MouseEvent.MOUSE_DOWN, onClickLogo);
+        visual.removeEventListener(MouseEvent.MOUSE_DOWN, onClickLogo);
     }
 
     public override void Refresh()
@@ -58,7 +57,7 @@ public class SponsorLogoView : ObjectView
             spilGroupBrand.visible = VersionInfo.sponsorVisualFrame == VersionInfo.FRAME_SPIL_GROUP;
     }
 
-    public override bool linkToGame
+    public virtual bool linkToGame
     {
         get => _linkToGame;
         set => _linkToGame = value;

@@ -43,10 +43,10 @@ public class TitleScreen : SK_Screen
         base.Init(metaObject, context);
         _options = new OptionsWidget(optionsTitleMc);
         AddViews(_options);
-        startBtn.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onStart);
-        moreGamesBtn.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onMoreGames);
-        eraseBtn.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onErase);
-        xBtn.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onX);
+        startBtn.addEventListener(MouseEvent.MOUSE_DOWN, onStart);
+        moreGamesBtn.addEventListener(MouseEvent.MOUSE_DOWN, onMoreGames);
+        eraseBtn.addEventListener(MouseEvent.MOUSE_DOWN, onErase);
+        xBtn.addEventListener(MouseEvent.MOUSE_DOWN, onX);
         animation.playChildren = false;
         InitOkBtn(startBtn);
         InitOkBtn(eraseBtn);
@@ -64,18 +64,18 @@ public class TitleScreen : SK_Screen
     public override void RemoveListeners()
     {
         base.RemoveListeners();
-        startBtn.removeEventListener(flash.events.MouseEvent.MOUSE_DOWN, onStart);
-        moreGamesBtn.removeEventListener(flash.events.MouseEvent.MOUSE_DOWN, onMoreGames);
-        eraseBtn.removeEventListener(flash.events.MouseEvent.MOUSE_DOWN, onErase);
-        xBtn.removeEventListener(flash.events.MouseEvent.MOUSE_DOWN, onX);
+        startBtn.removeEventListener(MouseEvent.MOUSE_DOWN, onStart);
+        moreGamesBtn.removeEventListener(MouseEvent.MOUSE_DOWN, onMoreGames);
+        eraseBtn.removeEventListener(MouseEvent.MOUSE_DOWN, onErase);
+        xBtn.removeEventListener(MouseEvent.MOUSE_DOWN, onX);
     }
 
-    private void onX(flash.events.MouseEvent e)
+    private void onX(MouseEvent e)
     {
         UnityEngine.Application.Quit();
     }
 
-    private void onStart(flash.events.MouseEvent e)
+    private void onStart(MouseEvent e)
     {
         RemoveListeners();
         FadeGUI.getInstance().FadeFromTo(32, new Color(1, 1, 1, 0), Color.white, new Callback(onStartclose, this));
@@ -88,13 +88,13 @@ public class TitleScreen : SK_Screen
         ScreenManager.getinstance().RemoveScreen(this);
     }
 
-    private void onMoreGames(flash.events.MouseEvent e)
+    private void onMoreGames(MouseEvent e)
     {
         SK_Main.MoreGames();
         SK_Main.RecordFlurryEvent("Title MoreGamesClicked", false);
     }
 
-    private void onErase(flash.events.MouseEvent e)
+    private void onErase(MouseEvent e)
     {
         SK_Main.ShowMsgBox(SK_TextFactory.ID_QUESTION_ERASE_ALL, new Callback(onEraseYes, this), null,
             24, 0);

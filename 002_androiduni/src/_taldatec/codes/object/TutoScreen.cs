@@ -1,5 +1,4 @@
 using System;
-using flash.filters;
 using Boo.Lang;
 using UnityEngine;
 
@@ -20,7 +19,7 @@ public class TutoScreen : SK_Screen
         _context.Pause(false);
     }
 
-    public override void SetFrameTuto(int frame)
+    public virtual void SetFrameTuto(int frame)
     {
         panel.gotoAndStop(frame);
     }

@@ -1,13 +1,11 @@
 using System;
 using Boo.Lang;
-using flash.filters;
-using flash.display;
 using UnityEngine;
 
 [Serializable]
 public class UpgradeView : ObjectView
 {
-    public UpgradeView(flash.display.MovieClip visual) : base(visual)
+    public UpgradeView(MovieClip visual) : base(visual)
     {
     }
 

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using flash.filters;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -30,7 +29,7 @@ public class VictoryScreen : SK_Screen
     public override void Init(MetaObject metaObject, Game context)
     {
         base.Init(metaObject, context);
-        cancelBtn.addEventListener(flash.events.MouseEvent.MOUSE_DOWN, onCancel);
+        cancelBtn.addEventListener(MouseEvent.MOUSE_DOWN, onCancel);
         SK_GameProgress.getGameProgess().metaHeroProgress.hasPassedGame = true;
         animation.playChildren = false;
         panel.gotoAndStop(3);
@@ -39,7 +38,7 @@ public class VictoryScreen : SK_Screen
         musInstance.Play(0, 1);
     }
 
-    private void onCancel(flash.events.MouseEvent e)
+    private void onCancel(MouseEvent e)
     {
         CloseToScreen(SK_ScreenFactory.ID_GAMEOVER_SCREEN, null);
     }

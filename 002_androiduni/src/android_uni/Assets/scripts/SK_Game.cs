@@ -218,7 +218,7 @@ public class SK_Game : Game
         if (Input.GetKeyDown(KeyCode.Escape)) Options();
     }
 
-    public override void PassCheckPoint()
+    public virtual void PassCheckPoint()
     {
         AddMoney(GetCheckPointCash(_nextCheckPoint));
         _nextCheckPoint++;
@@ -226,15 +226,15 @@ public class SK_Game : Game
             SK_ScreenFactory.ID_LEVEL_UP_SCREEN);
     }
 
-    public override IngameScreen ingame {
+    public virtual IngameScreen ingame {
         get { return _ingame; }
     }
 
-    public override Hero hero {
+    public virtual Hero hero {
         get { return heroManager.GetPlayer1() as Hero; }
     }
 
-    override public void GameOver()
+    virtual public void GameOver()
     {
         if (_gameOverCalled)
         {
@@ -260,7 +260,7 @@ public class SK_Game : Game
             SK_ScreenFactory.ID_GAMEOVER_SCREEN);
     }
 
-    override public void Options()
+    virtual public void Options()
     {
         if (ScreenManager.getinstance().GetNbActiveById(
                SK_ScreenFactory.ID_OPTIONS_SCREEN) > 0)
@@ -272,7 +272,7 @@ public class SK_Game : Game
             SK_ScreenFactory.ID_OPTIONS_SCREEN);
     }
 
-    override public void Shop()
+    virtual public void Shop()
     {
         if (ScreenManager.getinstance().GetNbActiveById(
                SK_ScreenFactory.ID_SHOP_SCREEN) > 0)
@@ -287,7 +287,7 @@ public class SK_Game : Game
 
     }
 
-    override public void AddMoney(int cash)
+    virtual public void AddMoney(int cash)
     {
         int bonusCash = (int)(cash +
             cash * SK_GameProgress.getGameProgess()
@@ -302,12 +302,12 @@ public class SK_Game : Game
         ingame.Refresh();
     }
 
-    override public bool hasCalledVictory
+    virtual public bool hasCalledVictory
     {
         get { return _hasCalledVictory; }
     }
 
-    override public int maxHeight
+    virtual public int maxHeight
     {
         get { return _maxHeight; }
     }

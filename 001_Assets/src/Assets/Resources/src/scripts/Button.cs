@@ -13,10 +13,10 @@ public class Button : MovieClip
 
 	protected virtual  void Init()
 	{
-		base.addEventListener(MouseEvent.MOUSE_OVER, new CompilerGenerated.ad(this.onMouseOver), false, 0, true);
-		base.addEventListener(MouseEvent.MOUSE_OUT, new CompilerGenerated.ad(this.onMouseOut), false, 0, true);
-		base.addEventListener(MouseEvent.MOUSE_DOWN, new CompilerGenerated.ad(this.onMouseDown), false, 0, true);
-		base.addEventListener(MouseEvent.MOUSE_UP, new CompilerGenerated.ad(this.onMouseUp), false, 0, true);
+		base.addEventListener(MouseEvent.MOUSE_OVER, new CallableAction<MouseEvent>(this.onMouseOver), false, 0, true);
+		base.addEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.onMouseOut), false, 0, true);
+		base.addEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<MouseEvent>(this.onMouseDown), false, 0, true);
+		base.addEventListener(MouseEvent.MOUSE_UP, new CallableAction<MouseEvent>(this.onMouseUp), false, 0, true);
 		this.mouseChildren = false;
 		this.gotoUp();
 	}
@@ -33,10 +33,10 @@ public class Button : MovieClip
 
 	public virtual  void Destroy()
 	{
-		base.removeEventListener(MouseEvent.MOUSE_OVER, new CompilerGenerated.ad(this.onMouseOver));
-		base.removeEventListener(MouseEvent.MOUSE_OUT, new CompilerGenerated.ad(this.onMouseOut));
-		base.removeEventListener(MouseEvent.MOUSE_DOWN, new CompilerGenerated.ad(this.onMouseDown));
-		base.removeEventListener(MouseEvent.MOUSE_UP, new CompilerGenerated.ad(this.onMouseUp));
+		base.removeEventListener(MouseEvent.MOUSE_OVER, new CallableAction<MouseEvent>(this.onMouseOver));
+		base.removeEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.onMouseOut));
+		base.removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<MouseEvent>(this.onMouseDown));
+		base.removeEventListener(MouseEvent.MOUSE_UP, new CallableAction<MouseEvent>(this.onMouseUp));
 		this.mouseEnabled = this.mouseChildren = false;
 		this.buttonMode = false;
 	}

@@ -12,7 +12,7 @@ public class ButtonSelect : Button
 	public override  void Destroy()
 	{
 		base.Destroy();
-		base.removeEventListener(MouseEvent.MOUSE_DOWN, new CompilerGenerated.ad(this.onToggleDown));
+		base.removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<MouseEvent>(this.onToggleDown));
 	}
 
 	public virtual  void Select()
@@ -48,11 +48,11 @@ public class ButtonSelect : Button
 			this._toggleButtonMode = value;
 			if (this._toggleButtonMode)
 			{
-				base.addEventListener(MouseEvent.MOUSE_DOWN, new CompilerGenerated.ad(this.onToggleDown), false, 0, true);
+				base.addEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<MouseEvent>(this.onToggleDown), false, 0, true);
 			}
 			else
 			{
-				base.removeEventListener(MouseEvent.MOUSE_DOWN, new CompilerGenerated.ad(this.onToggleDown));
+				base.removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<MouseEvent>(this.onToggleDown));
 			}
 		}
 	}

@@ -20,6 +20,8 @@ public class Callback
 		}
 	}
 
+	public Callback(System.Delegate fct, object scope = null, UnityScript.Lang.Array @params = null) : this(new CallableDelegate(fct), scope, @params) {}
+
 	public virtual  void DoCallback()
 	{
 		this._fct.Call(this._paramsObj);

@@ -78,25 +78,25 @@ public class KeyManager
 		KeyManager._main = main;
 		if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsEditor || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXEditor)
 		{
-			KeyManager._stage.addEventListener(MouseEvent.MOUSE_UP, new CompilerGenerated.ad(KeyManager.MouseUpHandler), false, 0, true);
-			KeyManager._stage.addEventListener(MouseEvent.MOUSE_DOWN, new CompilerGenerated.ad(KeyManager.MouseDownHandler), false, 0, true);
+			KeyManager._stage.addEventListener(MouseEvent.MOUSE_UP, new CallableAction<MouseEvent>(KeyManager.MouseUpHandler), false, 0, true);
+			KeyManager._stage.addEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<MouseEvent>(KeyManager.MouseDownHandler), false, 0, true);
 		}
-		KeyManager._stage.addEventListener(FlashEvent.DEACTIVATE, new CompilerGenerated.ah(KeyManager.Deactivate));
-		KeyManager._stage.addEventListener(FocusEvent.FOCUS_OUT, new CompilerGenerated.ah(KeyManager.Deactivate));
+		KeyManager._stage.addEventListener(FlashEvent.DEACTIVATE, new CallableAction<FlashEvent>(KeyManager.Deactivate));
+		KeyManager._stage.addEventListener(FocusEvent.FOCUS_OUT, new CallableAction<FlashEvent>(KeyManager.Deactivate));
 	}
 
 	public static  void Destroy()
 	{
 		if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsEditor || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXEditor)
 		{
-			KeyManager._stage.removeEventListener(MouseEvent.MOUSE_UP, new CompilerGenerated.ad(KeyManager.MouseUpHandler));
-			KeyManager._stage.removeEventListener(MouseEvent.MOUSE_DOWN, new CompilerGenerated.ad(KeyManager.MouseDownHandler));
+			KeyManager._stage.removeEventListener(MouseEvent.MOUSE_UP, new CallableAction<MouseEvent>(KeyManager.MouseUpHandler));
+			KeyManager._stage.removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<MouseEvent>(KeyManager.MouseDownHandler));
 		}
-		KeyManager._stage.removeEventListener(FlashEvent.DEACTIVATE, new CompilerGenerated.ah(KeyManager.Deactivate));
-		KeyManager._stage.removeEventListener(FocusEvent.FOCUS_OUT, new CompilerGenerated.ah(KeyManager.Deactivate));
+		KeyManager._stage.removeEventListener(FlashEvent.DEACTIVATE, new CallableAction<FlashEvent>(KeyManager.Deactivate));
+		KeyManager._stage.removeEventListener(FocusEvent.FOCUS_OUT, new CallableAction<FlashEvent>(KeyManager.Deactivate));
 	}
 
-	private static  void Deactivate(UnityEngine.Event e)
+	private static  void Deactivate(FlashEvent e)
 	{
 		int i = 0;
 		do

@@ -12,29 +12,29 @@ public class LoadingShower
 		this._loadingScreen = new FlashAnimation();
 		this._loadingScreen.x = 0;
 		this._loadingScreen.y = 0;
-		this._loadingScreen.addEventListener(FlashEvent.ADDED_TO_STAGE, new CompilerGenerated.ai(this.onAdded), false, 0, true);
+		this._loadingScreen.addEventListener(FlashEvent.ADDED_TO_STAGE, new CallableAction<FlashEvent>(this.onAdded), false, 0, true);
 		this.SetText(string.Empty);
 	}
 
 	private  void onAdded(FlashEvent @event)
 	{
-		this._loadingScreen.removeEventListener(FlashEvent.ADDED_TO_STAGE, new CompilerGenerated.ai(this.onAdded));
-		this._loadingScreen.addEventListener(FlashEvent.ENTER_FRAME, new CompilerGenerated.ah(this.onUpdate), false, 0, true);
-		this._loadingScreen.addEventListener(FlashEvent.REMOVED_FROM_STAGE, new CompilerGenerated.ai(this.onRemove), false, 0, true);
+		this._loadingScreen.removeEventListener(FlashEvent.ADDED_TO_STAGE, new CallableAction<FlashEvent>(this.onAdded));
+		this._loadingScreen.addEventListener(FlashEvent.ENTER_FRAME, new CallableAction<FlashEvent>(this.onUpdate), false, 0, true);
+		this._loadingScreen.addEventListener(FlashEvent.REMOVED_FROM_STAGE, new CallableAction<FlashEvent>(this.onRemove), false, 0, true);
 	}
 
 	private  void onRemove(FlashEvent @event)
 	{
-		this._loadingScreen.removeEventListener(FlashEvent.ENTER_FRAME, new CompilerGenerated.ah(this.onUpdate));
-		this._loadingScreen.removeEventListener(FlashEvent.REMOVED_FROM_STAGE, new CompilerGenerated.ai(this.onRemove));
-		this._loadingScreen.addEventListener(FlashEvent.ADDED_TO_STAGE, new CompilerGenerated.ai(this.onAdded), false, 0, true);
+		this._loadingScreen.removeEventListener(FlashEvent.ENTER_FRAME, new CallableAction<FlashEvent>(this.onUpdate));
+		this._loadingScreen.removeEventListener(FlashEvent.REMOVED_FROM_STAGE, new CallableAction<FlashEvent>(this.onRemove));
+		this._loadingScreen.addEventListener(FlashEvent.ADDED_TO_STAGE, new CallableAction<FlashEvent>(this.onAdded), false, 0, true);
 	}
 
 	public virtual  void Destroy()
 	{
-		this._loadingScreen.removeEventListener(FlashEvent.ADDED_TO_STAGE, new CompilerGenerated.ai(this.onAdded));
-		this._loadingScreen.removeEventListener(FlashEvent.ENTER_FRAME, new CompilerGenerated.ah(this.onUpdate));
-		this._loadingScreen.removeEventListener(FlashEvent.REMOVED_FROM_STAGE, new CompilerGenerated.ai(this.onRemove));
+		this._loadingScreen.removeEventListener(FlashEvent.ADDED_TO_STAGE, new CallableAction<FlashEvent>(this.onAdded));
+		this._loadingScreen.removeEventListener(FlashEvent.ENTER_FRAME, new CallableAction<FlashEvent>(this.onUpdate));
+		this._loadingScreen.removeEventListener(FlashEvent.REMOVED_FROM_STAGE, new CallableAction<FlashEvent>(this.onRemove));
 		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this._loadingScreen.parent, null))
 		{
 			this._loadingScreen.parent.removeChild(this._loadingScreen);
@@ -87,7 +87,7 @@ public class LoadingShower
 		this._show = false;
 	}
 
-	private  void onUpdate(UnityEngine.Event @event)
+	private  void onUpdate(FlashEvent @event)
 	{
 		this._loadingScreen.alpha = this._loadingScreen.alpha + (this._show ? 0.1f : -0.1f);
 		this._loadingScreen.alpha = Math.min(1, Math.max(0, this._loadingScreen.alpha));

@@ -8,7 +8,7 @@ public class SK_MetaManager : MetaManager
 	{
 	}
 
-	public override MetaMKActor CreateCustomMetaMKActor(int metaDataFactoryId, int logicInstanceFactoryId, int px, int py, int hp, int vx, int vy, int team, int targetTeam, MetaLayer metaLayer, MetaBehavior metaBehavior)
+	public virtual MetaMKActor CreateCustomMetaMKActor(int metaDataFactoryId, int logicInstanceFactoryId, int px, int py, int hp, int vx, int vy, int team, int targetTeam, MetaLayer metaLayer, MetaBehavior metaBehavior)
 	{
 		MetaMKActor metaMKActor = CreateMetaData(metaDataFactoryId) as MetaMKActor;
 		((MetaObject)metaMKActor).instanceType = logicInstanceFactoryId;

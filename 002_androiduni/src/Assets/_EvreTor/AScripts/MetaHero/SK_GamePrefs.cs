@@ -53,7 +53,7 @@ public class SK_GamePrefs : GamePrefs
 	 	UpdateQuality(iQuality);
 	 }
 	
-	 public override void UpdateQuality(int i)
+	 public virtual void UpdateQuality(int i)
 	 {
 		if(i == QUALITY_LOW) {
 			main.stage.quality = StageQuality.MEDIUM;
@@ -73,7 +73,7 @@ public class SK_GamePrefs : GamePrefs
 		
 	 }
 	
-	 public override double soundVolume 
+	 public virtual double soundVolume 
 	 {
 	 	set {
 	 		_soundVolume = value;
@@ -82,7 +82,7 @@ public class SK_GamePrefs : GamePrefs
 	 	get { return _soundVolume; }
 	 }
 	 
-	 public override double musicVolume 
+	 public virtual double musicVolume 
 	 {
 	 	set {
 	 		_musicVolume = value;

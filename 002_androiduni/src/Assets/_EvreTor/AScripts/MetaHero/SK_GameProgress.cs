@@ -51,7 +51,7 @@ public class SK_GameProgress : GameProgress
 		return FileManager.getinstance().crntGameProgress as SK_GameProgress;
 	}
 	
-	public override MetaHeroProgress metaHeroProgress
+	public virtual MetaHeroProgress metaHeroProgress
 	{
 		get { return _metaHeroProgress; }
 	}

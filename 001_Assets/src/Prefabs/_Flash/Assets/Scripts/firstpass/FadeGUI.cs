@@ -91,7 +91,7 @@ public class FadeGUI : MonoBehaviour
 		}
 	}
 
-	public virtual void FadeFromTo (int numFrames, Color colorFrom, Color color, Callback callback)
+	public virtual void FadeFromTo (int numFrames, Color colorFrom, Color color, Callback callback = null)
 	{
 		this.gui.color = colorFrom;
 		this.FadeTo(numFrames, color, callback);

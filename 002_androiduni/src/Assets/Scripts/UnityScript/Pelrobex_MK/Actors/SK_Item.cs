@@ -24,7 +24,7 @@ public class SK_Item : SK_Actor
 		SetRayon((float)2);
 	}
 
-	protected override int speed
+	protected virtual int speed
 	{
 		get { return 5; }
 	}
@@ -80,16 +80,16 @@ public class SK_Item : SK_Actor
 		}
 	}
 
-	protected override bool destroyedOnCollect
+	protected virtual bool destroyedOnCollect
 	{
 		get { return true; }
 	}
 
-	protected override void Collect(Hero hero)
+	protected virtual void Collect(Hero hero)
 	{
 	}
 
-	protected override int animId
+	protected virtual int animId
 	{
 		get { return -1; }
 	}

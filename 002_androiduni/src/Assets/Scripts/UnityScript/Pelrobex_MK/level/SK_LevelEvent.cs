@@ -58,7 +58,7 @@ public class SK_LevelEvent : LevelEvent
 		_hero = context.GetPlayer1() as Hero;
 	}
 
-	public override void Falling()
+	public virtual void Falling()
 	{
 		((Actor)_actionFx).px = hero.px - 240 - 36 - 41;
 	}
@@ -152,7 +152,7 @@ public class SK_LevelEvent : LevelEvent
 		}
 	}
 
-	public override Hero hero
+	public virtual Hero hero
 	{
 		get { return _hero; }
 	}

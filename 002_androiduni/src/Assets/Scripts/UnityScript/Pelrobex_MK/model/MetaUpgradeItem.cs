@@ -39,7 +39,7 @@ public class MetaUpgradeItem
 	{
 		get
 		{
-			return (!isMaxed) ? RuntimeServices.op_Addition((object)"$", (object)Utils.PutVirgules(MiscConstants.GetUpgradeCost(this))) : TextFactory.getinstance().GetMsg(SK_TextFactory.ID_MAXED);
+			return (!isMaxed) ? RuntimeServices.op_Addition("$", (object)Utils.PutVirgules(MiscConstants.GetUpgradeCost(this))) : TextFactory.getinstance().GetMsg(SK_TextFactory.ID_MAXED);
 		}
 	}
 

@@ -37,7 +37,7 @@ public class ModelShopItem : ModelObject
 
 	public virtual string costStr
 	{
-		get { return (!isOwned) ? RuntimeServices.op_Addition((object)"$", (object)Utils.PutVirgules(MiscConstants.GetItemCost(this))) : string.Empty; }
+		get { return (!isOwned) ? RuntimeServices.op_Addition("$", (object)Utils.PutVirgules(MiscConstants.GetItemCost(this))) : string.Empty; }
 	}
 
 	public virtual bool isEquipped

@@ -45,7 +45,7 @@ public class DynamicSound
 		}
 		if (this._dynamicSndChannel != null)
 		{
-			this._dynamicSndChannel.removeEventListener(FlashEvent.SOUND_COMPLETE, new CallableAction<UnityEngine.Event>(this.soundComplete));
+			this._dynamicSndChannel.removeEventListener(FlashEvent.SOUND_COMPLETE, new CallableAction<FlashEvent>(this.soundComplete));
 			this._dynamicSndChannel = null;
 		}
 	}
@@ -58,13 +58,13 @@ public class DynamicSound
 			this._dynamicSndChannel = this._bruteSound.play(startTime, loops, sndTransform);
 			if (loops <= 0 && this._dynamicSndChannel != null)
 			{
-				this._dynamicSndChannel.addEventListener(FlashEvent.SOUND_COMPLETE, new CallableAction<UnityEngine.Event>(this.soundComplete));
+				this._dynamicSndChannel.addEventListener(FlashEvent.SOUND_COMPLETE, new CallableAction<FlashEvent>(this.soundComplete));
 			}
 		}
 		return this._dynamicSndChannel;
 	}
 
-	private void soundComplete(UnityEngine.Event e)
+	private void soundComplete(FlashEvent e)
 	{
 		this._sfx.OnSoundComplete();
 	}

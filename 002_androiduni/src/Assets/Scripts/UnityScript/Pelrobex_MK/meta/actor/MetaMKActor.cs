@@ -20,25 +20,25 @@ public class MetaMKActor : MetaActor
 		_metaBehavior = null;
 	}
 
-	public override int hp
+	public virtual int hp
 	{
 		get { return _hp; }
 		set { _hp = value; }
 	}
 
-	public override int team
+	public virtual int team
 	{
 		get { return _team; }
 		set { _team = value; }
 	}
 
-	public override int targetTeam
+	public virtual int targetTeam
 	{
 		get { return _targetTeam; }
 		set { _targetTeam = value; }
 	}
 
-	public override MetaBehavior metaBehavior
+	public virtual MetaBehavior metaBehavior
 	{
 		get { return _metaBehavior; }
 		set { _metaBehavior = value; }

@@ -11,7 +11,7 @@ public class MetaMKHero : MetaMKActor
 		_metaWeapon = null;
 	}
 
-	public override MetaWeapon metaWeapon
+	public virtual MetaWeapon metaWeapon
 	{
 		get { return _metaWeapon; }
 		set { _metaWeapon = value; }

@@ -1,0 +1,4 @@
+/* An achievements service (the null one is EmptyController) */
+public interface IAchievementAPI
+{
+}

@@ -1,0 +1,4 @@
+/* A shared-data service (the null one is EmptyController) */
+public interface IDataSharingAPI
+{
+}

@@ -1,0 +1,4 @@
+/* A social network service (the null one is EmptyController) */
+public interface ISocialNetworkAPI
+{
+}

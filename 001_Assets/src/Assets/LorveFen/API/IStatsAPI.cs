@@ -1,0 +1,4 @@
+/* A stats service (the null one is EmptyController) */
+public interface IStatsAPI
+{
+}

@@ -1,0 +1,4 @@
+/* An object that can be hit (collision shapes, ammo) */
+public interface IHeurtable
+{
+}

@@ -1,0 +1,4 @@
+/* A node of the debug tree */
+public interface IDebugTreeChild
+{
+}

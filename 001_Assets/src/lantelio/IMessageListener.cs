@@ -1,0 +1,4 @@
+/* An object that receives messages (Actor, GameCamera) */
+public interface IMessageListener
+{
+}

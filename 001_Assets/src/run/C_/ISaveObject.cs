@@ -1,0 +1,5 @@
+/* An object saved as an encoded string */
+public interface ISaveObject
+{
+	string Encode();
+}
