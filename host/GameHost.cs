@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -20,8 +19,9 @@ public class GameHost
 	// Options: --scene initgame, --prefs FILE, --build google|amazon|nook; other words are ignored.
 	public GameHost(params string[] options)
 	{
+		for (int i = 0; i < options.Length; i++)
+			if (options[i].StartsWith("--") && Array.IndexOf(new[] { "--scene", "--prefs", "--build" }, options[i++]) < 0) throw new ArgumentException("unknown option " + options[i - 1]);
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		FreshStatics(typeof(SK_Main).Assembly.GetTypes().Concat(typeof(DGPlugin).Assembly.GetTypes().Where(t => t.Namespace == null)));
 		PlayerLoop.Reset();
 		Application.platform = RuntimePlatform.Android;
 		Screen.width = 800;
@@ -41,19 +41,6 @@ public class GameHost
 	{
 		int i = Array.IndexOf(options, name);
 		return i >= 0 && i + 1 < options.Length ? options[i + 1] : value;
-	}
-
-	// Each host is a fresh launch: the static fields of the game and of the plug-ins go back to their first values (types holding readonly statics are left alone).
-	static void FreshStatics(IEnumerable<Type> types)
-	{
-		const BindingFlags all = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-		foreach (Type t in types)
-		{
-			FieldInfo[] fields = t.GetFields(all).Where(f => !f.IsLiteral).ToArray();
-			if (t.ContainsGenericParameters || t.Name.StartsWith("<") || fields.Length == 0 || fields.Any(f => f.IsInitOnly)) continue;
-			foreach (FieldInfo f in fields) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-		}
 	}
 
 	// --- resources: the assets a build would hold, made on first load and then shared, as Unity shares loaded assets
@@ -292,7 +279,7 @@ public class GameHost
 		if (!string.IsNullOrEmpty(d.className) && d.className != type) s.Append('(').Append(d.className).Append(')');
 		MovieClip clip = d as MovieClip;
 		if (clip != null) s.Append(" f").Append(clip.currentFrame);
-		s.Append(' ').Append(d.x.ToString("0.##")).Append(',').Append(d.y.ToString("0.##"));
+		s.Append(' ').Append((d.x + 0f).ToString("0.##")).Append(',').Append((d.y + 0f).ToString("0.##"));
 		TextField text = d as TextField;
 		if (text != null) s.Append(" \"").Append((text.text ?? "").Replace("\n", "\\n")).Append('"');
 		if (d.colListener != null && !d.colListener.notUsed) s.Append(" clickable");

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using Array = UnityScript.Lang.Array;
+
+public class EngineDataTests
+{
+	// the managers a behaviour needs, made as MainGame.CreateManagers makes them
+	static Game NewGame()
+	{
+		PlayerLoop.Reset();
+		MetaManager.instance = null;
+		Game game = new Game();
+		MetaManager meta = new MetaManager(game, new MetaFactory());
+		MetaGame metaGame = meta.CreateMetaGame(700, 550);
+		metaGame.gameManagers = new GameManagers(null, new BehaviorManager(game, new BehaviorFactory()), null, null, null, null, null, meta, new SpeedManager(), null, null);
+		game.Init(metaGame);
+		return game;
+	}
+
+	static Callback Log(List<string> log, string s)
+	{
+		return new Callback(new Action(() => log.Add(s)));
+	}
+
+	[Fact]
+	public void GraphFindsPathsOneWayAndBothWaysAndListsAdjacents()
+	{
+		Graph g = new Graph();
+		GraphNode a = new GraphNode(0, 0), b = new GraphNode(1, 0), c = new GraphNode(2, 0), d = new GraphNode(3, 0);
+		GraphLink ab = new GraphLink(a, b), bc = new GraphLink(b, c), dc = new GraphLink(d, c);
+		foreach (GraphNode n in new[] { a, b, c, d }) g.AddNode(n);
+		foreach (GraphLink l in new[] { ab, bc, dc }) g.AddLink(l);
+
+		Assert.Equal(new object[] { a, b, c }, g.ContagionResearch(a, c, false).ToBuiltin(typeof(object)));
+		Assert.Equal(new object[] { a, b, c, d }, g.ContagionResearch(a, d, true).ToBuiltin(typeof(object)));
+		Assert.Equal(0, g.GetAdjacents(c, false).length);
+		Assert.Equal(new object[] { b, d }, g.GetAdjacents(c, true).ToBuiltin(typeof(object)));
+		Assert.Null(g.GetLink(c, b, false));
+		Assert.Same(bc, g.GetLink(c, b, true));
+
+		g.RemoveLink(bc);
+		g.RemoveNode(d);
+		Assert.False(g.Contains(d));
+		Assert.Equal(new object[] { a }, g.GetAdjacents(b, true).ToBuiltin(typeof(object)));
+		g.Destroy();
+		Assert.Equal(0, g.numNodes + g.numLinks);
+		Assert.Null(ab.node1);
+	}
+
+	[Theory]
+	[InlineData("MoveTo", "5")]
+	[InlineData("EaseInTo", "2")]
+	[InlineData("EaseOutTo", null)]
+	public void BehaviourTakesTheActorToItsTargetThenRemovesItself(string behaviour, string speed)
+	{
+		Game game = NewGame();
+		Actor actor = new Actor();
+		int id = game.behaviorManager.factory.FindIdByString(behaviour);
+		actor.AddBehavior(game, id, new Array("100", "40", null, speed), false);
+		Assert.Equal(1, game.behaviorManager.numActive);
+
+		actor.Update(game);
+		Assert.InRange(actor.px, 0.5f, 99f);
+		Assert.Equal(actor.px * 0.4f, actor.py, 3);
+		for (int i = 0; i < 200 && actor.GetBehaviorsAsync()[0] != null; i++) actor.Update(game);
+
+		Assert.Equal(100f, actor.px);
+		Assert.Equal(40f, actor.py);
+		Assert.Null(actor.GetBehaviorsAsync()[0]);
+		Assert.Equal(0, game.behaviorManager.numActive);
+	}
+
+	[Fact]
+	public void SharedDataQueriesReportToTheirCallbacksOnlyWhenPending()
+	{
+		ExternalAPIManager.ResetAll();
+		EmptyController api = (EmptyController)ExternalAPIManager.getDataSharingAPI();
+		List<string> log = new List<string>();
+		Callback ok = Log(log, "ok"), ko = Log(log, "ko");
+		MetaSharedData data = new MetaSharedData("me", "uid");
+		MetaCustomFieldNumber n = new MetaCustomFieldNumber("SCORE", 5, MetaCustomFieldExpireType.TYPE_DAILY);
+		MetaSharedDataQuery[] queries = {
+			new MetaSharedDataQueryCreate("d", new Array(n), 0, ok, ko, "create"),
+			new MetaSharedDataQueryDestroy(data, 0, ok, ko, "destroy"),
+			new MetaSharedDataQueryFlag(data, 0, ok, ko, "flag"),
+			new MetaSharedDataQueryRate(data, 4, 0, ok, ko, "rate"),
+			new MetaSharedDataQuerySave(data, 0, ok, ko, "save"),
+			new MetaSharedDataQuerySearchBetweenNumber(n, n, 0, ok, ko, null, "between"),
+			new MetaSharedDataQuerySearchEqualToString(new MetaCustomFieldString("GS_AUTHOR", "me"), 0, ok, ko, null, "equal"),
+			new MetaSharedDataQuerySetCustomField(data, new Array(n), 0, ok, ko, "set"),
+		};
+
+		// the default controller answers nothing: the query stays idle and silent
+		Assert.Null(api.SaveSharedData(data, true, false));
+		Assert.Null(api.FlagData(data));
+		Assert.Null(api.RateData(3, data));
+		foreach (MetaSharedDataQuery q in queries) api.ProcessQuery(q);
+		foreach (MetaSharedDataQuery q in queries) { q.TriggerSuccess(null); q.Cancel(); }
+		Assert.Empty(log);
+		Assert.Same(MetaSharedDataQuerySort.DEFAULT_SORT, ((MetaSharedDataQuerySearchBetweenNumber)queries[5]).sort);
+
+		for (int i = 0; i < queries.Length; i++)
+		{
+			MetaSharedDataQuery q = queries[i];
+			q.AddSuccessCallback(Log(log, "more ok"));
+			q.AddErrorCallback(null);
+			q.TriggerPending();
+			Assert.True(q.isPending);
+			Array result = new Array("row");
+			if (i % 2 == 0) q.TriggerSuccess(result); else q.Cancel();
+			Assert.Equal(i % 2 == 0 ? new[] { "ok", "more ok" } : new[] { "ko" }, log.ToArray());
+			Assert.True(i % 2 == 0 ? q.isSuccess && q.resultData == result : q.isError && q.errorMsg == "Query Canceled");
+			q.TriggerError("late");
+			Assert.Equal(i % 2 == 0 ? 2 : 1, log.Count);
+			log.Clear();
+		}
+	}
+
+	[Fact]
+	public void BatchFailsIfOneOrAllFailAsItsTypeSaysAndQueueKeepsItsOrder()
+	{
+		List<string> log = new List<string>();
+		Func<int, bool[], MetaSharedDataQueryBatch> run = (type, succeed) =>
+		{
+			int before = log.Count;
+			Array queries = new Array();
+			foreach (bool s in succeed) queries.push(new MetaSharedDataQuery(0, null, null, "q"));
+			MetaSharedDataQueryBatch batch = new MetaSharedDataQueryBatch(queries, type, 0, Log(log, "ok"), Log(log, "ko"), "batch");
+			batch.WatchQueries();
+			batch.TriggerPending();
+			for (int i = 0; i < succeed.Length; i++)
+			{
+				Assert.Equal(before, log.Count);
+				MetaSharedDataQuery q = (MetaSharedDataQuery)queries[i];
+				q.TriggerPending();
+				if (succeed[i]) q.TriggerSuccess(null); else q.TriggerError("x");
+			}
+			return batch;
+		};
+		int one = MetaSharedDataQueryBatch.TYPE_CALL_ERROR_IF_ONE_FAIL, all = MetaSharedDataQueryBatch.TYPE_CALL_ERROR_IF_ALL_FAIL;
+
+		Assert.True(run(one, new[] { true, true }).isSuccess);
+		Assert.StartsWith("One or more queries failed", run(one, new[] { true, false }).errorMsg);
+		Assert.True(run(all, new[] { false, true }).isSuccess);
+		MetaSharedDataQueryBatch failed = run(all, new[] { false, false });
+		Assert.StartsWith("All queries failed", failed.errorMsg);
+		Assert.Contains("FAILED : MetaSharedDataQuery : q", failed.errorMsg);
+		Assert.Equal(new[] { "ok", "ko", "ok", "ko" }, log.ToArray());
+
+		MetaSharedDataQuery first = new MetaSharedDataQuery(0, null, null, "1"), second = new MetaSharedDataQuery(0, null, null, "2");
+		MetaSharedDataQueryQueue queue = new MetaSharedDataQueryQueue(new Array(first, second), 0, Log(log, "queue"), null, "queue");
+		Assert.Equal(new object[] { first, second }, queue.queryQueue.ToBuiltin(typeof(object)));
+		queue.TriggerPending();
+		queue.TriggerSuccess(null);
+		Assert.Equal("queue", log[4]);
+	}
+}
