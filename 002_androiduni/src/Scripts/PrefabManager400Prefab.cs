@@ -6,6 +6,7 @@ public class PrefabManager400Prefab : PrefabManager {
 	
 	int _numPrefabs;
 	protected override void Init(){
+		for(int i = 0; i < metaFlasToLoad.Length; i++) PreloadMetaFla(i);
 		base.Init();
 		_numPrefabs = 0;
 		for(int i = 0; i < metaFlas.Length; i++){

@@ -40,6 +40,7 @@ public class TeamFactory
 
 	public virtual float GetTeamNumberByName(string str)
 	{
+		for (int i = 1; i <= this.ALL_TEAM; i++) if (this.GetTeamNameById(i) == str) return i;
 		return -1f;
 	}
 

@@ -39,6 +39,7 @@ public class TextField : DisplayObject{
 		textDirty = true;
 		prefabName = "";
 		prefabId = -1;
+		textId = -1;
 		_textFormat = new TextFormat();
 	}
 

@@ -90,6 +90,7 @@ public class ColliderListener : MonoBehaviour
 
 	public virtual void DoCallback (UnityScript.Lang.Array theArray)
 	{
+		theArray = theArray.slice(0);
 		for (int i = 0; i < theArray.length; i++)
 		{
 			Callback currentCallback = (Callback)theArray[i];
