@@ -6,7 +6,7 @@ using UnityEngine;
 internal sealed class PluginMessages : MonoBehaviour
 {
 	static PluginMessages runner;
-	readonly Queue<Action> queue = new Queue<Action>();
+	readonly Queue<KeyValuePair<int, Action>> queue = new Queue<KeyValuePair<int, Action>>();
 
 	internal static void Send(Action message)
 	{
@@ -16,11 +16,11 @@ internal sealed class PluginMessages : MonoBehaviour
 			DontDestroyOnLoad(g);
 			runner = (PluginMessages)g.AddComponent(typeof(PluginMessages));
 		}
-		runner.queue.Enqueue(message);
+		runner.queue.Enqueue(new KeyValuePair<int, Action>(Time.frameCount, message));
 	}
 
 	void Update()
 	{
-		for (int n = queue.Count; n > 0; n--) queue.Dequeue()();
+		while (queue.Count > 0 && queue.Peek().Key < Time.frameCount) queue.Dequeue().Value();
 	}
 }

@@ -23,9 +23,6 @@ public class EngineToolsTests
 	// The game started through GameHost, on its first screens; with level, its level launched as TitleScreen does.
 	static Game Started(bool level, string build = "google")
 	{
-		// GameTree keeps its tree in statics that outlive a launch in one test process: start without it, as a new process does.
-		foreach (FieldInfo f in typeof(GameTree).GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-			if (!f.FieldType.IsValueType) f.SetValue(null, null);
 		host = new GameHost("--prefs", Path.GetTempFileName(), "--build", build);
 		host.Frames(300);
 		if (level) SK_Main.getInstance().LaunchGame();
@@ -54,6 +51,7 @@ public class EngineToolsTests
 	[Fact]
 	public void EnemyManagerCreatesEnemiesOnceInSightThatTheGameUpdatesHitsAndDestroys()
 	{
+		if (Launch.Elsewhere(this)) return;
 		Game game = Started(true);
 		SK_EnemyManager enemies = new SK_EnemyManager(game, new Enemies());
 		int team = game.teamFactory.ENEMY1_TEAM;
@@ -80,6 +78,7 @@ public class EngineToolsTests
 	[Fact]
 	public void MeleeAmmoHitsTargetsInReachEachFrameUntilDestroyed()
 	{
+		if (Launch.Elsewhere(this)) return;
 		Game game = Started(true);
 		int team = game.teamFactory.ENEMY1_TEAM;
 		SK_EnemyManager enemies = new SK_EnemyManager(game, new Enemies());
@@ -104,6 +103,7 @@ public class EngineToolsTests
 	[Fact]
 	public void WeaponManagerCreatesWeaponsFromMetaAndReusesDestroyedOnes()
 	{
+		if (Launch.Elsewhere(this)) return;
 		Game game = Started(false);
 		WeaponManager arms = new WeaponManager(game, new Arms());
 		MetaWeapon meta = MetaManager.getinstance().CreateMetaWeapon(0);
@@ -125,6 +125,7 @@ public class EngineToolsTests
 	[Fact]
 	public void LevelSwitchesJoinTheirTeamAndSendTheirMessageWhenHit()
 	{
+		if (Launch.Elsewhere(this)) return;
 		Game game = Started(false);
 		XML xml = (XML)new XMLParser().Parse(SwitchLevel).GetNodeList("Level")[0];
 		game.LoadLevel(MetaManager.getinstance().CreateMetaLevel(xml, game), new Callback((Action)SK_Main.getInstance().LevelLoaded), null);
@@ -145,6 +146,7 @@ public class EngineToolsTests
 	[Fact]
 	public void DebugScreenSlidesInWithGameTreeAndOutAgain()
 	{
+		if (Launch.Elsewhere(this)) return;
 		Game game = Started(true);
 		FlashScreen debug = ScreenManager.getinstance().ShowScreen(ScreenFactory.DEBUG_SCREEN);
 		Assert.IsType<DebugScreen>(debug);
@@ -180,6 +182,7 @@ public class EngineToolsTests
 	[Fact]
 	public void EldemexMiniLogoLinksToTheSiteAndClosesWithoutItsSponsorClip()
 	{
+		if (Launch.Elsewhere(this)) return;
 		Started(false);
 		SK_Main main = SK_Main.getInstance();
 		ScreenManager screens = new ScreenManager(main, main, new LogoScreens(), main.game);
@@ -195,6 +198,7 @@ public class EngineToolsTests
 	[Fact]
 	public void PrefabManagerUnloadsAndPreloadsFlas()
 	{
+		if (Launch.Elsewhere(this)) return;
 		Started(false);
 		PrefabManager prefabs = PrefabManager.getInstance();
 		Assert.True(prefabs.metaFlasToLoaded[0]);
@@ -234,8 +238,8 @@ public class EngineToolsTests
 	[Fact]
 	public void StoreKitPurchaseEndsUnpaidInTheFailureCallback()
 	{
+		if (Launch.Elsewhere(this)) return;
 		PlayerLoop.Reset();
-		StoreKitManager.purchaseFailedEvent = StoreKitManager.purchaseCancelledEvent = StoreKitManager.productListRequestFailedEvent = null;
 		Prime31StoreKit kit = new Prime31StoreKit();
 		int[] n = new int[2];
 		kit.setonPurchaseCallback(Count(n, 0));
@@ -256,7 +260,7 @@ public class EngineToolsTests
 	[Fact]
 	public void AmazonBuildPurchaseEndsUnpaidInTheGamesFailureMessage()
 	{
-		AmazonIAPManager.purchaseFailedEvent = null;
+		if (Launch.Elsewhere(this)) return;
 		string started = Printed(() => Started(false, "amazon"));
 		Assert.Contains("initiateItemDataRequest com.evretor.rocketsanta.moneypack0,com.evretor.rocketsanta.moneypack1,com.evretor.rocketsanta.moneypack2", started);
 		Prime31AmazonIAP iap = (Prime31AmazonIAP)ExternalAPIManager.getPremiumAPI();
@@ -271,9 +275,8 @@ public class EngineToolsTests
 	[Fact]
 	public void GameCircleSignsInOnTheServiceEventAndSendsScores()
 	{
+		if (Launch.Elsewhere(this)) return;
 		PlayerLoop.Reset();
-		GameCircleManager.serviceReadyEvent = GameCircleManager.onNewGameDataEvent = null;
-		GameCircleManager.onSynchronizeFailureEvent = null;
 		Prime31GameCircleAPI circle = new Prime31GameCircleAPI();
 		int[] n = new int[2];
 
@@ -295,6 +298,7 @@ public class EngineToolsTests
 	[Fact]
 	public void GUITextColorTintsItsTextOnStart()
 	{
+		if (Launch.Elsewhere(this)) return;
 		PlayerLoop.Reset();
 		GameObject g = new GameObject("label");
 		GUIText text = g.AddComponent<GUIText>();
@@ -307,6 +311,7 @@ public class EngineToolsTests
 	[Fact]
 	public void AllSoundsInitMakesEverySoundPlayingItsOwnClip()
 	{
+		if (Launch.Elsewhere(this)) return;
 		PlayerLoop.Reset();
 		foreach (Type t in typeof(SK_Main).Assembly.GetTypes())
 			if (t.Name.StartsWith("SFX_") || t.Name.StartsWith("MUSIC_"))
@@ -321,6 +326,7 @@ public class EngineToolsTests
 	[Fact]
 	public void PreloaderSpecimenCentresItsArtAndFillsTheBarWithTheProgress()
 	{
+		if (Launch.Elsewhere(this)) return;
 		PlayerLoop.Reset();
 		Screen.width = 800;
 		Screen.height = 480;
@@ -356,6 +362,7 @@ public class EngineToolsTests
 	[Fact]
 	public void PrefabManager400PrefabCountsOnePrefabPerTextureOfEachFla()
 	{
+		if (Launch.Elsewhere(this)) return;
 		PlayerLoop.Reset();
 		Fla("A", 0, 2);
 		Fla("B", 1, 3);

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
 using System.Runtime.Loader;
 
 // A launch of the game inside this test process, for a test that must make its own call into the program (a store's answer):
@@ -15,10 +17,23 @@ public class Launch : AssemblyLoadContext
 		host = Activator.CreateInstance(Type("GameHost"), new object[] { options });
 	}
 
+	Launch() : base(true) { }
+
 	protected override Assembly Load(AssemblyName name)
 	{
 		string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
-		return new[] { "Host", "Game", "Stubs" }.Contains(name.Name) ? LoadFromAssemblyPath(path) : null;
+		return new[] { "Host", "Game", "Stubs", "Game.Tests" }.Contains(name.Name) ? LoadFromAssemblyPath(path) : null;
+	}
+
+	// For a test that reaches into the program's classes: runs the calling test again in a fresh load of the program,
+	// as a new process would, and answers true; in that fresh load it answers false and the test goes on.
+	public static bool Elsewhere(object test, [CallerMemberName] string method = null)
+	{
+		if (GetLoadContext(test.GetType().Assembly) != Default) return false;
+		Type type = new Launch().LoadFromAssemblyName(test.GetType().Assembly.GetName()).GetType(test.GetType().FullName);
+		try { type.GetMethod(method).Invoke(Activator.CreateInstance(type), null); }
+		catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+		return true;
 	}
 
 	public Type Type(string name)

@@ -109,6 +109,9 @@ public class MetaHeroProgress
             m.lvl = (int)FlashUtils.myParseFloat((string)array.shift());
         }
         
+        while(_metaShopItem.length > 0) {
+        	_metaShopItem.pop();
+        }
         
         while(array.length > 0) {
             _metaShopItem.push(ModelShopItemEnum.GetFromId((int)FlashUtils.myParseFloat((string)array.shift())));
