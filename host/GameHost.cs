@@ -224,10 +224,11 @@ public class GameHost
 		return false;
 	}
 
+	// Tilts the phone sideways, X > 0 to the right: held in landscape, that is the device's y axis, the one the game reads.
 	public void Tilt(float x)
 	{
 		Vector3 a = Input.acceleration;
-		a.x = x;
+		a.y = -x;
 		Input.acceleration = a;
 	}
 
@@ -282,6 +283,9 @@ public class GameHost
 		s.Append(' ').Append((d.x + 0f).ToString("0.##")).Append(',').Append((d.y + 0f).ToString("0.##"));
 		TextField text = d as TextField;
 		if (text != null) s.Append(" \"").Append((text.text ?? "").Replace("\n", "\\n")).Append('"');
+		if (d.scaleX != 1 || d.scaleY != 1) s.Append(" scale ").Append(d.scaleX.ToString("0.##")).Append(',').Append(d.scaleY.ToString("0.##"));
+		Color tint = d.transform.colorTransform.color;
+		if (tint.a > 0) s.Append(" tint ").Append(string.Join(",", new[] { tint.r, tint.g, tint.b, tint.a }.Select(v => v.ToString("0.##"))));
 		if (d.colListener != null && !d.colListener.notUsed) s.Append(" clickable");
 		s.AppendLine();
 		DisplayObjectContainer c = d as DisplayObjectContainer;

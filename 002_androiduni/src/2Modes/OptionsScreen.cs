@@ -125,6 +125,7 @@ public class OptionsScreen : SK_Screen
 	private void onBackToMenuYes()
 	{
 		_context.DestroyAfterUpdate();
+		_context.ingame.Hide();
 		this.CloseToScreen( SK_ScreenFactory.ID_TITLE_SCREEN, null );
 	}
 	

@@ -81,6 +81,7 @@ public class PrefabManager : SymbolManager
 	}
 	
 	public virtual void OnApplicationPause(bool pause){
+		if(pause && SK_Game.getinstance() != null) SK_Game.getinstance().onFocusOut(null);
 	}
 	
 	public virtual void Update(){

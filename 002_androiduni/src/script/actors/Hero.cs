@@ -238,7 +238,7 @@ public class Hero :SK_Actor
 					if (hasFuel)
 						vy *= _friction;
 					
-					if (vy <= 10)
+					if (vy >= -10)
 					{
 						_santaAnimationView.SetFall();
 						
@@ -261,7 +261,7 @@ public class Hero :SK_Actor
 						context.camera.ShakeCamera(Mathf.CeilToInt(10));
 					}
 				}
-				if (py <= 0)
+				if (py >= 0)
 					Land();
 			}
 			

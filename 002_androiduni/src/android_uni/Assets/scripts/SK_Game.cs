@@ -180,7 +180,7 @@ public class SK_Game : Game
         }
     }
 
-    private void onFocusOut(FlashEvent @event)
+    public virtual void onFocusOut(FlashEvent @event)
     {
         if (!isInit)
         {
@@ -214,6 +214,9 @@ public class SK_Game : Game
         }
 
         _maxHeight = (int) Math.max((float)_maxHeight, -_hero.py);
+
+        if (_nextCheckPoint < CHECK_POINT.length
+            && _hero.py <= GetCheckPoint(_nextCheckPoint)) PassCheckPoint();
 
         if (Input.GetKeyDown(KeyCode.Escape)) Options();
     }
