@@ -38,7 +38,7 @@ public class EndOfRunTests
 	[Fact]
 	public void SantaFallsLandsAndOneGameOverScreenEndsTheRun()
 	{
-		string output = Player.Play(ToCannon + "120; tap 400 240; frames 60; show; frames 120; show; frames 600; show");
+		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 60; show; frames 120; show; frames 600; show");
 
 		string falling = Player.Shown(output, 1), landed = Player.Shown(output, 2), over = Player.Shown(output, 3);
 		Assert.Contains("SANTA_FALL f", falling);
@@ -57,7 +57,7 @@ public class EndOfRunTests
 	[InlineData("key Escape", "screen TitleScreen")]
 	public void GameOverTalliesHeightAndCheckpointCashThenRetryOrBack(string leave, string next)
 	{
-		string output = Player.Play(ToCannon + "120; tap 400 240; hold 400 240 300; frames 150; show; tap retryBtn; frames 2; show; tap highscoreBtn; "
+		string output = Launch.Play(ToCannon + "120; tap 400 240; hold 400 240 300; frames 150; show; tap retryBtn; frames 2; show; tap highscoreBtn; "
 			+ leave + "; frames 60; show", "--build", "amazon");
 
 		string counting = Player.Shown(output, 1), skipped = Player.Shown(output, 2);
@@ -81,7 +81,7 @@ public class EndOfRunTests
 	[InlineData("amazon", 99999, false, true)]
 	public void TheHighscoreBadgeAndButtonFollowTheBestAndTheBuild(string build, int best, bool newBest, bool button)
 	{
-		string output = Player.Play(ToCannon + "120; tap 400 240; frames 300; tap retryBtn; frames 2; show", "--build", build, "--prefs", Save(best, false, false));
+		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 300; tap retryBtn; frames 2; show", "--build", build, "--prefs", Save(best, false, false));
 
 		string shown = Player.Shown(output, 1);
 		Assert.Contains("screen GameOverScreen", shown);
@@ -97,7 +97,7 @@ public class EndOfRunTests
 	public void TheFirstClimbPastTheTopShowsVictoryThenTheTallyLaterRunsAreEndless(bool passed)
 	{
 		// Best gear, a perfect launch (the meter's top), the side rockets once the main tank is empty.
-		string output = Player.Play(ToCannon + "174; tap 400 240; frames 600; hold 400 240 300; frames 150; show; tap cancelBtn; frames 750; show",
+		string output = Launch.Play(ToCannon + "174; tap 400 240; frames 600; hold 400 240 300; frames 150; show; tap cancelBtn; frames 750; show",
 			"--prefs", Save(0, passed, true));
 
 		Assert.Contains("sound: play SFX_CROWD", output);
@@ -113,7 +113,7 @@ public class EndOfRunTests
 	[Fact]
 	public void PauseOptionsFreezeTheFlightToggleSoundAndQuitToTheTitleWithoutTheHud()
 	{
-		string output = Player.Play(ToCannon + "120; tap 400 240; frames 10; tap pauseBtn; frames 5; show; frames 30; show; tap musicBtn; tap sfxBtn; frames 2; show; "
+		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 10; tap pauseBtn; frames 5; show; frames 30; show; tap musicBtn; tap sfxBtn; frames 2; show; "
 			+ "tap cancelBtn; frames 30; show; key Escape; frames 5; tap mainMenuBtn; frames 30; tap yes; frames 60; show");
 
 		string paused = Player.Shown(output, 1), later = Player.Shown(output, 2), toggled = Player.Shown(output, 3), resumed = Player.Shown(output, 4), title = Player.Shown(output, 5);
@@ -132,7 +132,7 @@ public class EndOfRunTests
 	[Fact]
 	public void EscapeInOptionsAsksOnceAndNoKeepsThePause()
 	{
-		string output = Player.Play(ToCannon + "120; tap 400 240; frames 10; tap pauseBtn; frames 5; key Escape; frames 5; key Escape; frames 30; show; tap no; frames 30; show",
+		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 10; tap pauseBtn; frames 5; key Escape; frames 5; key Escape; frames 30; show; tap no; frames 30; show",
 			"--prefs", Save(0, false, false));
 
 		string asked = Player.Shown(output, 1), back = Player.Shown(output, 2);
@@ -146,7 +146,7 @@ public class EndOfRunTests
 	[Fact]
 	public void LosingFocusInFlightPausesOnTheLostFocusScreenAndATapResumes()
 	{
-		string output = Player.Play(ToCannon + "120; tap 400 240; frames 10; pause; frames 5; show; frames 30; show; resume; tap 400 240; frames 30; show");
+		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 10; pause; frames 5; show; frames 30; show; resume; tap 400 240; frames 30; show");
 
 		string lost = Player.Shown(output, 1), later = Player.Shown(output, 2), back = Player.Shown(output, 3);
 		Assert.Contains("screen LostFocusScreen", lost);
@@ -158,7 +158,7 @@ public class EndOfRunTests
 	[Fact]
 	public void LosingFocusOutsideARunDoesNothingAndTwiceInFlightShowsOneScreen()
 	{
-		string output = Player.Play("frames 300; tap cancelBtn; frames 150; tap cancelBtn; frames 150; pause; frames 5; show; resume; tap startBtn; frames 120; "
+		string output = Launch.Play("frames 300; tap cancelBtn; frames 150; tap cancelBtn; frames 150; pause; frames 5; show; resume; tap startBtn; frames 120; "
 			+ "tap 400 240; frames 10; pause; frames 2; pause; frames 5; show", "--prefs", Save(0, false, false));
 
 		Assert.DoesNotContain("LostFocusScreen", Player.Shown(output, 1));

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -13,33 +12,22 @@ public class MenuTests
 
 	static int Count(string s, string part) { return Regex.Matches(s, Regex.Escape(part)).Count; }
 
-	// Runs script lines on a launch inside this process, returning what it printed.
-	static string Run(Launch launch, string script)
-	{
-		StringWriter w = new StringWriter();
-		TextWriter old = Console.Out;
-		Console.SetOut(w);
-		try { foreach (string line in script.Split("; ")) launch.host.Run(line); }
-		finally { Console.SetOut(old); }
-		return w.ToString();
-	}
-
 	static dynamic Fade(Launch launch) { return launch.Type("FadeGUI").GetMethod("getInstance").Invoke(null, null); }
 
 	[Fact]
 	public void TheStoryNextButtonGoesToPageTwoThenToTheTitleThroughWhiteFades()
 	{
 		Launch launch = new Launch("--prefs", Player.NewPrefs());
-		Run(launch, "frames 300");
-		string tap = Run(launch, "tap cancelBtn; frames 16");
+		launch.Run("frames 300");
+		string tap = launch.Run("tap cancelBtn; frames 16");
 		Assert.Contains("sound: play SFX_GET_MONEY", tap);
 		Assert.True(Fade(launch).getIsFading());
 		Assert.Equal(1f, (float)Fade(launch).gui.color.b);
-		Run(launch, "frames 150");
+		launch.Run("frames 150");
 		Assert.Contains("panel MovieClip(PANEL_STORY) f2", (string)launch.host.Show());
-		Run(launch, "tap cancelBtn; frames 40");
+		launch.Run("tap cancelBtn; frames 40");
 		Assert.True(Fade(launch).getIsFading());
-		Run(launch, "frames 100");
+		launch.Run("frames 100");
 		string title = launch.host.Show();
 		Assert.Contains("screen TitleScreen idle", title);
 		Assert.DoesNotContain("IntroScreen", title);
@@ -102,7 +90,7 @@ public class MenuTests
 	[Fact]
 	public void AFailedPurchaseShowsAnOkMessageThatCloses()
 	{
-		string output = Player.Play(GameOver + "tap retryBtn; frames 100; tap moreMoneyBtn; frames 60; tap upgrade0; frames 40; show; tap ok; frames 40; show");
+		string output = Launch.Play(GameOver + "tap retryBtn; frames 100; tap moreMoneyBtn; frames 60; tap upgrade0; frames 40; show; tap ok; frames 40; show");
 		string box = Player.Shown(output, 1);
 		Assert.Contains("desc TextField 40,200 \"Oops! Something went wrong, are you connected to Internet?\"", box);
 		Assert.Contains("ok ButtonSelect(BTN_OK) f2 180,380 clickable", box);
@@ -117,18 +105,18 @@ public class MenuTests
 	public void AMessageBoxWithNoAnswerToRunIsAnOkBox()
 	{
 		Launch launch = new Launch("--prefs", Player.NewPrefs());
-		Run(launch, Title.TrimEnd(' ', ';'));
+		launch.Run(Title.TrimEnd(' ', ';'));
 		launch.Type("SK_Main").GetMethod("ShowMsgBox").Invoke(null, new object[] { 0, null, null, 24, 0 });
-		string box = Run(launch, "frames 30; show");
+		string box = launch.Run("frames 30; show");
 		Assert.Contains("ok ButtonSelect", box);
 		Assert.DoesNotContain("yes ButtonSelect", box);
-		Assert.Contains("screen TitleScreen idle", Run(launch, "tap ok; frames 40; show"));
+		Assert.Contains("screen TitleScreen idle", launch.Run("tap ok; frames 40; show"));
 	}
 
 	[Fact]
 	public void MoreGamesOpensTheGooglePlayPageFromTitleOptionsShopAndInApp()
 	{
-		string output = Player.Play(Title + "tap moreGamesBtn; tap startBtn; frames 120; tap pauseBtn; frames 30; tap moreGamesBtn; tap cancelBtn; frames 30; "
+		string output = Launch.Play(Title + "tap moreGamesBtn; tap startBtn; frames 120; tap pauseBtn; frames 30; tap moreGamesBtn; tap cancelBtn; frames 30; "
 			+ "tap 400 240; frames 1500; tap retryBtn; frames 100; tap moreGamesBtn; tap moreMoneyBtn; frames 60; tap moreGamesBtn");
 		Assert.Equal(4, Count(output, "url: http://games.example/apps/googleplay/rocketsanta"));
 		Assert.Contains("plugin: FlurryAndroid.logEvent Title MoreGamesClicked False", output);
@@ -173,7 +161,7 @@ public class MenuTests
 	[Fact]
 	public void BackOnGameOverGoesToTheTitleOnInAppDoesNothingAndOnTheShopLaunchesARun()
 	{
-		string output = Player.Play(GameOver + "key Escape; frames 100; show; tap startBtn; frames 120; tap 400 240; frames 1500; "
+		string output = Launch.Play(GameOver + "key Escape; frames 100; show; tap startBtn; frames 120; tap 400 240; frames 1500; "
 			+ "tap retryBtn; frames 100; tap moreMoneyBtn; frames 60; key Escape; frames 30; show; tap cancelBtn; frames 60; key Escape; frames 120; show");
 		Assert.Contains("screen TitleScreen idle", Player.Shown(output, 1));
 		Assert.DoesNotContain("GameOverScreen", Player.Shown(output, 1));

@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -39,24 +37,13 @@ public class RunTests
 		return (double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), int.Parse(m.Groups[2].Value));
 	}
 
-	// Runs a script on a launch inside this process and returns what it printed.
-	static string Drive(Launch launch, string script)
-	{
-		StringWriter w = new StringWriter();
-		TextWriter old = Console.Out;
-		Console.SetOut(w);
-		try { foreach (string line in script.Split("; ")) launch.host.Run(line); }
-		finally { Console.SetOut(old); }
-		return w.ToString();
-	}
-
 	// A launch at the cannon, its gauge one frame before full power, so that a touch now fires at full power.
 	static Launch AtFullPower()
 	{
 		Launch launch = new Launch("--prefs", Player.NewPrefs());
-		Drive(launch, ToLevel);
+		launch.Run(ToLevel);
 		double before = 0, y = 350;
-		while (!(y > 0 && y < 30 && y < before)) { before = y; y = Num(Drive(launch, "frames 1; show"), @"canonMeter .*\n\s*cursorMc \S+ f1 0,([\d.]+)"); }
+		while (!(y > 0 && y < 30 && y < before)) { before = y; y = Num(launch.Run("frames 1; show"), @"canonMeter .*\n\s*cursorMc \S+ f1 0,([\d.]+)"); }
 		return launch;
 	}
 
@@ -83,7 +70,7 @@ public class RunTests
 	public void AFullPowerShotIsAPerfectWithCashARocketBoostAndTheCrowd()
 	{
 		Launch launch = AtFullPower();
-		string output = Drive(launch, "hold 400 240 20; show");
+		string output = launch.Run("hold 400 240 20; show");
 		string shown = output.Substring(output.IndexOf("screen "));
 
 		Assert.Contains("sound: play SFX_CANON", output);
@@ -102,7 +89,7 @@ public class RunTests
 	[Fact]
 	public void ATapBelowFullPowerFiresOnceWithoutPerfect()
 	{
-		string output = Player.Play(ToLevel + "; tap 400 240; frames 5; tap 400 240; frames 5; show");
+		string output = Launch.Play(ToLevel + "; tap 400 240; frames 5; tap 400 240; frames 5; show");
 		string shown = Player.Shown(output, 1);
 
 		Assert.Single(Regex.Matches(output, "play SFX_CANON"));
@@ -115,7 +102,7 @@ public class RunTests
 	[Fact]
 	public void TiltingMovesSantaSidewaysAndLeansHim()
 	{
-		string output = Player.Play(ToLevel + "; tilt 0.5; hold 400 240 40; show; tilt -0.5; hold 400 240 40; show");
+		string output = Launch.Play(ToLevel + "; tilt 0.5; hold 400 240 40; show; tilt -0.5; hold 400 240 40; show");
 		var right = Santa(Player.Shown(output, 1));
 		var left = Santa(Player.Shown(output, 2));
 
@@ -126,8 +113,8 @@ public class RunTests
 	[Fact]
 	public void HoldingBurnsSideFuelAndClimbsWhereMainFuelAloneFalls()
 	{
-		string alone = Player.Shown(Player.Play(ToLevel + "; tap 400 240; frames 58; show"), 1);
-		string held = Player.Shown(Player.Play(ToLevel + "; hold 400 240 60; show"), 1);
+		string alone = Player.Shown(Launch.Play(ToLevel + "; tap 400 240; frames 58; show"), 1);
+		string held = Player.Shown(Launch.Play(ToLevel + "; hold 400 240 60; show"), 1);
 
 		Assert.Contains("SANTA_FALL", alone);
 		Assert.True(Bar(alone, "mainFuel") > 0.05 && Bar(alone, "sideFuel") < 0.05);
@@ -139,7 +126,7 @@ public class RunTests
 	[Fact]
 	public void AnEmptySideTankGivesNoMoreBoost()
 	{
-		string output = Player.Play(ToLevel + "; hold 400 240 120; show; hold 400 240 20; show");
+		string output = Launch.Play(ToLevel + "; hold 400 240 120; show; hold 400 240 20; show");
 
 		Assert.Contains("SANTA_FLIGHT", Player.Shown(output, 1));
 		string empty = Player.Shown(output, 2);
@@ -151,18 +138,17 @@ public class RunTests
 	public void ItemsSpawnWhileClimbingAndAreCollectedOnContact()
 	{
 		Launch launch = new Launch("--prefs", Player.NewPrefs());
-		Drive(launch, ToLevel);
-		launch.Type("Math").GetField("_random", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Random(1));
-		string climb = Drive(launch, string.Join("; ", Enumerable.Repeat("hold 400 240 10; show", 8)));
+		launch.Run(ToLevel);
+		string climb = launch.Run(string.Join("; ", Enumerable.Repeat("hold 400 240 10; show", 8)));
 		Assert.Matches(@"itemContainer_mc .*\n.*\n\s*instance FX_CASH", climb);
 
 		dynamic game = launch.Type("SK_Game").GetMethod("getinstance").Invoke(null, null);
 		Func<string, string> collect = spawn =>
 		{
 			game.itemManager.GetType().GetMethod(spawn).Invoke(game.itemManager, new object[] { (int)game.hero.px, (int)game.hero.py - 20 });
-			return Drive(launch, "hold 400 240 3; show");
+			return launch.Run("hold 400 240 3; show");
 		};
-		string before = Drive(launch, "show");
+		string before = launch.Run("show");
 		string coin = collect("SpawnCashBonus3");
 		Assert.Contains("sound: play SFX_GRAB_COIN", coin);
 		Assert.Matches(@"cashTxt TextField .* \+\$25""", coin);
@@ -177,7 +163,7 @@ public class RunTests
 	[Fact]
 	public void TheHudFollowsHeightFuelAndFlashesALowTank()
 	{
-		string output = Player.Play(ToLevel + "; hold 400 240 60; show; hold 400 240 50; show");
+		string output = Launch.Play(ToLevel + "; hold 400 240 60; show; hold 400 240 50; show");
 		string first = Player.Shown(output, 1), second = Player.Shown(output, 2);
 
 		Assert.Contains("checkpoint0 MovieClip(BLANK) f1 0,573.96", first);
@@ -192,7 +178,7 @@ public class RunTests
 	[Fact]
 	public void PassingACheckpointPaysItsCashOnceAndShowsTheLevelUp()
 	{
-		string output = Player.Play(ToLevel + "; hold 400 240 140; show; frames 60; show");
+		string output = Launch.Play(ToLevel + "; hold 400 240 140; show; frames 60; show");
 		string passed = Player.Shown(output, 1), later = Player.Shown(output, 2);
 
 		Assert.True(Height(passed) < 600 - 2000 * 600 / 46080.0);
@@ -206,7 +192,7 @@ public class RunTests
 	[Fact]
 	public void TutorialHintsShowAtTheirMomentsAndHideOnLaunchAndFalling()
 	{
-		string output = Player.Play(ToLevel + "; show; hold 400 240 29; show; frames 3; show; frames 30; show");
+		string output = Launch.Play(ToLevel + "; show; hold 400 240 29; show; frames 3; show; frames 30; show");
 
 		Assert.Matches(@"TUTO_SCREEN .*\n\s*panel MovieClip\(PANEL_TUTO\) f1 ", Player.Shown(output, 1));
 		Assert.DoesNotContain("TutoScreen", Player.Shown(output, 2));

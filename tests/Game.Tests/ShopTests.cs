@@ -1,5 +1,6 @@
-using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -32,7 +33,7 @@ public class ShopTests
 	public void AnUpgradeTileShowsItsNameAndBuyMarkerThenBuysOnTheSecondTapUntilItIsNotAffordable()
 	{
 		string prefs = Prefs(Save(100));
-		string output = Player.Play(ToShop + "tap upgrade0; show; tap upgrade0; frames 5; show; tap upgrade0; show", "--prefs", prefs);
+		string output = Launch.Play(ToShop + "tap upgrade0; show; tap upgrade0; frames 5; show; tap upgrade0; show", "--prefs", prefs);
 
 		string first = Player.Shown(output, 1), bought = Player.Shown(output, 2), poor = Player.Shown(output, 3);
 		Assert.Contains("descTxt TextField 20,540 \"Fuel Tank: More fuel, for longer flight !\"", first);
@@ -51,7 +52,7 @@ public class ShopTests
 	public void ItemTilesBuyAndEquipGearThatTheNextRunWears()
 	{
 		string prefs = Prefs(Save(1000));
-		string output = Player.Play(ToShop + "tap item1; tap item1; tap item16; tap item16; tap item7; show; tap item0; show; tap item0; "
+		string output = Launch.Play(ToShop + "tap item1; tap item1; tap item16; tap item16; tap item7; show; tap item0; show; tap item0; "
 			+ "tap cancelBtn; frames 100; tap 400 240; frames 5; show", "--prefs", prefs);
 
 		string shop = Player.Shown(output, 1), equip = Player.Shown(output, 2), run = Player.Shown(output, 3);
@@ -71,7 +72,7 @@ public class ShopTests
 	public void TheShopsMoreMoneyOpensTheInAppScreenAndItsGoButtonSavesAndStartsTheNextRun()
 	{
 		string prefs = Player.NewPrefs();
-		string output = Player.Play(ToShop + "tap moreMoneyBtn; frames 60; show; tap cancelBtn; frames 60; tap cancelBtn; frames 100; show", "--prefs", prefs);
+		string output = Launch.Play(ToShop + "tap moreMoneyBtn; frames 60; show; tap cancelBtn; frames 60; tap cancelBtn; frames 100; show", "--prefs", prefs);
 
 		Assert.Contains("screen InAppScreen idle", Player.Shown(output, 1));
 		string run = Player.Shown(output, 2);
@@ -84,7 +85,7 @@ public class ShopTests
 	[Fact]
 	public void APackAsksTheStoreWhoseUnpaidAnswerShowsTheErrorBoxAndBringsThePacksBack()
 	{
-		string output = Player.Play(ToShop + "tap moreMoneyBtn; frames 60; tap upgrade0; show; frames 60; tap ok; frames 60; show", "--prefs", Prefs(Save(100)));
+		string output = Launch.Play(ToShop + "tap moreMoneyBtn; frames 60; tap upgrade0; show; frames 60; tap ok; frames 60; show", "--prefs", Prefs(Save(100)));
 
 		Assert.Contains("plugin: IABAndroid.purchaseProduct com.evretor.googleplay.rocketsanta.moneypack00", output);
 		Assert.Contains("desc TextField 40,200 \"Oops! Something went wrong, are you connected to Internet?\"", Player.Shown(output, 1));
@@ -98,22 +99,14 @@ public class ShopTests
 	public void APaidPackAddsItsCashThanksRemovesTheBannerAndSaves()
 	{
 		string prefs = Prefs(Save(100));
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		string shown;
-		try
-		{
-			Launch launch = new Launch("--prefs", prefs);
-			foreach (string line in (ToShop + "tap moreMoneyBtn; frames 60; hold upgrade1 1").Split("; ")) launch.host.Run(line);
-			launch.Raise("IABAndroidManager", "purchaseSucceededEvent", "com.evretor.googleplay.rocketsanta.moneypack01");
-			shown = launch.host.Show();
-		}
-		finally { Console.SetOut(console); }
+		Launch launch = new Launch("--prefs", prefs);
+		string output = launch.Run(ToShop + "tap moreMoneyBtn; frames 60; hold upgrade1 1");
+		output += launch.Raise("IABAndroidManager", "purchaseSucceededEvent", "com.evretor.googleplay.rocketsanta.moneypack01");
+		string shown = launch.Run("show");
 
 		Assert.Contains("desc TextField 40,200 \"Transaction Successful! Thanks !\"", shown);
 		Assert.Contains("Space Cash : $10100", shown);
-		Assert.Contains("plugin: AdMobAndroid.destroyBanner", output.ToString());
+		Assert.Contains("plugin: AdMobAndroid.destroyBanner", output);
 		Assert.Contains("[STATG]0[STATG]1[STATG]0~10100[MH]", Saved(prefs));
 	}
 
@@ -121,7 +114,7 @@ public class ShopTests
 	public void TheFacebookTileGivesCashOnceOpensThePageAndTheShopDropsForFree()
 	{
 		string prefs = Prefs(Save(100));
-		string output = Player.Play(ToShop + "tap moreMoneyBtn; frames 60; tap facebookMc; frames 10; show; tap cancelBtn; frames 60; show", "--prefs", prefs);
+		string output = Launch.Play(ToShop + "tap moreMoneyBtn; frames 60; tap facebookMc; frames 10; show; tap cancelBtn; frames 60; show", "--prefs", prefs);
 
 		Assert.Contains("url: http://www.facebook.com/pages/Example-Games/000000000000000", output);
 		string inApp = Player.Shown(output, 1);
@@ -137,19 +130,23 @@ public class ShopTests
 	[Fact]
 	public void TheBannerShowsAtStartAndRefreshesInTheShopAndTheInterstitialComesOnLeavingAfterThreePlays()
 	{
-		// The shop arms the interstitial on a coin toss; a player sees it within a few visits.
-		string output = null;
-		for (int i = 0; i < 12 && (output == null || !output.Contains("showInterstitial")); i++)
-			output = Player.Play(ToShop + "tap cancelBtn; frames 10", "--prefs", Prefs(Save(0)));
+		// The shop arms the interstitial on a coin toss (UnityEngine.Random.value, not a generator of the program's own): the test
+		// sets the toss's outcome, the armed one, on the shop it reaches.
+		Launch launch = new Launch("--prefs", Prefs(Save(0)));
+		string output = launch.Run(ToShop.TrimEnd(' ', ';'));
+		dynamic screens = launch.Type("ScreenManager").GetMethod("getinstance").Invoke(null, null);
+		object shop = ((object[])screens.activeFactoryObjects).First(s => s != null && s.GetType().Name == "ShopScreen");
+		shop.GetType().GetField("_chartBoostShown", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(shop, true);
+		output += launch.Run("tap cancelBtn; frames 10");
 
-		Assert.True(output.IndexOf("plugin: AdMobAndroid.createBanner smartBanner TopCenter") < output.IndexOf("plugin: AdMobAndroid.refreshAd"));
-		Assert.True(output.IndexOf("plugin: AdMobAndroid.refreshAd") < output.IndexOf("plugin: ChartBoostAndroid.showInterstitial"));
+		int banner = output.IndexOf("plugin: AdMobAndroid.createBanner smartBanner TopCenter"), refresh = output.IndexOf("plugin: AdMobAndroid.refreshAd");
+		Assert.True(banner >= 0 && banner < refresh && refresh < output.IndexOf("plugin: ChartBoostAndroid.showInterstitial"), output);
 	}
 
 	[Fact]
 	public void FlurryRecordsTheSessionLaunchesAndMoreGamesClicks()
 	{
-		string output = Player.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap moreGamesBtn; tap startBtn; frames 100; tap 400 240; "
+		string output = Launch.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap moreGamesBtn; tap startBtn; frames 100; tap 400 240; "
 			+ "frames 400; tap retryBtn; frames 5; tap retryBtn; frames 60; tap moreGamesBtn; tap cancelBtn; frames 60; quit");
 
 		string[] events = { "onStartSession", "logEvent SessionTime True", "logEvent NumSession False", "logEvent Title MoreGamesClicked False",
@@ -167,10 +164,10 @@ public class ShopTests
 	public void ASecondStartFindsTheFirstOnesCashUpgradesGearOptionsAndStats()
 	{
 		string prefs = Prefs(Save(1000, passed: 1));
-		Player.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap musicBtn; " + ToShop.Substring(ToShop.IndexOf("tap startBtn"))
+		Launch.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap musicBtn; " + ToShop.Substring(ToShop.IndexOf("tap startBtn"))
 			+ "tap upgrade0; tap upgrade0; tap item1; tap item1; tap cancelBtn; frames 60; quit", "--prefs", prefs);
 		string first = Saved(prefs);
-		string output = Player.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; show; " + ToShop.Substring(ToShop.IndexOf("tap startBtn"))
+		string output = Launch.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; show; " + ToShop.Substring(ToShop.IndexOf("tap startBtn"))
 			+ "show; tap cancelBtn; frames 60", "--prefs", prefs);
 
 		Assert.Matches("~925\\[MH\\][1-9][0-9]*\\[MH\\]1\\[MH\\]1\\[MH\\]", first);
@@ -188,13 +185,13 @@ public class ShopTests
 	[Fact]
 	public void NoAdsAfterAPurchaseNorOnTheNookBuildWhichSellsNoPacks()
 	{
-		string bought = Player.Play(ToShop + "tap cancelBtn; frames 10", "--prefs", Prefs(Save(0, bought: 1)));
+		string bought = Launch.Play(ToShop + "tap cancelBtn; frames 10", "--prefs", Prefs(Save(0, bought: 1)));
 		Assert.DoesNotContain("AdMobAndroid.init", bought);
 		Assert.DoesNotContain("createBanner", bought);
 		Assert.DoesNotContain("showInterstitial", bought);
 		Assert.Contains("plugin: AdMobAndroid.destroyBanner", bought);
 
-		string nook = Player.Play(ToShop + "show; tap cancelBtn; frames 10", "--prefs", Prefs(Save(0)), "--build", "nook");
+		string nook = Launch.Play(ToShop + "show; tap cancelBtn; frames 10", "--prefs", Prefs(Save(0)), "--build", "nook");
 		Assert.Contains("screen ShopScreen idle", Player.Shown(nook, 1));
 		Assert.DoesNotContain("moreMoneyBtn", Player.Shown(nook, 1));
 		Assert.DoesNotContain("AdMob", nook);
@@ -205,7 +202,7 @@ public class ShopTests
 	public void EscapeLeavesTheShopForTheNextRunWithoutSaving()
 	{
 		string prefs = Prefs(Save(100));
-		string output = Player.Play(ToShop + "tap upgrade0; key Escape; frames 100; show", "--prefs", prefs);
+		string output = Launch.Play(ToShop + "tap upgrade0; key Escape; frames 100; show", "--prefs", prefs);
 
 		Assert.Contains("canonMeter MovieClip(CANON_METER)", Player.Shown(output, 1));
 		Assert.Equal(2, Count(output, "plugin: FlurryAndroid.logEvent SantaLaunched"));
