@@ -6,16 +6,6 @@ using Xunit;
 
 public class EngineToolsTests
 {
-	// What the stand-ins print while f runs.
-	static string Printed(Action f)
-	{
-		TextWriter was = Console.Out;
-		StringWriter s = new StringWriter();
-		Console.SetOut(s);
-		try { f(); } finally { Console.SetOut(was); }
-		return s.ToString();
-	}
-
 	static Callback Count(int[] n, int i) { return new Callback((Action)(() => n[i]++)); }
 
 	static GameHost host;
@@ -136,8 +126,8 @@ public class EngineToolsTests
 		GameEventSwitch door = (GameEventSwitch)events.vectorArray[0], bell = (GameEventSwitch)events.vectorArray[1];
 		Assert.Equal(240f, door.x);
 
-		Assert.Contains("Msg refceived : open", Printed(() => door.OnHit(null, null)));
-		Assert.Contains("Msg refceived : ring", Printed(() => bell.OnHit(null, null)));
+		Assert.Contains("Msg refceived : open", Launch.Printed(() => door.OnHit(null, null)));
+		Assert.Contains("Msg refceived : ring", Launch.Printed(() => bell.OnHit(null, null)));
 		Assert.Equal(1, game.gameEventManager.numActive);
 		Assert.Same(bell, events.vectorArray[0]);
 		Assert.Equal(1, events.length);
@@ -189,7 +179,7 @@ public class EngineToolsTests
 		FlashScreen logo = screens.ShowScreen(LogoScreens.MINI_LOGO);
 		Assert.IsType<EldemexMiniLogo>(logo);
 		Assert.Equal(FlashScreen.STATE_IDLE, logo.state);
-		Assert.Contains("url: http://www.eldemex.example/", Printed(() => ColliderListener.GetColliderListener(logo.visual).OnTouchDown()));
+		Assert.Contains("url: http://www.eldemex.example/", Launch.Printed(() => ColliderListener.GetColliderListener(logo.visual).OnTouchDown()));
 
 		host.Frames(1);
 		Assert.Equal(0, screens.numActive);
@@ -245,7 +235,7 @@ public class EngineToolsTests
 		kit.setonPurchaseCallback(Count(n, 0));
 		kit.setonPurchaseCallbackError(Count(n, 1));
 
-		string asked = Printed(() => { kit.ShowItem(MetaInAppEnum.META_IN_APP_1); kit.ShowItem(MetaInAppEnum.META_IN_APP_2); PlayerLoop.Tick(); PlayerLoop.Tick(); });
+		string asked = Launch.Printed(() => { kit.ShowItem(MetaInAppEnum.META_IN_APP_1); kit.ShowItem(MetaInAppEnum.META_IN_APP_2); PlayerLoop.Tick(); PlayerLoop.Tick(); });
 		Assert.Contains("requestProductData com.evretor.rocketsanta.moneypack1", asked);
 		Assert.DoesNotContain("moneypack2", asked);
 		Assert.Equal(new[] { 0, 1 }, n);
@@ -261,12 +251,12 @@ public class EngineToolsTests
 	public void AmazonBuildPurchaseEndsUnpaidInTheGamesFailureMessage()
 	{
 		if (Launch.Elsewhere(this)) return;
-		string started = Printed(() => Started(false, "amazon"));
+		string started = Launch.Printed(() => Started(false, "amazon"));
 		Assert.Contains("initiateItemDataRequest com.evretor.rocketsanta.moneypack0,com.evretor.rocketsanta.moneypack1,com.evretor.rocketsanta.moneypack2", started);
 		Prime31AmazonIAP iap = (Prime31AmazonIAP)ExternalAPIManager.getPremiumAPI();
 		int cash = SK_GameProgress.getGameProgess().metaHeroProgress.cash;
 
-		Assert.Contains("initiatePurchaseRequest com.evretor.rocketsanta.moneypack0", Printed(() => { iap.ShowItem(MetaInAppEnum.META_IN_APP_0); host.Frames(2); }));
+		Assert.Contains("initiatePurchaseRequest com.evretor.rocketsanta.moneypack0", Launch.Printed(() => { iap.ShowItem(MetaInAppEnum.META_IN_APP_0); host.Frames(2); }));
 		Assert.Equal(1, ScreenManager.getinstance().GetNbActiveById(SK_ScreenFactory.ID_QUESTION_SCREEN));
 		Assert.False(iap.IsLastItemPurchased(MetaInAppEnum.META_IN_APP_0));
 		Assert.Equal(cash, SK_GameProgress.getGameProgess().metaHeroProgress.cash);
@@ -280,7 +270,7 @@ public class EngineToolsTests
 		Prime31GameCircleAPI circle = new Prime31GameCircleAPI();
 		int[] n = new int[2];
 
-		string asked = Printed(() => circle.Connect(null, Count(n, 0), Count(n, 1)));
+		string asked = Launch.Printed(() => circle.Connect(null, Count(n, 0), Count(n, 1)));
 		Assert.Contains("plugin: GameCircle.init", asked);
 		Assert.Equal("false", PlayerPrefs.GetString("GameCircleFirstLaunch"));
 		Assert.False(circle.getloggedIn());
@@ -290,7 +280,7 @@ public class EngineToolsTests
 		Assert.Equal(new[] { 1, 1 }, n);
 		Assert.True(circle.getloggedIn());
 
-		asked = Printed(() => { circle.SendScore(1200, null, MetaInAppEnum.META_SCOREBOARD); circle.ShowHighscore(MetaInAppEnum.META_SCOREBOARD); });
+		asked = Launch.Printed(() => { circle.SendScore(1200, null, MetaInAppEnum.META_SCOREBOARD); circle.ShowHighscore(MetaInAppEnum.META_SCOREBOARD); });
 		Assert.Contains("plugin: GameCircle.submitScore gamecirclehighscore 1200", asked);
 		Assert.Contains("plugin: GameCircle.showLeaderboardsOverlay", asked);
 	}

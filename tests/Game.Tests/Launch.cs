@@ -65,7 +65,7 @@ public class Launch : AssemblyLoadContext
 	}
 
 	// What the action printed.
-	static string Printed(Action run)
+	public static string Printed(Action run)
 	{
 		StringWriter w = new StringWriter();
 		TextWriter old = Console.Out;
