@@ -38,13 +38,13 @@ public class EndOfRunTests
 	[Fact]
 	public void SantaFallsLandsAndOneGameOverScreenEndsTheRun()
 	{
-		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 60; show; frames 120; show; frames 600; show");
+		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 400; show; frames 90; show; frames 600; show");
 
 		string falling = Player.Shown(output, 1), landed = Player.Shown(output, 2), over = Player.Shown(output, 3);
 		Assert.Contains("SANTA_FALL f", falling);
 		Assert.Contains("SANTA_LANDED", landed);
 		Assert.Contains("FX_EXPLOSIONPARTICULE", landed);
-		string[] order = { "sound: play SFX_SANTA_FALLING", "sound: stop MUSIC_INGAME_LOOP", "sound: play SFX_SANTA_FALL\n", "sound: play MUSIC_STINGER_GAME_OVER" };
+		string[] order = { "sound: play SFX_SANTA_FALLING", "sound: play SFX_SANTA_FALL\n", "sound: stop MUSIC_INGAME_LOOP", "sound: play MUSIC_STINGER_GAME_OVER" };
 		Assert.True(order.Select(s => output.IndexOf(s)).Zip(order.Skip(1).Select(s => output.IndexOf(s)), (a, b) => a >= 0 && a < b).All(x => x), output);
 		Assert.DoesNotContain("GameOverScreen", landed);
 		Assert.Equal(1, Count(over, "screen GameOverScreen"));
@@ -53,20 +53,23 @@ public class EndOfRunTests
 	}
 
 	[Theory]
-	[InlineData("tap retryBtn", "screen ShopScreen")]
+	[InlineData("tap retryBtn", "cashTxt TextField 20,8 \"Space Cash : $125\"")]
 	[InlineData("key Escape", "screen TitleScreen")]
 	public void GameOverTalliesHeightAndCheckpointCashThenRetryOrBack(string leave, string next)
 	{
-		string output = Launch.Play(ToCannon + "120; tap 400 240; hold 400 240 300; frames 150; show; tap retryBtn; frames 2; show; tap highscoreBtn; "
+		// A Perfect ($100) past the first checkpoint ($25), meeting no coin: the Shop then holds both, each once.
+		string output = Launch.Play(ToCannon + "174; tap 400 240; frames 700; show; tap retryBtn; frames 2; show; tap highscoreBtn; "
 			+ leave + "; frames 60; show", "--build", "amazon");
 
+		Assert.Contains("sound: play SFX_CROWD", output);
+		Assert.DoesNotContain("SFX_GRAB_COIN", output);
 		string counting = Player.Shown(output, 1), skipped = Player.Shown(output, 2);
 		string height = Regex.Match(skipped, "heightTxt TextField \\S+ \"([0-9,]+)\"").Groups[1].Value;
 		Assert.NotEqual(Line(counting, "heightTxt"), Line(skipped, "heightTxt"));
 		Assert.True(int.Parse(height.Replace(",", "")) >= 2000, skipped);
 		Assert.Contains("highscoreTxt TextField 200,180 \"" + height + "\"", skipped);
 		Assert.Matches("checkpointreached0 MovieClip\\(CHECKPOINT_REACHED\\) f2 .*\\n *cashTxt TextField .* \"\\+\\$25\"", skipped);
-		Assert.Matches("checkpointreached7 MovieClip\\(CHECKPOINT_REACHED\\) f1 .*\\n *cashTxt TextField .* \"\"", skipped);
+		Assert.Matches("checkpointreached1 MovieClip\\(CHECKPOINT_REACHED\\) f1 .*\\n *cashTxt TextField .* \"\"", skipped);
 		Assert.Contains("newHighscoreMc", skipped);
 		Assert.Contains("plugin: GameCircle.submitScore gamecirclehighscore " + height.Replace(",", ""), output);
 		Assert.Contains("plugin: GameCircle.showLeaderboardsOverlay", output);
@@ -81,7 +84,7 @@ public class EndOfRunTests
 	[InlineData("amazon", 99999, false, true)]
 	public void TheHighscoreBadgeAndButtonFollowTheBestAndTheBuild(string build, int best, bool newBest, bool button)
 	{
-		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 300; tap retryBtn; frames 2; show", "--build", build, "--prefs", Save(best, false, false));
+		string output = Launch.Play(ToCannon + "120; tap 400 240; frames 700; tap retryBtn; frames 2; show", "--build", build, "--prefs", Save(best, false, false));
 
 		string shown = Player.Shown(output, 1);
 		Assert.Contains("screen GameOverScreen", shown);

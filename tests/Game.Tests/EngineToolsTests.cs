@@ -344,24 +344,17 @@ public class EngineToolsTests
 		public void Open() { PreloadFrame(); Init(); }
 	}
 
-	static void Fla(string name, int id, int textures)
-	{
-		Resources.Register(name, () => { MetaFla f = new MetaFla(id); f.Init("<All docName=\"" + name + "\" numTexture=\"" + textures + "\"><Symbol theClass=\"S\"><Frame i=\"1\"/></Symbol></All>"); return f; });
-	}
-
 	[Fact]
-	public void PrefabManager400PrefabCountsOnePrefabPerTextureOfEachFla()
+	public void PrefabManager400PrefabCountsOnePrefabPerTextureOfTheShippedSymbolFiles()
 	{
 		if (Launch.Elsewhere(this)) return;
-		PlayerLoop.Reset();
-		Fla("A", 0, 2);
-		Fla("B", 1, 3);
+		host = new GameHost("--prefs", Path.GetTempFileName());
 		Prefabs400 p = new GameObject("FlashManager").AddComponent<Prefabs400>();
-		p.metaFlasToLoad = new[] { "A", "B" };
+		p.metaFlasToLoad = new[] { "RS_AllVisual", "RS_Interfaces" };
 		p.Open();
 
-		Assert.Equal(5, p.numPrefabs);
+		Assert.Equal(2, p.numPrefabs);
 		Assert.Equal(0, p.metaFlas[0].indexOffset);
-		Assert.Equal(2, p.metaFlas[1].indexOffset);
+		Assert.Equal(1, p.metaFlas[1].indexOffset);
 	}
 }

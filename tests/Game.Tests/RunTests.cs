@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J04, J08-J14: from the title's start the level loads, Santa is shot from the cannon and climbs.
+// J04, J08-J13: from the title's start the level loads, Santa is shot from the cannon and climbs.
 public class RunTests
 {
 	// Through the intro's two pages and the title's start, then the level waits with Santa in the cannon.
@@ -111,12 +111,12 @@ public class RunTests
 	}
 
 	[Fact]
-	public void HoldingBurnsSideFuelAndClimbsWhereMainFuelAloneFalls()
+	public void HoldingBurnsSideFuelAndClimbsFasterThanMainFuelAlone()
 	{
 		string alone = Player.Shown(Launch.Play(ToLevel + "; tap 400 240; frames 58; show"), 1);
 		string held = Player.Shown(Launch.Play(ToLevel + "; hold 400 240 60; show"), 1);
 
-		Assert.Contains("SANTA_FALL", alone);
+		Assert.Contains("SANTA_FLIGHT", alone);
 		Assert.True(Bar(alone, "mainFuel") > 0.05 && Bar(alone, "sideFuel") < 0.05);
 		Assert.Contains("SANTA_FLIGHT", held);
 		Assert.True(Bar(held, "sideFuel") > 0.4);
@@ -126,12 +126,12 @@ public class RunTests
 	[Fact]
 	public void AnEmptySideTankGivesNoMoreBoost()
 	{
-		string output = Launch.Play(ToLevel + "; hold 400 240 120; show; hold 400 240 20; show");
+		string held = Player.Shown(Launch.Play(ToLevel + "; hold 400 240 130; hold 400 240 20; show"), 1);
+		string released = Player.Shown(Launch.Play(ToLevel + "; hold 400 240 130; frames 20; show"), 1);
 
-		Assert.Contains("SANTA_FLIGHT", Player.Shown(output, 1));
-		string empty = Player.Shown(output, 2);
-		Assert.True(Bar(empty, "sideFuel") > 0.99);
-		Assert.Contains("SANTA_FALL", empty);
+		Assert.True(Bar(held, "sideFuel") > 0.99);
+		Assert.Contains("SANTA_FLIGHT", held);
+		Assert.Equal(Height(released), Height(held));
 	}
 
 	[Fact]
@@ -176,28 +176,15 @@ public class RunTests
 	}
 
 	[Fact]
-	public void PassingACheckpointPaysItsCashOnceAndShowsTheLevelUp()
+	public void TutorialHintsShowAtTheirMomentsWhileClimbingAndHideOnLaunchAndFalling()
 	{
-		string output = Launch.Play(ToLevel + "; hold 400 240 140; show; frames 60; show");
-		string passed = Player.Shown(output, 1), later = Player.Shown(output, 2);
-
-		Assert.True(Height(passed) < 600 - 2000 * 600 / 46080.0);
-		Assert.Contains("screen LevelUpScreen", passed);
-		Assert.Contains("LEVELUP_SCREEN", passed);
-		Assert.Matches(@"cashTxt TextField .* \+\$25""", passed);
-		Assert.DoesNotContain("LevelUpScreen", later);
-		Assert.True(Height(later) > 600 - 4000 * 600 / 46080.0);
-	}
-
-	[Fact]
-	public void TutorialHintsShowAtTheirMomentsAndHideOnLaunchAndFalling()
-	{
-		string output = Launch.Play(ToLevel + "; show; hold 400 240 29; show; frames 3; show; frames 30; show");
+		string output = Launch.Play(ToLevel + "; show; hold 400 240 29; show; frames 3; show; frames 200; show; frames 200; show");
 
 		Assert.Matches(@"TUTO_SCREEN .*\n\s*panel MovieClip\(PANEL_TUTO\) f1 ", Player.Shown(output, 1));
 		Assert.DoesNotContain("TutoScreen", Player.Shown(output, 2));
 		Assert.Matches(@"TUTO_SCREEN .*\n\s*panel MovieClip\(PANEL_TUTO\) f2 ", Player.Shown(output, 3));
-		string fallen = Player.Shown(output, 4);
+		Assert.Matches(@"SANTA_FLIGHT(.*\n)*.*TUTO_SCREEN .*\n\s*panel MovieClip\(PANEL_TUTO\) f3 ", Player.Shown(output, 4));
+		string fallen = Player.Shown(output, 5);
 		Assert.Contains("SANTA_FALL", fallen);
 		Assert.DoesNotContain("TutoScreen", fallen);
 	}

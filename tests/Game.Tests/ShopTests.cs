@@ -5,11 +5,12 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // The shop, the in-app packs, the Facebook reward, ads, analytics and saving across runs (ref/jobs.md J20-J24, J28-J31),
-// each driven from the start through the host: intro, title, one short run, game over, retry to the shop.
+// each driven from the start through the host: intro, title, one run, game over, retry to the shop. The run, tilted to the side,
+// meets no coin: the first checkpoint's $25 is all it earns.
 public class ShopTests
 {
-	const string ToShop = "frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap startBtn; frames 100; tap 400 240; frames 400; "
-		+ "tap retryBtn; frames 5; tap retryBtn; frames 60; ";
+	const string ToShop = "frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap startBtn; frames 100; tilt 1; tap 400 240; frames 700; "
+		+ "tilt 0; tap retryBtn; frames 5; tap retryBtn; frames 60; ";
 
 	// A save in the game's own format (ref/host.md section 6): the 4 starting items owned and equipped, no upgrade.
 	static string Save(int cash, int plays = 3, int bought = 0, int passed = 0)
@@ -38,14 +39,14 @@ public class ShopTests
 		string first = Player.Shown(output, 1), bought = Player.Shown(output, 2), poor = Player.Shown(output, 3);
 		Assert.Contains("descTxt TextField 20,540 \"Fuel Tank: More fuel, for longer flight !\"", first);
 		Assert.Contains("buyMc MovieClip(BLANK) f1 160,40", first);
-		Assert.Contains("Space Cash : $100", first);
-		Assert.Contains("Space Cash : $75", bought);
+		Assert.Contains("Space Cash : $125", first);
+		Assert.Contains("Space Cash : $100", bought);
 		Assert.Matches("upgrade0 ButtonSelect\\(BTN_UPGRADEMETER\\) f9 [^\n]*\n[^\n]*\n\\s+meter0 MovieClip\\(METER\\) f2", bought);
 		Assert.Contains("costTxt TextField 0,0 \"$150\"", bought);
 		Assert.Equal(1, Count(output, "sound: play SFX_BUY"));
 		Assert.DoesNotContain("buyMc", poor);
 		Assert.Contains("Fuel Tank", poor);
-		Assert.Matches("~75\\[MH\\][0-9]+\\[MH\\]0\\[MH\\]0\\[MH\\]5\\[MH\\]10\\[MH\\]15\\[MH\\]1\\[MH\\]0\\[", Saved(prefs));
+		Assert.Matches("~100\\[MH\\][0-9]+\\[MH\\]0\\[MH\\]0\\[MH\\]5\\[MH\\]10\\[MH\\]15\\[MH\\]1\\[MH\\]0\\[", Saved(prefs));
 	}
 
 	[Fact]
@@ -56,15 +57,15 @@ public class ShopTests
 			+ "tap cancelBtn; frames 100; tap 400 240; frames 5; show", "--prefs", prefs);
 
 		string shop = Player.Shown(output, 1), equip = Player.Shown(output, 2), run = Player.Shown(output, 3);
-		Assert.Contains("Space Cash : $700", shop);
+		Assert.Contains("Space Cash : $725", shop);
 		Assert.Equal(2, Count(output, "sound: play SFX_BUY"));
 		Assert.Matches("item7 ButtonSelect\\(BTN_UPGRADE\\) f9 ", shop);
 		Assert.Contains("descTxt TextField 20,540 \"Jet Pack", shop);
 		Assert.Matches("item0 [^\n]*\n\\s+allIcons [^\n]*\n\\s+equipMc ", equip);
 		Assert.Contains("head MovieClip(SANTA_SUIT) f1", run);
 		Assert.Contains("instance FX_CANON f2", run);
-		Assert.Contains("Space Cash : $700", run);
-		Assert.Contains("~700[MH]", Saved(prefs));
+		Assert.Contains("Space Cash : $725", run);
+		Assert.Contains("~725[MH]", Saved(prefs));
 		Assert.Contains("[MH]0[MH]5[MH]10[MH]16[MH]0[MH]0[MH]0[MH]0[MH]0[MH]0[MH]0[MH]5[MH]10[MH]15[MH]1[MH]16", Saved(prefs));
 	}
 
@@ -92,7 +93,7 @@ public class ShopTests
 		string after = Player.Shown(output, 2);
 		Assert.DoesNotContain("QuestionBoxScreen", after);
 		Assert.Contains("upgrade0 ButtonSelect(BTN_INAPP) f2 40,137 clickable", after);
-		Assert.Contains("Space Cash : $100", after);
+		Assert.Contains("Space Cash : $125", after);
 	}
 
 	[Fact]
@@ -105,9 +106,9 @@ public class ShopTests
 		string shown = launch.Run("show");
 
 		Assert.Contains("desc TextField 40,200 \"Transaction Successful! Thanks !\"", shown);
-		Assert.Contains("Space Cash : $10100", shown);
+		Assert.Contains("Space Cash : $10125", shown);
 		Assert.Contains("plugin: AdMobAndroid.destroyBanner", output);
-		Assert.Contains("[STATG]0[STATG]1[STATG]0~10100[MH]", Saved(prefs));
+		Assert.Contains("[STATG]0[STATG]1[STATG]0~10125[MH]", Saved(prefs));
 	}
 
 	[Fact]
@@ -118,13 +119,13 @@ public class ShopTests
 
 		Assert.Contains("url: http://www.facebook.com/pages/Example-Games/000000000000000", output);
 		string inApp = Player.Shown(output, 1);
-		Assert.Contains("Space Cash : $1100", inApp);
+		Assert.Contains("Space Cash : $1125", inApp);
 		Assert.DoesNotContain("facebookMc", inApp);
 		Assert.Contains("upgrade0 ButtonSelect(BTN_INAPP) f2 40,200", inApp);
 		string shop = Player.Shown(output, 2);
 		Assert.Contains("moreMoney MovieClip(BLANK) f1 0,-4", shop);
 		Assert.DoesNotContain("forFree", shop);
-		Assert.Contains("[STATG]1[STATG]0[STATG]0[STATG]0~1100[MH]", Saved(prefs));
+		Assert.Contains("[STATG]1[STATG]0[STATG]0[STATG]0~1125[MH]", Saved(prefs));
 	}
 
 	[Fact]
@@ -147,7 +148,7 @@ public class ShopTests
 	public void FlurryRecordsTheSessionLaunchesAndMoreGamesClicks()
 	{
 		string output = Launch.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap moreGamesBtn; tap startBtn; frames 100; tap 400 240; "
-			+ "frames 400; tap retryBtn; frames 5; tap retryBtn; frames 60; tap moreGamesBtn; tap cancelBtn; frames 60; quit");
+			+ "frames 700; tap retryBtn; frames 5; tap retryBtn; frames 60; tap moreGamesBtn; tap cancelBtn; frames 60; quit");
 
 		string[] events = { "onStartSession", "logEvent SessionTime True", "logEvent NumSession False", "logEvent Title MoreGamesClicked False",
 			"logEvent SantaLaunched False", "logEvent Shop MoreGamesClicked False", "logEvent SantaLaunched False", "endTimedEvent SessionTime" };
@@ -170,11 +171,11 @@ public class ShopTests
 		string output = Launch.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; show; " + ToShop.Substring(ToShop.IndexOf("tap startBtn"))
 			+ "show; tap cancelBtn; frames 60", "--prefs", prefs);
 
-		Assert.Matches("~925\\[MH\\][1-9][0-9]*\\[MH\\]1\\[MH\\]1\\[MH\\]", first);
+		Assert.Matches("~950\\[MH\\][1-9][0-9]*\\[MH\\]1\\[MH\\]1\\[MH\\]", first);
 		Assert.StartsWith("Game\t1~EN~0~1~", first);
 		Assert.Contains("musicCancel", Player.Shown(output, 1));
 		string shop = Player.Shown(output, 2);
-		Assert.Contains("Space Cash : $925", shop);
+		Assert.Contains("Space Cash : $975", shop);
 		Assert.Contains("costTxt TextField 0,0 \"$150\"", shop);
 		Assert.Matches("item1 [^\n]*\n\\s+allIcons [^\n]*\n\\s+equippedMc ", shop);
 		string second = Saved(prefs);

@@ -238,7 +238,7 @@ public class Hero :SK_Actor
 					if (hasFuel)
 						vy *= _friction;
 					
-					if (vy >= -10)
+					if (vy >= 10)
 					{
 						_santaAnimationView.SetFall();
 						

@@ -215,9 +215,6 @@ public class SK_Game : Game
 
         _maxHeight = (int) Math.max((float)_maxHeight, -_hero.py);
 
-        if (_nextCheckPoint < CHECK_POINT.length
-            && _hero.py <= GetCheckPoint(_nextCheckPoint)) PassCheckPoint();
-
         if (Input.GetKeyDown(KeyCode.Escape)) Options();
     }
 

@@ -7,7 +7,7 @@ public class VersionInfo
 	[NonSerialized] public static bool debugVersion = false;
 	[NonSerialized] public static bool canProfileTime = false;
 	[NonSerialized] public static bool canHaveExternalLinks = true;
-	[NonSerialized] public static bool canShowEldemexAnims = false;
+	[NonSerialized] public static bool canShowEldemexAnims = true;
 	/* false keeps MainGame's SiteLocking check in force */
 	[NonSerialized] public static bool useSiteLock = false;
 	[NonSerialized] public static bool autoTransferFileOnConnect = false;
