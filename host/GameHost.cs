@@ -241,8 +241,6 @@ public class GameHost
 		Frames(1);
 	}
 
-	public void Key(string key) { Key((KeyCode)Enum.Parse(typeof(KeyCode), key, true)); }
-
 	public void Pause() { PlayerLoop.Broadcast("OnApplicationPause", true); }
 
 	public void Resume() { PlayerLoop.Broadcast("OnApplicationPause", false); }

@@ -147,8 +147,8 @@ public class ShopTests
 	[Fact]
 	public void FlurryRecordsTheSessionLaunchesAndMoreGamesClicks()
 	{
-		string output = Launch.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap moreGamesBtn; tap startBtn; frames 100; tap 400 240; "
-			+ "frames 700; tap retryBtn; frames 5; tap retryBtn; frames 60; tap moreGamesBtn; tap cancelBtn; frames 60; quit");
+		string output = Launch.Play("frames 200; tap cancelBtn; frames 100; tap cancelBtn; frames 100; tap moreGamesBtn; "
+			+ ToShop.Substring(ToShop.IndexOf("tap startBtn")) + "tap moreGamesBtn; tap cancelBtn; frames 60; quit");
 
 		string[] events = { "onStartSession", "logEvent SessionTime True", "logEvent NumSession False", "logEvent Title MoreGamesClicked False",
 			"logEvent SantaLaunched False", "logEvent Shop MoreGamesClicked False", "logEvent SantaLaunched False", "endTimedEvent SessionTime" };
