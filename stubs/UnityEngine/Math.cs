@@ -167,6 +167,8 @@ namespace UnityEngine
 	{
 		public const float PI = (float)System.Math.PI;
 		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
+		public static float Sin(float f) { return (float)System.Math.Sin(f); }
+		public static float Cos(float f) { return (float)System.Math.Cos(f); }
 		public static float Floor(float f) { return (float)System.Math.Floor(f); }
 		public static float Sqrt(float f) { return (float)System.Math.Sqrt(f); }
 		public static int CeilToInt(float f) { return (int)System.Math.Ceiling(f); }

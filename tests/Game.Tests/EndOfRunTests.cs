@@ -57,8 +57,8 @@ public class EndOfRunTests
 	[InlineData("key Escape", "screen TitleScreen")]
 	public void GameOverTalliesHeightAndCheckpointCashThenRetryOrBack(string leave, string next)
 	{
-		// A Perfect ($100) past the first checkpoint ($25), meeting no coin: the Shop then holds both, each once.
-		string output = Launch.Play(ToCannon + "174; tap 400 240; frames 700; show; tap retryBtn; frames 2; show; tap highscoreBtn; "
+		// A Perfect ($100) past the first checkpoint ($25), tilted to the side so that it meets no coin: the Shop then holds both, each once.
+		string output = Launch.Play(ToCannon + "174; tilt 1; tap 400 240; frames 700; tilt 0; show; tap retryBtn; frames 2; show; tap highscoreBtn; "
 			+ leave + "; frames 60; show", "--build", "amazon");
 
 		Assert.Contains("sound: play SFX_CROWD", output);

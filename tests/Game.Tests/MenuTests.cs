@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 // Issue #4, menus: the story, the title's options, erase all, the question box, more games, quit and the Back key.
@@ -32,6 +33,23 @@ public class MenuTests
 		Assert.Contains("screen TitleScreen idle", title);
 		Assert.DoesNotContain("IntroScreen", title);
 		Assert.False(Fade(launch).getIsFading());
+	}
+
+	[Fact]
+	public void ATextTurnedAQuarterClockwiseIsDrawnTurnedAQuarter()
+	{
+		if (Launch.Elsewhere(this)) return;
+		GameHost host = new GameHost("--prefs", Player.NewPrefs());
+		host.Frames(300);
+		TextField text = new TextField();
+		text.text = "+$25";
+		text.rotation = 90;
+		SymbolManager.getInstance().stage.addChild(text);
+		host.Frames(1);
+
+		Quaternion turn = PrefabManager.getInstance().GetPrefabByTextField(text).transform.localRotation;
+		Assert.Equal(-0.7071f, turn.z, 0.001f);
+		Assert.Equal(0.7071f, turn.w, 0.001f);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -64,6 +65,27 @@ public class RunTests
 		Assert.Equal(0, Bar(level, "mainFuel"));
 		Assert.Equal(0, Bar(level, "sideFuel"));
 		Assert.Contains("cashTxt TextField 80,20 \"Space Cash : $0\"", level);
+	}
+
+	// A save that owns and wears the given jet pack (main) and booster (side), past the tutorial.
+	static string Geared(int main, int side)
+	{
+		string prefs = Player.NewPrefs(), gear = "0[MH]" + main + "[MH]" + side + "[MH]15";
+		File.WriteAllText(prefs, "Game\t1~EN~1~1~0~100~100~*0[STATG]0[STATG]0[STATG]5[STATG]0[STATG]0[STATG]0[STATG]0[STATG]0~0[MH]0[MH]0[MH]"
+			+ gear + "[MH]0[MH]0[MH]0[MH]0[MH]0[MH]0[MH]" + gear + "\n");
+		return prefs;
+	}
+
+	static double Climb(int main, int side, string fly)
+	{
+		return Height(Player.Shown(Launch.Play(ToLevel + "; " + fly + "; show", "--prefs", Geared(main, side)), 1));
+	}
+
+	[Fact]
+	public void AJetPackOrBoosterWithAHalfStepSpeedClimbsFasterThanTheOneBelowIt()
+	{
+		Assert.True(Climb(8, 10, "tap 400 240; frames 58") < Climb(7, 10, "tap 400 240; frames 58") - 1);
+		Assert.True(Climb(7, 12, "hold 400 240 60") < Climb(7, 11, "hold 400 240 60") - 1);
 	}
 
 	[Fact]

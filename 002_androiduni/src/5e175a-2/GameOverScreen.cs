@@ -42,7 +42,7 @@ public class GameOverScreen : SK_Screen {
     }
     public override void ShowIdle(MainGame context) {
         base.ShowIdle(context);
-        _height = (int)(_height + SK_Game.getinstance().maxHeight * 0.01f);
+        _height = (int)(_height + UnityEngine.Mathf.Max(1, SK_Game.getinstance().maxHeight * 0.01f));
         if (_height > SK_Game.getinstance().maxHeight) {
             _height = SK_Game.getinstance().maxHeight;
         } else {

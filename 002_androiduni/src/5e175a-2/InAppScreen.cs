@@ -55,6 +55,7 @@ public class InAppScreen : SK_Screen {
     public override void Refresh() {
         base.Refresh();
         AUTO_1.visible = true;
+        AUTO_1_drop.visible = true;
         upgrade0.visible = true;
         upgrade1.visible = true;
         upgrade2.visible = true;

@@ -88,7 +88,7 @@ public class PrefabManager : SymbolManager
 		if(loadOnInit){
 			if(GetPrctPreloadComplete() < 1) PreloadFrame();
 			if(isInit){
-				if(mainCreated){
+				if(mainCreated && GetPrctPreloadComplete() >= 1){
 					StartGame();
 					loadOnInit = false;
 				}

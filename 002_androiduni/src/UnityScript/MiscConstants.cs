@@ -251,7 +251,7 @@ public class MiscConstants
 		}
 		if (num == ModelUpgradeEnum.UPGRADE_SIDE_TANK.id)
 		{
-			return (int)UPGRADE_FUEL_TANK_COST[m.lvl];
+			return (int)UPGRADE_SIDE_TANK_COST[m.lvl];
 		}
 		if (num == ModelUpgradeEnum.UPGRADE_CASH_BONUS.id)
 		{

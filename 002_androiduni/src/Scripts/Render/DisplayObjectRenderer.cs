@@ -307,9 +307,10 @@ public class DisplayObjectRenderer : MonoBehaviour {
         aux.z = v;
         p.transform.position = aux;
         
-        float rotation = txt.transform.concatenedRot / -540 * Mathf.PI;
+        float rotation = txt.transform.concatenedRot / -360 * Mathf.PI;
         Quaternion localRot = p.transform.localRotation;
-        localRot.z = rotation;
+        localRot.z = Mathf.Sin(rotation);
+        localRot.w = Mathf.Cos(rotation);
         p.transform.localRotation = localRot;
     }
     

@@ -340,7 +340,7 @@ public class MetaHeroProgress
 		}
 	}
 
-	public virtual int ingameMainSpeed
+	public virtual float ingameMainSpeed
 	{
 		get {
 			float cMain0f = -3.5f;
@@ -348,24 +348,24 @@ public class MetaHeroProgress
 			if(id == ModelShopItemEnum.ITEM_MAIN_0.id) return -1;
 			if(id == ModelShopItemEnum.ITEM_MAIN_1.id) return -2;
 			if(id == ModelShopItemEnum.ITEM_MAIN_2.id) return -3;
-			if(id == ModelShopItemEnum.ITEM_MAIN_3.id) return (int)cMain0f;
+			if(id == ModelShopItemEnum.ITEM_MAIN_3.id) return cMain0f;
 			if(id == ModelShopItemEnum.ITEM_MAIN_4.id) return -4;
 			return -1;
 		}
 	}
 	
-	public virtual int ingameSideSpeed
+	public virtual float ingameSideSpeed
 	{
 		get {
 			float cSide0f = -1.5f;
 			float cSide1f = -2.5f;
 			float cSide2f = -3.5f;
 			int id = _equippedSide.id;
-			if(id == ModelShopItemEnum.ITEM_SIDE_0.id) return (int)cSide0f;
+			if(id == ModelShopItemEnum.ITEM_SIDE_0.id) return cSide0f;
 			if(id == ModelShopItemEnum.ITEM_SIDE_1.id) return -2;
-			if(id == ModelShopItemEnum.ITEM_SIDE_2.id) return (int)cSide1f;
+			if(id == ModelShopItemEnum.ITEM_SIDE_2.id) return cSide1f;
 			if(id == ModelShopItemEnum.ITEM_SIDE_3.id) return -3;
-			if(id == ModelShopItemEnum.ITEM_SIDE_4.id) return (int)cSide2f;
+			if(id == ModelShopItemEnum.ITEM_SIDE_4.id) return cSide2f;
 			return -1;
 		}
 	}

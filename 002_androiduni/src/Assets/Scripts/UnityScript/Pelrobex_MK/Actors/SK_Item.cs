@@ -19,7 +19,7 @@ public class SK_Item : SK_Actor
 		_speed = speed;
 		mass = 0.25f;
 		_collected = false;
-		int num = SK_GameProgress.getGameProgess().metaHeroProgress.ingameMainSpeed;
+		float num = SK_GameProgress.getGameProgess().metaHeroProgress.ingameMainSpeed;
 		vy = (float)(-1 + 10 * (num + 1));
 		SetRayon((float)2);
 	}
