@@ -61,7 +61,7 @@ public class SymbolManager : MonoBehaviour
 				_main = CreateMain();
 				if (_main == null)
 				{
-					new Error("Must override SymbolManager.CreateMain");
+					throw new Error("Must override SymbolManager.CreateMain");
 				}
 				_stage.addChild(_main);
 				_main.Init();

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /* just for errors. */
 [Serializable]
-public class Error{
-	public Error(string s){Debug.LogError(s);}
+public class Error : Exception{
+	public Error(string s) : base(s){Debug.LogError(s);}
 }
 /* States emulation of the std flash event classes */
 [Serializable]

@@ -69,7 +69,7 @@ using Boo.Lang.Runtime;
 				{
 					backId = AnimationManager.getfactory().FindIdByString(this._backPath);
 					if (backId == -1) {
-						new Error("Can't find the class : " + this._backPath + " Be sure to put it in AnimationFactory");
+						throw new Error("Can't find the class : " + this._backPath + " Be sure to put it in AnimationFactory");
 					}
 				}
 				else 

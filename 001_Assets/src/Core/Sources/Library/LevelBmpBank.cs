@@ -136,7 +136,7 @@ public partial class LevelBmpBank {
 			if(FlashUtils.myIsNan(FlashUtils.myParseFloat(stra[0]))){
 				
 				id = AnimationManager.getfactory().FindIdByString(stra[0]);
-				if(id == -1) new Error("Can't find the class : " + stra[0] + " Be sure to put it in AnimationFactory");
+				if(id == -1) throw new Error("Can't find the class : " + stra[0] + " Be sure to put it in AnimationFactory");
 			}else{
 				
 				id = (int)FlashUtils.myParseFloat(stra[0]);

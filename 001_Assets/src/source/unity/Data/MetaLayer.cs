@@ -211,7 +211,7 @@ public class MetaLayer : MetaObject
 				id = AnimationManager.getfactory().FindIdByString(_dynamicVisual);
 
 				if (id == -1)
-					new Error("Can't find the class : " + _dynamicVisual + " Be sure to put it in AnimationFactory");
+					throw new Error("Can't find the class : " + _dynamicVisual + " Be sure to put it in AnimationFactory");
 			}
 			else
 				id = (int)FlashUtils.myParseFloat(_dynamicVisual);

@@ -66,7 +66,7 @@ public class MetaLevel : MetaObject
 			_levelEventId = ((LevelEventFactory)((FactoryObjectManager)context.levelEventManager).factory).FindIdByString(_levelEventStr);
 		
 			if (_levelEventId == -1)
-				new Error("Can't find the class : " + _levelEventStr + " Be sure to put it in your LevelEventFactory");	
+				throw new Error("Can't find the class : " + _levelEventStr + " Be sure to put it in your LevelEventFactory");	
 		}
 		else
 			_levelEventId = (int)FlashUtils.myParseFloat(lvlXml.GetValue("@levelEventId"));

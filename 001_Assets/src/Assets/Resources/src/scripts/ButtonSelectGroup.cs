@@ -40,7 +40,7 @@ public class ButtonSelectGroup
 	{
 		if (i < 0 || i >= this._btns.length)
 		{
-			new Error(("index error : " + i));
+			throw new Error(("index error : " + i));
 		}
 		object expressionValue = this._btns[i];
 		if (!(expressionValue is ButtonSelect))
