@@ -302,7 +302,7 @@ public class Game : MovieClip
 
 	public virtual int GetNBUpdatable()
 	{
-		return _tabUpdate.Length;
+		return _tabUpdateIndex;
 	}
 
 	public virtual LevelLayer actionLayer

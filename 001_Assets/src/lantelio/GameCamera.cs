@@ -571,7 +571,7 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 		}
 		else if (msg == MSG_ZOOM_TO)
 		{
-			if (!FlashUtils.myIsNan(RuntimeServices.UnboxSingle(pts[0])))
+			if (pts.length > 0 && !FlashUtils.myIsNan(FlashUtils.myParseFloat((string)pts[0])))
 			{
 				SetZoom(RuntimeServices.UnboxSingle(pts[0]));
 			}
@@ -582,7 +582,7 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 		}
 		else if (msg == MSG_CHANGE_EASE)
 		{
-			if (!FlashUtils.myIsNan(RuntimeServices.UnboxSingle(pts[0])))
+			if (pts.length > 0 && !FlashUtils.myIsNan(FlashUtils.myParseFloat((string)pts[0])))
 			{
 				SetEase(RuntimeServices.UnboxSingle(pts[0]), RuntimeServices.UnboxSingle(pts[0]), RuntimeServices.UnboxSingle(pts[0]));
 			}

@@ -135,7 +135,7 @@ public class Jukebox : SfxManager
 		{
 			if (this.SoundAddedOfType((int)metaSound.instanceType) >= metaSound.limitToAddPerFrame)
 			{
-				return null;
+				return this._emptySound;
 			}
 		}
 		Sound2D sound2D = jukebox.CreateSound2D(metaSound);
@@ -213,7 +213,7 @@ public class Jukebox : SfxManager
 		musicTrack.FadeTo((int)((float)timeFade * 0.5f), 0f, 1f);
 		musicTrack.Init(metaMusic);
 		currentMusicTrack = this._tabMusic[0];
-		for (i = 1; i < this._tabMusicIndex; i++)
+		for (i = this._tabMusicIndex - 1; i >= 1; i--)
 		{
 			this.DestroyMusicTrack(this._tabMusic[i]);
 		}

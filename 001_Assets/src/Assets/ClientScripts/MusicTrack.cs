@@ -60,6 +60,11 @@ public class MusicTrack : Sfx
 			this._isFading = true;
 			this._fadeMod = (_fadeTo - (float)base.volume) / (float)nFrame;
 		}
+		else
+		{
+			this._isFading = true;
+			this._fadeMod = 0f;
+		}
 	}
 
 	public virtual void FadeTo(int nFrame, float from, float to, Callback callback)

@@ -65,7 +65,7 @@ public class EquationVecto
 		while ((double)a < 0.0)
 			a += 360f;
 		a = (float)Math.Floor((double)a * 2.0);
-		a = Math.Min(Math.Max(0f, a), 719f);
+		a = Math.Min(Math.Max(0f, a % 720f), 719f);
 		return tabCos[(int)a];
 	}
 
@@ -75,7 +75,7 @@ public class EquationVecto
 		while ((double)a < 0.0)
 			a += 360f;
 		a = (float)Math.Floor((double)a * 2.0);
-		a = Math.Min(Math.Max(0f, a), 719f);
+		a = Math.Min(Math.Max(0f, a % 720f), 719f);
 		return tabSin[(int)a];
 	}
 

@@ -80,7 +80,7 @@ public class FlashUtils
     
 	public static bool myIsFinite(float f)
 	{ 
-    	return !Single.IsInfinity(f); 
+    	return !Single.IsInfinity(f) && !Single.IsNaN(f); 
     }
 	
 	public static string myGetQualifiedClassName(object o)

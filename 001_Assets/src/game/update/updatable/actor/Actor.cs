@@ -63,7 +63,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
         this._nGravite = (float) (0);
         this._nBounce = (float) (1);
         this._rayon = (float) (20);
-        this._circonference = ((float) (((float) (((float) (((float) (System.Math.PI)) * 2)) * this._rayon)) * 2));
+        this._circonference = ((float) (((float) (((float) (System.Math.PI)) * 2)) * this._rayon));
         this._isEnable = true;
         this.UpdateGravite(Moteur.GetGravite());
         this._isOnFloor = false;
@@ -183,7 +183,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 	public virtual void  SetRayon(float n)
 	{
 		_rayon = n;
-		_circonference = ((float) (((float) (((float) (((float) (System.Math.PI)) * 2)) * _rayon)) * 2));
+		_circonference = ((float) (((float) (((float) (System.Math.PI)) * 2)) * _rayon));
 	}
 
 	public virtual Point GetMatrixPos()
@@ -215,6 +215,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
         {
             loc_asyncBehavior = _tabBehaviorsAsync[iAsync];
             loc_asyncBehavior.Control(context, this);
+            if (_tabBehaviorsAsync[iAsync] != loc_asyncBehavior) iAsync--;
         }
 		if (_tabBehaviorsSyncIndex > 0)
 		{

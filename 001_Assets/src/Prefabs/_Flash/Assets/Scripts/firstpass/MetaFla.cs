@@ -260,7 +260,7 @@ public class MetaFla : ScriptableObject
 		 	}
 		 	newClip.stopOnEnter[(newClip.GetFrame("down") - 2)] = true;
 		 	newClip.stopOnEnter[(newClip.GetFrame("over") - 2)] = true;
-		 	newClip.stopOnEnter[(newClip.GetFrame("out") - 2)] = true;
+		 	if ((newClip.GetFrame("out") - 2) < newClip.stopOnEnter.Length) newClip.stopOnEnter[(newClip.GetFrame("out") - 2)] = true;
 		 	if (newClip.HasFrameLabel("selected")) newClip.stopOnEnter[(newClip.GetFrame("selected") - 3)] = true;
 		 	newClip.stopOnEnter[newClip.stopOnEnter.Length - 1] = true;
 		 }

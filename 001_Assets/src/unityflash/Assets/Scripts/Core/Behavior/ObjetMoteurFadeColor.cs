@@ -53,7 +53,7 @@ public class ObjetMoteurFadeColor : Behavior{
 	private bool IsValid(Array tabParam)
 	{
 		bool notvalid = false;
-		for(int i = 0; i < 7; i++) 
+		for(int i = 0; i < 9; i++) 
 		{
 			notvalid = 
 				notvalid ||
@@ -69,7 +69,7 @@ public class ObjetMoteurFadeColor : Behavior{
 		m_colorTransform.color.g = v.y/255;
 		m_colorTransform.color.b = v.z/255;
 		m_colorTransform.color.a = m_colorForce;
-		m_colorTransform.alphaColor.a = m_colorForce;
+		m_colorTransform.alphaColor.a = pAlpha;
 	}
 	public override void  Control(Game context, IControllable obj){
 		if(obj == null || ((obj as Actor) == null) ){

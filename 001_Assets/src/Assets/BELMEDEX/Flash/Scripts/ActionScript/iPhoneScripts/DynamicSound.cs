@@ -52,7 +52,7 @@ public class DynamicSound
 
 	public virtual SoundChannel play2(float startTime, int loops, SoundTransform sndTransform)
 	{
-		this.stop();
+		this.stop2();
 		if (!this._sfx.metaInfo.pitchable)
 		{
 			this._dynamicSndChannel = this._bruteSound.play(startTime, loops, sndTransform);

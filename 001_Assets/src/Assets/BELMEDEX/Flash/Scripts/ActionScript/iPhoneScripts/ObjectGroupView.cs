@@ -77,6 +77,9 @@ public class ObjectGroupView : ObjectView
 	public virtual void RemoveView(ObjectView v)
 	{
 		Utils.RemoveFromArray(this._views, v);
+		((DisplayObject)v.visual).removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<FlashEvent>(this.OnClickViewVisual));
+		((DisplayObject)v.visual).removeEventListener(MouseEvent.MOUSE_OVER, new CallableAction<FlashEvent>(this.OnRollOverViewVisual));
+		((DisplayObject)v.visual).removeEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.OnRollOutViewVisual));
 	}
 
 	public override void Refresh()

@@ -68,10 +68,18 @@ public class OpenCloseScreen : FlashScreen
 
 	public virtual void Close(bool remove, Callback c, bool quickClose)
 	{
-		this._closeCallback = c;
+		if (c != null || this.state != FlashScreen.STATE_CLOSING)
+		{
+			this._closeCallback = c;
+		}
 		if (this.state == FlashScreen.STATE_NULL && remove)
 		{
 			ScreenManager.getinstance().RemoveScreen(this);
+			if (this._closeCallback != null)
+			{
+				this._closeCallback.DoCallback();
+				this._closeCallback = null;
+			}
 		}
 		else
 		{
@@ -81,6 +89,7 @@ public class OpenCloseScreen : FlashScreen
 			}
 			if (this.state == FlashScreen.STATE_CLOSING)
 			{
+				this._removeOnClose = this._removeOnClose || remove;
 				return;
 			}
 			if (!quickClose)

@@ -101,14 +101,12 @@ public class Ammo : Actor, IAmmo
 
 	protected virtual bool MakeSplashDmg(int nRayonCarre)
 	{
-		MakeSplashDmg(nRayonCarre, false, true);
-		return false;
+		return MakeSplashDmg(nRayonCarre, false, true);
 	}
 
 	protected virtual bool MakeSplashDmg(int nRayonCarre, bool removeTargetIfHit)
 	{
-		MakeSplashDmg(nRayonCarre, removeTargetIfHit, true);
-		return false;
+		return MakeSplashDmg(nRayonCarre, removeTargetIfHit, true);
 	}
 
 	protected virtual bool MakeSplashDmg(int nRayonCarre, bool removeTargetIfHit, bool ignoreOtherRayon)
@@ -144,7 +142,7 @@ public class Ammo : Actor, IAmmo
 
 	public virtual bool IsExplosive()
 	{
-		return false;
+		return _isExplosive;
 	}
 
 	public virtual void SetIsExplosive(bool b)
