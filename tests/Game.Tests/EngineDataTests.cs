@@ -156,4 +156,33 @@ public class EngineDataTests
 		queue.TriggerSuccess(null);
 		Assert.Equal("queue", log[4]);
 	}
+
+	[Fact]
+	public void ShiftOnAnEmptyTypedArrayGivesItsEmptyValueAsPopDoesAndTheNextAddGoesFirst()
+	{
+		MovieClip clip = new MovieClip();
+		object[][] arrays = {
+			new object[] { new MovieClipArray(), clip }, new object[] { new ObjectViewArray(), new ObjectView(clip) },
+			new object[] { new SfxArray(), new Sfx(null) }, new object[] { new intArray(), 7 },
+			new object[] { new ShapeObjectArray(), new ShapeObject() }, new object[] { new TextFieldArray(), new TextField() },
+			new object[] { new StringArray(), "s" }, new object[] { new SystemTypeArray(), typeof(Game) },
+			new object[] { new AnimationAssetArray(), new AnimationAsset() }, new object[] { new ButtonSelectArray(), new ButtonSelect() },
+			new object[] { new CallbackArray(), new Callback(new Action(() => { })) }, new object[] { new CircleArray(), new Circle() },
+			new object[] { new FactoryObjectArray(), new FactoryObject() }, new object[] { new LineArray(), new Line() },
+		};
+		foreach (object[] pair in arrays)
+		{
+			dynamic array = pair[0];
+			object empty = array.pop();
+			Assert.Equal(empty, (object)array.shift());
+			array.push((dynamic)pair[1]);
+			Assert.Equal(pair[1], (object)array.shift());
+			Assert.Equal(empty, (object)array.shift());
+			Assert.Equal(0, (int)array.length);
+			array.push((dynamic)pair[1]);
+			Assert.Equal(pair[1], (object)array.vectorArray[0]);
+			Assert.Equal(1, (int)array.length);
+		}
+	}
+
 }

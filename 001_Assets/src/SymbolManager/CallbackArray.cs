@@ -105,6 +105,10 @@ public class CallbackArray
 	
 	public virtual Callback shift()
 	{
+		if (length <= 0)
+		{
+			return null;
+		}
 		var toReturn = vectorArray[0];
 		var i = 0;
 		while (i < length - 1)

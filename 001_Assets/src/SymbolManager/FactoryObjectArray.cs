@@ -114,6 +114,10 @@ public class FactoryObjectArray
 	
 	public virtual FactoryObject shift()
 	{
+		if (length <= 0)
+		{
+			return null;
+		}
 		var toReturn = vectorArray[0];
 		var i = 0;
 		while (i < length - 1)

@@ -112,6 +112,9 @@ public class MovieClipArray
 	
 	public virtual MovieClip shift()
 	{ 
+		if (length<=0) { 
+			return null ; 
+		}
 		MovieClip returnObj = vectorArray[0]; 
 		int i = 0; 
 		while (i < length-1) 

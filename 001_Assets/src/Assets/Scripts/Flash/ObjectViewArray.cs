@@ -124,6 +124,9 @@ public class ObjectViewArray
 
 	public virtual ObjectView shift()
 	{ 
+    	if (length<=0) { 
+    	    return null ; 
+    	}
     	ObjectView returnObj = vectorArray[0]; 
     	int i = 0; 
     	while (i < length-1) 

@@ -112,6 +112,9 @@ public class SfxArray
 
 	public virtual Sfx shift()
 	{ 
+    	if (length<=0) { 
+    	    return null ; 
+    	}
     	Sfx returnObj = vectorArray[0]; 
     	int i = 0; 
     	while (i < length-1) 

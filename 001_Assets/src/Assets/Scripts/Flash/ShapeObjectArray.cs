@@ -112,6 +112,9 @@ public class ShapeObjectArray
 
 	public virtual ShapeObject shift()
 	{ 
+    	if (length<=0) { 
+    	    return null ; 
+    	}
     	ShapeObject returnObj = vectorArray[0]; 
     	int i = 0; 
     	while (i < length-1) 

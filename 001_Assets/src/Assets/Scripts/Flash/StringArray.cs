@@ -112,6 +112,9 @@ public class StringArray
 	
 	public virtual string shift()
 	{ 
+    	if (length<=0) { 
+    	    return null ; 
+    	}
     	string returnObj = vectorArray[0]; 
     	int i = 0; 
     	while (i < length-1) 

@@ -112,6 +112,9 @@ public class SystemTypeArray
 
 	public virtual Type shift()
 	{ 
+    	if (length<=0) { 
+    	    return null ; 
+    	}
     	Type returnObj = vectorArray[0]; 
     	int i = 0; 
     	while (i < length-1) 

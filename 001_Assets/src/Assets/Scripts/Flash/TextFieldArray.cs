@@ -112,6 +112,9 @@ public class TextFieldArray
 
 	public virtual TextField shift()
 	{ 
+    	if (length<=0) { 
+    	    return null ; 
+    	}
     	TextField returnObj = vectorArray[0]; 
     	int i = 0; 
     	while (i < length-1) 

@@ -133,6 +133,9 @@ public class intArray
 	
 	public virtual int shift()
 	{ 
+    	if (length<=0) { 
+    	    return NULL_VALUE ; 
+    	}
     	int returnObj = vectorArray[0]; 
     	int i = 0; 
     	while (i < length-1) 
