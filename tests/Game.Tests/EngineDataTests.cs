@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Array = UnityScript.Lang.Array;
@@ -35,6 +37,8 @@ public class EngineDataTests
 
 		Assert.Equal(new object[] { a, b, c }, g.ContagionResearch(a, c, false).ToBuiltin(typeof(object)));
 		Assert.Equal(new object[] { a, b, c, d }, g.ContagionResearch(a, d, true).ToBuiltin(typeof(object)));
+		Assert.Equal(0, g.ContagionResearch(c, a, false).length);
+		Assert.Equal(new object[] { a }, g.ContagionResearch(a, a, false).ToBuiltin(typeof(object)));
 		Assert.Equal(0, g.GetAdjacents(c, false).length);
 		Assert.Equal(new object[] { b, d }, g.GetAdjacents(c, true).ToBuiltin(typeof(object)));
 		Assert.Null(g.GetLink(c, b, false));
@@ -185,4 +189,49 @@ public class EngineDataTests
 		}
 	}
 
+	[Fact]
+	public void RemovingAnActiveAnimationOrFactoryObjectLeavesNoCopyOfItOrItsNeighbourPastTheEndOfTheList()
+	{
+		if (Launch.Elsewhere(this)) return;
+		new GameHost("--prefs", Path.GetTempFileName()).Frames(300);
+		AnimationManager animations = AnimationManager.getinstance();
+		int end = System.Array.IndexOf(animations.activeFactoryObjects, null);
+		FlashAnimation first = animations.CreateAnimation(AnimationManager.getfactory().ID_EMPTY), last = animations.CreateAnimation(AnimationManager.getfactory().ID_EMPTY);
+		animations.Destroy(first);
+		Assert.Equal(new[] { last, null }, animations.activeFactoryObjects.Skip(end).Take(2));
+		animations.Destroy(last);
+		Assert.Null(animations.activeFactoryObjects[end]);
+
+		FactoryObjectArray objects = new FactoryObjectArray();
+		FactoryObject a = new FactoryObject(), b = new FactoryObject(), c = new FactoryObject();
+		foreach (FactoryObject o in new[] { a, b, c }) objects.push(o);
+		objects.RemoveObject(a);
+		objects.RemoveObject(c);
+		Assert.Equal(new[] { b, null, null }, objects.vectorArray.Take(3));
+	}
+
+	[Fact]
+	public void ChildIndicesFollowTheChildrenInsertedOrRemovedBeforeThem()
+	{
+		DisplayObjectContainer box = new DisplayObjectContainer();
+		DisplayObject a = new DisplayObject(), b = new DisplayObject(), c = new DisplayObject();
+		box.addChild(a);
+		box.addChild(b);
+		box.addChildAt(c, 0);
+		Assert.Equal(new[] { 0, 1, 2 }, new[] { c, a, b }.Select(box.getChildIndex));
+		box.removeChild(c);
+		Assert.Equal(new[] { 0, 1 }, new[] { a, b }.Select(box.getChildIndex));
+		Assert.Same(a, box.getChildAt(box.getChildIndex(a)));
+	}
+
+	[Fact]
+	public void CallbackCallsWithTheParamsLastSetOnIt()
+	{
+		List<string> log = new List<string>();
+		Callback callback = new Callback(new Action<string>(s => log.Add(s)), null, new Array("given"));
+		callback.DoCallback();
+		callback.@params = new Array("set");
+		callback.DoCallback();
+		Assert.Equal(new[] { "given", "set" }, log.ToArray());
+	}
 }

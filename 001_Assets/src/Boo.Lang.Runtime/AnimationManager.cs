@@ -72,7 +72,7 @@ public class AnimationManager  {
         if (b)
         {
             obj.iInArrayTemp = -1;
-            _activeFactoryObjects[i] = null;
+            _activeFactoryObjects[i - 1] = null;
             _activeFactoryObjectsID--;
         }
     }

@@ -54,7 +54,7 @@ public class FactoryObjectArray
 		}
 		if (b)
 		{
-			vectorArray[i] = null;
+			vectorArray[i - 1] = null;
 			obj.iInArrayTemp = -1;
 			length--;
 		}

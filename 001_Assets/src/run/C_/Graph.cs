@@ -72,9 +72,10 @@ public class Graph {
         }
 
         // construct path reversed
+        if(!goalReached) return path;
         path.push(pointedNode);
 
-        while(!RuntimeServices.EqualityOperator(parents[indexCountTodo], null)) {
+        while(indexCountTodo < parents.length && !RuntimeServices.EqualityOperator(parents[indexCountTodo], null)) {
             path.push(parents[indexCountTodo]);
             indexCountTodo = Utils.GetIndexOfElem(todo, parents[indexCountTodo]);
         }

@@ -57,7 +57,7 @@ public class StatsGroup {
         string sEncoded = string.Empty;
 
         for(int i = 0; i < _statsIndex; i++) sEncoded += GetValue(i) + SEPARATOR;
-        sEncoded = sEncoded.Substring(0, (sEncoded).Length - (SEPARATOR).Length);
+        if(_statsIndex > 0) sEncoded = sEncoded.Substring(0, (sEncoded).Length - (SEPARATOR).Length);
 
         return sEncoded;
     }

@@ -69,6 +69,8 @@ public class DisplayObjectContainer : DisplayObject{
             d.nextSibling = e;
             e.prevSibling = d;
             d.childIndex = index;
+            for (DisplayObject f = e; f != null; f = f.nextSibling)
+                f.childIndex++;
         }
         d.parent = this;
         numChildren++;
@@ -97,6 +99,8 @@ public class DisplayObjectContainer : DisplayObject{
         if (d.nextSibling != null)
             d.nextSibling.prevSibling = d.prevSibling;
 
+        for (DisplayObject f = d.nextSibling; f != null; f = f.nextSibling)
+            f.childIndex--;
         d.prevSibling = null;
         d.nextSibling = null;
 		d.childIndex = -1;

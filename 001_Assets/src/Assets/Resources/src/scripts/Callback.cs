@@ -60,6 +60,7 @@ public class Callback
 		set
 		{
 			this._params = value;
+			this._paramsObj = Boo.Lang.Runtime.RuntimeServices.EqualityOperator(value, null) ? null : (object[])value.ToBuiltin(typeof(object));
 		}
 	}
 
