@@ -54,7 +54,7 @@ public class FactoryObjectArray
 		}
 		if (b)
 		{
-			vectorArray[i] = null;
+			vectorArray[i - 1] = null;
 			obj.iInArrayTemp = -1;
 			length--;
 		}
@@ -114,6 +114,10 @@ public class FactoryObjectArray
 	
 	public virtual FactoryObject shift()
 	{
+		if (length <= 0)
+		{
+			return null;
+		}
 		var toReturn = vectorArray[0];
 		var i = 0;
 		while (i < length - 1)
