@@ -357,4 +357,112 @@ public class EngineToolsTests
 		Assert.Equal(0, p.metaFlas[0].indexOffset);
 		Assert.Equal(1, p.metaFlas[1].indexOffset);
 	}
+
+	[Fact]
+	public void ASoundPlayedAgainAfterItStoppedIsDestroyedWhenItEnds()
+	{
+		if (Launch.Elsewhere(this)) return;
+		Started(false);
+		Jukebox jukebox = Jukebox.getinstance();
+		Sound2D sound = jukebox.PlaySound(SK_SfxFactory.ID_SFX_GET_MONEY);
+		float playing = jukebox.GetNbSounds();
+		sound.Stop();
+		Assert.True(sound.Play());
+
+		host.Frames(70);
+		Assert.False(sound.isPlaying);
+		Assert.Equal(playing - 1, jukebox.GetNbSounds());
+	}
+
+	[Fact]
+	public void AFreezeGivesBackTheSpeedItFoundWhateverTheSpeedModifier()
+	{
+		if (Launch.Elsewhere(this)) return;
+		Game game = Started(false);
+		SpeedManager speed = new SpeedManager();
+		speed.SetModSpeed(2);
+		for (int freeze = 0; freeze < 2; freeze++)
+		{
+			speed.FreezeSpeedForXFrames(game, 0.1f, 4, 1000, 1000, null);
+			Assert.Equal(0.2f, speed.GetSpeed(), 3);
+			for (int i = 0; i < 10; i++) speed.Update(game);
+			Assert.Equal(2f, speed.GetSpeed());
+		}
+	}
+
+	[Fact]
+	public void GameTreeShowsTheUpdatesCountedInEachSecondAsFps()
+	{
+		if (Launch.Elsewhere(this)) return;
+		Game game = Started(true);
+		DebugTree misc = GameTree.GetTree(game).GetChildAt(2);
+		for (int i = 0; i < 75; i++)
+		{
+			GameTree.Update(game);
+			host.Frames(3);
+		}
+		GameTree.Update(game);
+		Assert.Contains("FPS : 20", Names(misc));
+	}
+
+	[Fact]
+	public void TimeProfilerListsEachProfileOfAFrameWithItsElapsedTime()
+	{
+		if (Launch.Elsewhere(this)) return;
+		Game game = Started(false);
+		VersionInfo.debugVersion = VersionInfo.canProfileTime = true;
+		GameTree.GetTree(game);
+		TimeProfiler profiler = TimeProfiler.instance;
+		int start = FlashUtils.getTimerFlash();
+		profiler.StartProfile("level");
+		host.Frames(6);
+		profiler.StopProfile();
+		int elapsed = FlashUtils.getTimerFlash() - start;
+		profiler.StartProfile("screens");
+		profiler.StopProfile();
+
+		Assert.True(elapsed > 0);
+		Assert.Equal(new[] { "level : " + elapsed, "screens : 0" }, Names(GameTree.msChild));
+	}
+
+	[Fact]
+	public void TextsMissingFromALanguageAreAnsweredAsAbsentInsteadOfFailing()
+	{
+		if (Launch.Elsewhere(this)) return;
+		Started(false);
+		TextFactory texts = TextFactory.getinstance();
+		texts.ReplaceTextFromIdOnAllLang("Hour", "Heure", TextFactory.ID_HOUR);
+		Assert.Equal("Heure(s)", texts.LANGUAGE_EN.GetText(TextFactory.ID_HOUR));
+		Assert.Equal("Heure(s)", texts.LANGUAGE_FR.GetText(TextFactory.ID_HOUR));
+		Assert.False(texts.LANGUAGE_ES.HaveText(TextFactory.ID_HOUR));
+
+		texts.language = texts.LANGUAGE_CN;
+		Assert.Equal("1st", texts.GetMsg(TextFactory.ID_RANK_1ST));
+		Assert.Null(texts.GetMsg(TextFactory.ID_FB_REWARD_GIVEN_SUCCESS));
+		Assert.Null(texts.GetMsg(SK_TextFactory.ID_CASH));
+	}
+
+	[Fact]
+	public void ALineCollisionTakesItsSideFromTheLineAndNotFromWhereItIsInTheWorld()
+	{
+		if (Launch.Elsewhere(this)) return;
+		Started(false);
+		float[] sens = new float[4];
+		for (int i = 0; i < 4; i++)
+		{
+			float x = (i / 2) * 1000, vx = (i % 2 == 0) ? 5 : -5;
+			Line floor = PhysicManager.getinstance().CreateLine(x - 100, x + 100, 0, 0, false, false);
+			Actor ball = new Actor();
+			ball.SetRayon(10);
+			ball.px = x;
+			ball.py = -20;
+			ball.vx = vx;
+			ball.vy = 15;
+			sens[i] = EquationVecto.GetObjCollision(floor, new Point(x + vx / 1.5f, -10), ball, 1, null).sens;
+		}
+		Assert.True(sens[0] > 0);
+		Assert.True(sens[1] < 0);
+		Assert.Equal(sens[0], sens[2], 3);
+		Assert.Equal(sens[1], sens[3], 3);
+	}
 }

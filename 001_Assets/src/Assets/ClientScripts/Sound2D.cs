@@ -78,7 +78,7 @@ public class Sound2D : Sfx
 		{
 			return false;
 		}
-		if (!bLoop && !this._eventListenerAdded)
+		if (!bLoop)
 		{
 			base.soundChannel.addEventListener(FlashEvent.SOUND_COMPLETE, new CallableDelegate(new Action(this.OnSoundComplete)));
 			this._eventListenerAdded = true;

@@ -250,6 +250,8 @@ public class EquationVecto
 		Point normal = new Point(lineEnd.y - lineStart.y, lineStart.x - lineEnd.x);
 		Point offset = MultiplyVec(NormalizeVec(normal), 0.0f);
 		nearestPoint = GetNpPoint(line, (Actor) ball);
+		refX = nearestPoint.x;
+		refY = nearestPoint.y;
 		collision2D.vecFollow = new Point(nearestPoint.x - colX, nearestPoint.y - colY);
 		collision2D.vecFollow = MultiplyVec(NormalizeVec(collision2D.vecFollow), (float) ((double) GetNorm(collision2D.vecFollow) + (double) GetNorm(offset)));
 		collision2D.vecFollowSansPerte = MultiplyVec(NormalizeVec(collision2D.vecFollow), (float) collision2D.distV2);

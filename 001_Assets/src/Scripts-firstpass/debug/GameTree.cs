@@ -238,10 +238,14 @@ public class GameTree {
 		
 		
 		_nFrame ++ ;
+		_timeNow = FlashUtils.getTimerFlash() ;
+		if( _initTime < 0 )
+			_initTime = _timeNow ;
 		
 		if( _timeNow - _initTime >= 1000 ) {
 			_nFPS = _nFrame ;
 			_nFrame = 0 ;
+			_initTime = _timeNow ;
 		}
 		
 		

@@ -49,7 +49,7 @@ public class TimeProfiler {
 		
 		Init() ;
 		
-		if( _updatableTimeProfiler[ _index ] == null ) {
+		if( _index >= _updatableTimeProfiler.length || _updatableTimeProfiler[ _index ] == null ) {
 			DebugTree t = new DebugTree() ;
 			_updatableTimeProfiler[ _index ] = t ;
 			
@@ -58,6 +58,8 @@ public class TimeProfiler {
 		_profilerChild = _updatableTimeProfiler[ _index ] as DebugTree;
 		
 		( _updatableTimeProfiler[ _index ] as DebugTree ).name = name ;
+		_index ++ ;
+		_profileTime = FlashUtils.getTimerFlash() ;
 		
 	}
 	
@@ -72,7 +74,7 @@ public class TimeProfiler {
 		if( !canProfile || _profilerChild == null )
 			return ;
 		
-		int profile = _profileTime ;
+		int profile = FlashUtils.getTimerFlash() - _profileTime ;
 		
 		_profilerChild.name += " : " + profile ;
 		

@@ -75,13 +75,13 @@ public class Language
 	
 	public virtual string GetText(int id)
 	{
-		if (_texts.vectorArray[id] == null)
+		if (!HaveText(id))
 		{
 			string defaultText = (TextFactory.getinstance().LANGUAGE_EN.HaveText(id)) ? TextFactory.getinstance().LANGUAGE_EN.GetText(id) : string.Empty;
 			new Error("text not found: " + id + "/" + defaultText);
 		}
 
-		return _texts.vectorArray[id];
+		return HaveText(id) ? _texts.vectorArray[id] : null;
 
 	}
 	
@@ -104,7 +104,7 @@ public class Language
 	
 	public virtual bool HaveText(int i)
 	{
-		return _texts.vectorArray[i] != null;
+		return i < _texts.length && _texts.vectorArray[i] != null;
 	}
 	
 	public virtual bool isAvailable

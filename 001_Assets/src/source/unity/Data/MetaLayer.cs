@@ -329,7 +329,7 @@ public class MetaLayer : MetaObject
 
 				string ver = (string)strVers[j];
 
-				string verStr = String.Empty;
+				string verStr = ((XML)strVers[j]).GetValue("@y");
 
 				int startHor = -1;
 

@@ -55,7 +55,7 @@ public class SpeedManager : IUpdatable
 		}
 		_pausing = true;
 		_pauseFrame = frames;
-		_oldSpeed = GetSpeed();
+		_oldSpeed = _vitesse;
 		SetSpeed(speed);
 		_vitesse = speed;
 		context.camera.SetZoom(initZoom);
