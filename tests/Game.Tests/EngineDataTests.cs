@@ -234,4 +234,18 @@ public class EngineDataTests
 		callback.DoCallback();
 		Assert.Equal(new[] { "given", "set" }, log.ToArray());
 	}
+
+	[Fact]
+	public void ALayerWithoutADynamicVisualMapsItsHorAndVerNodesToLevelParts()
+	{
+		NewGame();
+		XML layer = (XML)new XMLParser().Parse("<Layer Name=\"Back\" z=\"1\" levelPartWidth=\"256\" levelPartHeight=\"256\"><Visual>"
+			+ "<hor x=\"0~1\"><ver y=\"2\">BACK~0~0</ver></hor></Visual><Collision/><EventSwitch/></Layer>").GetNodeList("Layer")[0];
+		MetaLayer meta = MetaManager.getinstance().CreateMetaLayer(layer, null);
+
+		Assert.False(meta.isDynamicVisual);
+		Assert.Equal("BACK~0~0", ((System.Collections.Hashtable)meta.tabLevelVisual[0])[2]);
+		Assert.Equal("BACK~0~0", ((System.Collections.Hashtable)meta.tabLevelVisual[1])[2]);
+		Assert.Equal(2, meta.allBmpPath.length);
+	}
 }

@@ -327,7 +327,7 @@ public class MetaLayer : MetaObject
 			{
 				string hor = strHor.GetValue("@x");
 
-				string ver = (string)strVers[j];
+				string ver = strVers[j].ToString();
 
 				string verStr = ((XML)strVers[j]).GetValue("@y");
 

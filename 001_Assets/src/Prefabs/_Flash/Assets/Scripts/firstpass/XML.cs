@@ -24,4 +24,6 @@ public class XML
 		XmlAttribute a = _node.Attributes[path.Substring(1)];
 		return a != null ? a.Value : null;
 	}
+	/* the node's text, as flash's String(node) */
+	public override string ToString() { return _node.InnerText; }
 }
