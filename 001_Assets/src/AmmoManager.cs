@@ -136,8 +136,7 @@ public class AmmoManager : FactoryObjectManager
 			{
 				continue;
 			}
-			float res = (long)ammo.GetTargetTeam() & team;
-			if (res != 0)
+			if (((long)ammo.GetTargetTeam() & team) != 0)
 			{
 				ammo.RemoveTarget(oTarget);
 			}

@@ -47,29 +47,29 @@ public class AnimationManager  {
 
     private void RemoveFactoryObject(FlashAnimation obj)
     {
-        bool b = false;
+        bool found = false;
         int i = 0;
         int j = 0;
 
         if (obj.iInArrayTemp >= 0 && obj.iInArrayTemp < _activeFactoryObjectsID && obj == _activeFactoryObjects[obj.iInArrayTemp])
         {
             j = obj.iInArrayTemp;
-            b = true;
+            found = true;
         }
 
         for (i = j; i < _activeFactoryObjectsID; i++)
         {
-            if (!b && _activeFactoryObjects[i] == obj)
-                b = true;
+            if (!found && _activeFactoryObjects[i] == obj)
+                found = true;
 
-            if (b && i < _activeFactoryObjectsID - 1)
+            if (found && i < _activeFactoryObjectsID - 1)
             {
                 _activeFactoryObjects[i] = _activeFactoryObjects[i + 1];
                 _activeFactoryObjects[i].iInArrayTemp = i;
             }
         }
 
-        if (b)
+        if (found)
         {
             obj.iInArrayTemp = -1;
             _activeFactoryObjects[i - 1] = null;

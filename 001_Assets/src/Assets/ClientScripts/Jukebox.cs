@@ -49,8 +49,7 @@ public class Jukebox : SfxManager
 	public virtual Sound2D PlaySound(int idSfx)
 	{
 		MetaSound2D metaSound2D = MetaManager.getinstance().CreateMetaSound2D(idSfx);
-		Sound2D soundFromMeta = null;
-		soundFromMeta = this.PlaySoundFromMeta(metaSound2D, 1f);
+		Sound2D soundFromMeta = this.PlaySoundFromMeta(metaSound2D, 1f);
 		if (soundFromMeta == this._emptySound)
 		{
 			MetaManager.getinstance().DestroyMetaData(metaSound2D);
@@ -104,8 +103,6 @@ public class Jukebox : SfxManager
 
 	public virtual Sound2D PlaySoundFromMeta(MetaSound2D metaSound, float volume)
 	{
-		Jukebox jukebox = this;
-
 		if (this._noSoundDeviceDetected)
 		{
 			return this._emptySound;
@@ -133,55 +130,54 @@ public class Jukebox : SfxManager
 		}
 		if (metaSound.limitToAddPerFrame > 0)
 		{
-			if (this.SoundAddedOfType((int)metaSound.instanceType) >= metaSound.limitToAddPerFrame)
+			if (this.SoundAddedOfType(metaSound.instanceType) >= metaSound.limitToAddPerFrame)
 			{
 				return this._emptySound;
 			}
 		}
-		Sound2D sound2D = jukebox.CreateSound2D(metaSound);
-		bool bValue = sound2D.Play(metaSound.loop, volume);
-		if (bValue == false)
+		Sound2D sound2D = this.CreateSound2D(metaSound);
+		if (!sound2D.Play(metaSound.loop, volume))
 		{
 			this._noSoundDeviceDetected = true;
 			return this._emptySound;
 		}
 		this._tabSound[this._tabSoundIndex] = sound2D;
 		this._tabSoundIndex++;
-		this._addedSound[this._addedSoundIndex] = (int)metaSound.instanceType;
+		this._addedSound[this._addedSoundIndex] = metaSound.instanceType;
 		this._addedSoundIndex++;
 		return sound2D;
 	}
 
 	public virtual int SoundAddedOfType(int iType)
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < this._addedSoundIndex; i++)
 		{
 			if (this._addedSound[i] == iType)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public virtual void Update(MainGame main)
 	{
 		MusicTrack musicTrack = null;
 		this._addedSoundIndex = 0;
-		int num = 0;
-		while (num < this._tabMusicIndex)
+		int i = 0;
+		while (i < this._tabMusicIndex)
 		{
-			musicTrack = this._tabMusic[num];
+			musicTrack = this._tabMusic[i];
 			musicTrack.Update(main);
-			num++;
+			i++;
 		}
-		num = 0;
-		while (num < this._tabSoundIndex)
+		i = 0;
+		while (i < this._tabSoundIndex)
 		{
-			Sound2D sound2D = this._tabSound[num];
+			Sound2D sound2D = this._tabSound[i];
 			sound2D.Update(main);
-			num++;
+			i++;
 		}
 	}
 
@@ -197,19 +193,17 @@ public class Jukebox : SfxManager
 
 	public virtual MusicTrack FadeToMusic(int idMusic, int timeFade /* = 72 */, bool forceFade /* = 0 */)
 	{
-		Jukebox jukebox;
 		MusicTrack musicTrack;
 		MusicTrack currentMusicTrack;
 		MetaMusic metaMusic;
 		int i;
 
-		jukebox = this;
 		if (this.GetCurrentMusicTrack() != null && this.GetCurrentMusicTrack().metaInfo.instanceType == idMusic && !forceFade)
 		{
 			return this.GetCurrentMusicTrack();
 		}
 		metaMusic = MetaManager.getinstance().CreateMetaMusic(idMusic);
-		musicTrack = jukebox.CreateMusic(metaMusic);
+		musicTrack = this.CreateMusic(metaMusic);
 		musicTrack.FadeTo((int)((float)timeFade * 0.5f), 0f, 1f);
 		musicTrack.Init(metaMusic);
 		currentMusicTrack = this._tabMusic[0];
@@ -262,25 +256,23 @@ public class Jukebox : SfxManager
 
 	public virtual void DestroyMusicTrack(MusicTrack m)
 	{
-		Jukebox jukebox;
-		bool flag;
+		bool found;
 		int i;
 
-		jukebox = this;
-		flag = false;
+		found = false;
 		for (i = 0; i < this._tabMusicIndex; i++)
 		{
-			if (!flag && this._tabMusic[i] == m)
+			if (!found && this._tabMusic[i] == m)
 			{
-				flag = true;
-				jukebox.DestroyMusic(m);
+				found = true;
+				this.DestroyMusic(m);
 			}
-			if (flag)
+			if (found)
 			{
 				this._tabMusic[i] = this._tabMusic[i + 1];
 			}
 		}
-		if (flag)
+		if (found)
 		{
 			this._tabMusic[i] = null;
 			this._tabMusicIndex--;
@@ -359,38 +351,36 @@ public class Jukebox : SfxManager
 
 	public virtual bool DestroySound(Sound2D oSon)
 	{
-		Jukebox jukebox;
-		bool flag;
+		bool found;
 		int i;
 
-		jukebox = this;
 		if (oSon as EmptySound2D != null)
 		{
 			return true;
 		}
-		flag = false;
+		found = false;
 		for (i = 0; i < this._tabSoundIndex; i++)
 		{
-			if (!flag && this._tabSound[i] == oSon)
+			if (!found && this._tabSound[i] == oSon)
 			{
-				flag = true;
-				jukebox.DestroySound2D(oSon);
+				found = true;
+				this.DestroySound2D(oSon);
 			}
-			if (flag)
+			if (found)
 			{
 				this._tabSound[i] = this._tabSound[i + 1];
 			}
 		}
-		if (flag)
+		if (found)
 		{
 			this._tabSound[i] = null;
 			this._tabSoundIndex--;
 		}
-		if (!flag && oSon.GetSound() != null)
+		if (!found && oSon.GetSound() != null)
 		{	
 			Debug.Log("WARNING :: Jukebox_C :: DestroySound :: Sound not found : " + oSon.GetSound());
 		}
-		return flag;
+		return found;
 	}
 
 	private void UpdateMusicVolume()
@@ -404,12 +394,9 @@ public class Jukebox : SfxManager
 
 	public virtual void MuteMusic(bool mute)
 	{
-		Jukebox jukebox;
-
-		jukebox = this;
 		MusicTrack.Mute(mute);
 		this._musicMuted = mute;
-		jukebox.UpdateMusicVolume();
+		this.UpdateMusicVolume();
 	}
 
 	public virtual void MuteSound(bool mute)
@@ -433,11 +420,8 @@ public class Jukebox : SfxManager
 
 	public virtual void SetMusicVolume(float vol)
 	{
-		Jukebox jukebox;
-
-		jukebox = this;
 		MusicTrack.SetMusicVolume(vol);
-		jukebox.UpdateMusicVolume();
+		this.UpdateMusicVolume();
 	}
 
 	public virtual bool soundMuted

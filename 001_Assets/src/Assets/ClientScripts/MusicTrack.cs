@@ -58,7 +58,7 @@ public class MusicTrack : Sfx
 		if (base.volume != _fadeTo)
 		{
 			this._isFading = true;
-			this._fadeMod = (_fadeTo - (float)base.volume) / (float)nFrame;
+			this._fadeMod = (_fadeTo - base.volume) / (float)nFrame;
 		}
 		else
 		{
@@ -146,12 +146,12 @@ public class MusicTrack : Sfx
 
 	public virtual bool IsPlaying()
 	{
-		bool bValue = base.soundChannel != null;
-		if (!bValue)
+		bool playing = base.soundChannel != null;
+		if (!playing)
 		{
-			bValue = base.sound.dynamicSndChannel != null;
+			playing = base.sound.dynamicSndChannel != null;
 		}
-		return bValue;
+		return playing;
 	}
 
 	public override void Destroy()
@@ -184,7 +184,7 @@ public class MusicTrack : Sfx
 		if (this._isFading)
 		{
 			this.SetVolume(base.volume + this._fadeMod);
-			if (Math.abs((float)(this._fadeTo - base.volume)) <= Math.abs((float)(this._fadeMod * 2f)))
+			if (Math.abs(this._fadeTo - base.volume) <= Math.abs(this._fadeMod * 2f))
 			{
 				this._isFading = false;
 				this.SetVolume(this._fadeTo);

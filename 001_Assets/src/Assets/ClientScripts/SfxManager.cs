@@ -49,20 +49,20 @@ public class SfxManager
 
 	private void RemoveFactoryObject(Sfx obj)
 	{
-		bool flag = false;
+		bool found = false;
 		int i;
 		for (i = 0; i < this._activeFactoryObjects.Length - 1; i++)
 		{
-			if (!flag && this._activeFactoryObjects[i] == obj)
+			if (!found && this._activeFactoryObjects[i] == obj)
 			{
-				flag = true;
+				found = true;
 			}
-			if (flag)
+			if (found)
 			{
 				this._activeFactoryObjects[i] = this._activeFactoryObjects[i + 1];
 			}
 		}
-		if (flag)
+		if (found)
 		{
 			this._activeFactoryObjects[i] = null;
 			this._activeFactoryObjectsID--;
@@ -71,24 +71,18 @@ public class SfxManager
 
 	protected Sound2D CreateSound2D(MetaSound2D metaSound2D)
 	{
-		SfxManager sfxManager;
-
-		sfxManager = this;
-		sfxManager.AddNumberAtId((int)metaSound2D.instanceType, 1);
+		this.AddNumberAtId(metaSound2D.instanceType, 1);
 		Sound2D sound2D = this._factoryCache.GetSound2D(metaSound2D);
-		sfxManager.AddFactoryObject(sound2D);
+		this.AddFactoryObject(sound2D);
 		sound2D.Init(metaSound2D);
 		return sound2D;
 	}
 
 	protected void DestroySound2D(Sound2D sound2D)
 	{
-		SfxManager sfxManager;
-
-		sfxManager = this;
-		sfxManager.AddNumberAtId((int)sound2D.metaInfo.instanceType, -1);
+		this.AddNumberAtId(sound2D.metaInfo.instanceType, -1);
 		MetaManager.getinstance().DestroyMetaData(sound2D.metaInfo);
-		sfxManager.RemoveFactoryObject(sound2D);
+		this.RemoveFactoryObject(sound2D);
 		if (sound2D.canBeCached)
 		{
 			this._factoryCache.AddToCache(sound2D);
@@ -108,24 +102,18 @@ public class SfxManager
 
 	protected MusicTrack CreateMusic(MetaMusic metaMusic)
 	{
-		SfxManager sfxManager;
-
-		sfxManager = this;
 		MusicTrack music = this._factoryCache.GetMusic(metaMusic);
-		sfxManager.AddNumberAtId((int)metaMusic.instanceType, 1);
+		this.AddNumberAtId(metaMusic.instanceType, 1);
 		music.Init(metaMusic);
-		sfxManager.AddFactoryObject(music);
+		this.AddFactoryObject(music);
 		return music;
 	}
 
 	protected void DestroyMusic(MusicTrack music)
 	{
-		SfxManager sfxManager;
-
-		sfxManager = this;
-		sfxManager.AddNumberAtId((int)music.metaInfo.instanceType, -1);
+		this.AddNumberAtId(music.metaInfo.instanceType, -1);
 		MetaManager.getinstance().DestroyMetaData(music.metaInfo);
-		sfxManager.RemoveFactoryObject(music);
+		this.RemoveFactoryObject(music);
 		this._factoryCache.AddToCache(music);
 		music.Destroy();
 	}

@@ -41,20 +41,17 @@ public class Sound2D : Sfx
 
 	public override void Init(MetaSfx metaObject)
 	{
-		Sound2D sound2D;
-
-		sound2D = this;
 		base.Init(metaObject);
 		MetaSound2D metaSound2D = metaObject as MetaSound2D;
 
-		sound2D._mcEmetteur = metaSound2D.mcEmetteur;
-		sound2D._id = (int)metaSound2D.instanceType;
-		sound2D._distPan = metaSound2D.distPan;
-		sound2D._distVolume = metaSound2D.distVolume;
-		sound2D._msStart = metaSound2D.msStart;
-		sound2D.CalculateTransform(null);
-		sound2D._isPlaying = false;
-		sound2D._eventListenerAdded = false;
+		this._mcEmetteur = metaSound2D.mcEmetteur;
+		this._id = metaSound2D.instanceType;
+		this._distPan = metaSound2D.distPan;
+		this._distVolume = metaSound2D.distVolume;
+		this._msStart = metaSound2D.msStart;
+		this.CalculateTransform(null);
+		this._isPlaying = false;
+		this._eventListenerAdded = false;
 		base.pitch = (double)Sound2D.initPitch;
 	}
 
@@ -117,11 +114,8 @@ public class Sound2D : Sfx
 
 	public override void Update(MainGame main)
 	{
-		Sound2D sound2D;
-
-		sound2D = this;
 		base.Update(main);
-		sound2D.CalculateTransform(main);
+		this.CalculateTransform(main);
 		base.soundChannel.soundTransform = base.soundTransform;
 	}
 
@@ -161,16 +155,16 @@ public class Sound2D : Sfx
 
 	public virtual bool IsEnabled()
 	{
-		bool bValue = base.soundTransform == null;
-		if (!bValue)
+		bool missing = base.soundTransform == null;
+		if (!missing)
 		{
-			bValue = (base.soundChannel == null);
+			missing = (base.soundChannel == null);
 		}
-		if (!bValue)
+		if (!missing)
 		{
-			bValue = (this._mcEmetteur == null);
+			missing = (this._mcEmetteur == null);
 		}
-		return !bValue;
+		return !missing;
 	}
 
 	public override void Destroy()

@@ -47,40 +47,39 @@ public class TeamFactory
 	public virtual string GetTeamNameById(int i)
 	{
 		string result = null;
-		int num = i;
-		if (num == this.ALLY1_TEAM)
+		if (i == this.ALLY1_TEAM)
 		{
 			result = "ALLY1_TEAM";
 		}
-		else if (num == this.ENEMY1_TEAM)
+		else if (i == this.ENEMY1_TEAM)
 		{
 			result = "ENEMY1_TEAM";
 		}
-		else if (num == this.ALL_PERSO_TEAM)
+		else if (i == this.ALL_PERSO_TEAM)
 		{
 			result = "ALL_PERSO_TEAM";
 		}
-		else if (num == this.ALLY_EVENT_TEAM)
+		else if (i == this.ALLY_EVENT_TEAM)
 		{
 			result = "ALLY_EVENT_TEAM";
 		}
-		else if (num == this.ENEMY_EVENT_TEAM)
+		else if (i == this.ENEMY_EVENT_TEAM)
 		{
 			result = "ENEMY_EVENT_TEAM";
 		}
-		else if (num == this.ALLY_ITEM_TEAM)
+		else if (i == this.ALLY_ITEM_TEAM)
 		{
 			result = "ALLY_ITEM_TEAM";
 		}
-		else if (num == this.ENEMY_ITEM_TEAM)
+		else if (i == this.ENEMY_ITEM_TEAM)
 		{
 			result = "ENEMY_ITEM_TEAM";
 		}
-		else if (num == this.ALL_ITEM_TEAM)
+		else if (i == this.ALL_ITEM_TEAM)
 		{
 			result = "ALL_ITEM_TEAM";
 		}
-		else if (num == this.ALL_TEAM)
+		else if (i == this.ALL_TEAM)
 		{
 			result = "ALL_TEAM";
 		}

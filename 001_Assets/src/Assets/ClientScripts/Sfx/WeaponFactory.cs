@@ -6,11 +6,8 @@ public class WeaponFactory : ObjectFactory
 {
 	public WeaponFactory()
 	{
-		WeaponFactory weaponFactory;
-
-		weaponFactory = this;
-		weaponFactory.AddGameClass();
-		weaponFactory.AddEngineClass();
+		this.AddGameClass();
+		this.AddEngineClass();
 	}
 
 	protected virtual void AddGameClass()

@@ -10,17 +10,11 @@ public class WeaponManager : FactoryObjectManager
 
 	public virtual Weapon CreateWeapon(MetaWeapon metaWeapon)
 	{
-		WeaponManager weaponManager;
-
-		weaponManager = this;
-		return weaponManager.Create(metaWeapon) as Weapon;
+		return this.Create(metaWeapon) as Weapon;
 	}
 
 	public virtual void DestroyWeapon(Weapon weapon)
 	{
-		WeaponManager weaponManager;
-
-		weaponManager = this;
-		weaponManager.Destroy(weapon);
+		this.Destroy(weapon);
 	}
 }

@@ -16,8 +16,7 @@ public class SharedObject
 
 	public static SharedObject getLocal(string s)
 	{ 
-    	SharedObject so = null; 
-	    so = new SharedObject(s); 
+    	SharedObject so = new SharedObject(s); 
 	    if (PlayerPrefs.HasKey(s)) { 
 	    	so.data = PlayerPrefs.GetString(s); 
 	    }

@@ -293,8 +293,7 @@ public class LevelLayer : FactoryObject
 			{
 				tmpN = n;
 				tmpN -= nPow;
-				int reste = tmpN;
-				if (reste >= 0) 
+				if (tmpN >= 0) 
 				{
 					n -= nPow;
 					return i;
@@ -315,8 +314,7 @@ public class LevelLayer : FactoryObject
 			{
 				tmpN = n;
 				tmpN -= nPow;
-				int reste = tmpN;
-				if (reste >= 0) {
+				if (tmpN >= 0) {
 					n -= nPow;
 					arrExpo.push(i);
 				}
@@ -429,8 +427,6 @@ public class LevelLayer : FactoryObject
 		{
 			outTab.Clear();
 			
-			var aOutTab = outTab;
-			
 			Line line = null;
 			
 			Point linePt = null;
@@ -461,18 +457,16 @@ public class LevelLayer : FactoryObject
 				d = (((x - linePt.x) * (x - linePt.x)) + ((y - linePt.y) * (y - linePt.y)));
 				if ((nRayon == -1) || (d < (line.GetRayonCarre() + (nRayon * nRayon)))) 
 				{
-					aOutTab.push(this._lines.vectorArray[i]);
+					outTab.push(this._lines.vectorArray[i]);
 				}
       		}
 			
-			return aOutTab;
+			return outTab;
     	}
 
     public virtual CircleArray GetPointsInRange(CircleArray outTab, float x, float y, float nRayon) 
 		{
 			outTab.Clear();
-			
-			var aOutTab = outTab;
 			
 			Circle circle = null;
 			
@@ -491,11 +485,11 @@ public class LevelLayer : FactoryObject
 				
 				if ((nRayon == -1) || (circle.GetDistanceCarre(x, y) <= ((nRayon + circle.rayon) * (nRayon + circle.rayon)))) 
 				{
-					aOutTab.push(this._circles.vectorArray[i]);
+					outTab.push(this._circles.vectorArray[i]);
 				}
       		}
 			
-			return aOutTab;
+			return outTab;
     	}
 
 		public virtual int GetBmpUseCount(Bitmap bmp) 

@@ -7,8 +7,7 @@ public class ButtonSelectGroup
 
 	public ButtonSelectGroup()
 	{
-		ButtonSelectGroup _ButtonSelectGroup = this;
-		_ButtonSelectGroup.Init();
+		this.Init();
 	}
 
 	private  void Init()
@@ -125,13 +124,12 @@ public class ButtonSelectGroup
 		{
 			i = 0;
 		}
-		ButtonSelectGroup _ButtonSelectGroup = this;
 		object expressionValue = this._btns[i];
 		if (!(expressionValue is ButtonSelect))
 		{
 			expressionValue = Boo.Lang.Runtime.RuntimeServices.Coerce(expressionValue, typeof(ButtonSelect));
 		}
-		_ButtonSelectGroup.SelectButton((ButtonSelect)expressionValue);
+		this.SelectButton((ButtonSelect)expressionValue);
 	}
 
 	public virtual  void SelectPrev()
@@ -145,13 +143,12 @@ public class ButtonSelectGroup
 		{
 			i = this._btns.length - 1;
 		}
-		ButtonSelectGroup _ButtonSelectGroup = this;
 		object expressionValue = this._btns[i];
 		if (!(expressionValue is ButtonSelect))
 		{
 			expressionValue = Boo.Lang.Runtime.RuntimeServices.Coerce(expressionValue, typeof(ButtonSelect));
 		}
-		_ButtonSelectGroup.SelectButton((ButtonSelect)expressionValue);
+		this.SelectButton((ButtonSelect)expressionValue);
 	}
 
 	public virtual  int length

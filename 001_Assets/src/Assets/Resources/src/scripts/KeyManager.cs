@@ -125,40 +125,32 @@ public class KeyManager
 
 	public static  bool IsKeyDownAtLeast(UnityScript.Lang.Array a)
 	{
-		bool expressionResult;
 		bool b = false;
 		int c = 0;
 		while (c < a.length)
 		{
-			bool bool1ev = b;
 			if (b == false)
 			{
-				bool1ev = KeyManager.IsKeyDown(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(a[c]));
+				b = KeyManager.IsKeyDown(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(a[c]));
 			}
-			b = bool1ev;
 			c++;
 		}
-		expressionResult = b;
-		return expressionResult;
+		return b;
 	}
 
 	public static  bool IsKeyPressedAtLeast(UnityScript.Lang.Array a)
 	{
-		bool expressionResult;
 		bool b = false;
 		int c = 0;
 		while (c < a.length)
 		{
-			bool bool2ev = b;
 			if (b == false)
 			{
-				bool2ev = KeyManager.IsKeyPressed(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(a[c]));
+				b = KeyManager.IsKeyPressed(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(a[c]));
 			}
-			b = bool2ev;
 			c++;
 		}
-		expressionResult = b;
-		return expressionResult;
+		return b;
 	}
 
 	public static  bool IsAnyKeyDown()
@@ -220,21 +212,17 @@ public class KeyManager
 
 	public static  bool IsKeyReleasedAtLeast(UnityScript.Lang.Array a)
 	{
-		bool expressionResult;
 		bool b = false;
 		int c = 0;
 		while (c < a.length)
 		{
-			bool bool3ev = b;
 			if (b == false)
 			{
-				bool3ev = KeyManager.IsKeyReleased(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(a[c]));
+				b = KeyManager.IsKeyReleased(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(a[c]));
 			}
-			b = bool3ev;
 			c++;
 		}
-		expressionResult = b;
-		return expressionResult;
+		return b;
 	}
 
 	public static  bool IsMouseDown()
@@ -244,26 +232,22 @@ public class KeyManager
 
 	public static  bool IsMousePressed()
 	{
-		bool expressionResult;
-		bool bool2ev = !KeyManager._oldMouseDown;
-		if (bool2ev)
+		bool pressed = !KeyManager._oldMouseDown;
+		if (pressed)
 		{
-			bool2ev = KeyManager._mouseDown;
+			pressed = KeyManager._mouseDown;
 		}
-		expressionResult = bool2ev;
-		return expressionResult;
+		return pressed;
 	}
 
 	public static  bool IsMouseReleased()
 	{
-		bool expressionResult;
-		bool bool1ev = KeyManager._oldMouseDown;
-		if (bool1ev)
+		bool released = KeyManager._oldMouseDown;
+		if (released)
 		{
-			bool1ev = !KeyManager._mouseDown;
+			released = !KeyManager._mouseDown;
 		}
-		expressionResult = bool1ev;
-		return expressionResult;
+		return released;
 	}
 
 	public static  Point GetMousePos()
@@ -327,24 +311,24 @@ public class KeyManager
 		UnityEngine.RaycastHit hit;
 		ColliderListener obj;
 		UnityEngine.Touch[] tabTouches;
-		int je;
+		int i;
 		UnityEngine.Touch touch;
 		if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
 		{
 			KeyManager._hasTouch = false;
 			KeyManager._mouseDown = false;
-			je = 0;
+			i = 0;
 			tabTouches = UnityEngine.Input.touches;
-			for (int touchTotal = tabTouches.Length; je < touchTotal; je++)
+			for (int touchTotal = tabTouches.Length; i < touchTotal; i++)
 			{
-				touch = tabTouches[je];
+				touch = tabTouches[i];
 				KeyManager._mouseDown = true;
 				if (touch.phase == UnityEngine.TouchPhase.Began)
 				{
 					ray = UnityEngine.Camera.main.ScreenPointToRay(touch.position);
 					if (UnityEngine.Physics.Raycast(ray, out hit, 1000))
 					{
-						obj = (ColliderListener)((UnityEngine.Component)hit.collider).gameObject.GetComponent(typeof(ColliderListener));
+						obj = (ColliderListener)hit.collider.gameObject.GetComponent(typeof(ColliderListener));
 						if (obj != null)
 						{
 							obj.OnTouchDown();
@@ -450,8 +434,7 @@ public class KeyManager
 
 	public static  Point myLocalToMain(MovieClip mc, Point p)
 	{
-		p = mc.localToGlobal(p);
-		return p;
+		return mc.localToGlobal(p);
 	}
 
 	public static  float accY()
