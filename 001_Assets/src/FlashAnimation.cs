@@ -82,16 +82,16 @@ public class FlashAnimation : MovieClip, IUpdatable
 
     virtual public void RemoveCallback(AnimationCallback a)
     {
-        bool b = false;
+        bool found = false;
         int i = 0;
         for (i = 0; i < _callbacks.Length - 1; i++)
         {
-            if (!b && _callbacks[i] == a)
-                b = true;
-            if (b)
+            if (!found && _callbacks[i] == a)
+                found = true;
+            if (found)
                 _callbacks[i] = _callbacks[i + 1];
         }
-        if (b)
+        if (found)
         {
          
             _callbacks[i] = null;
@@ -159,16 +159,16 @@ public class FlashAnimation : MovieClip, IUpdatable
 
     virtual public void RemoveAnimationAssetGroupInArray(AnimationAssetGroup group)
     {
-        bool b = false;
+        bool found = false;
         int i = 0;
         for (i = 0; i < _animationAssetGroups.Length - 1; i++)
         {
-            if (!b && _animationAssetGroups[i] == group)
-                b = true;
-            if (b)
+            if (!found && _animationAssetGroups[i] == group)
+                found = true;
+            if (found)
                 _animationAssetGroups[i] = _animationAssetGroups[i + 1];
         }
-        if (b)
+        if (found)
         {
 
             _animationAssetGroups[i] = null;
@@ -306,9 +306,9 @@ public class FlashAnimation : MovieClip, IUpdatable
 			DisplayObject d= mc.getChildAt(i);
             if (d as MovieClip != null && d as Button == null && d as AnimationAsset==null)
 			{
-				MovieClip mc2 = d as MovieClip;
-				recurPlay(mc2);
-                mc2.gotoAndStop((mc2.currentFrame % mc2.totalFrames)+1);
+				MovieClip childMc = d as MovieClip;
+				recurPlay(childMc);
+                childMc.gotoAndStop((childMc.currentFrame % childMc.totalFrames)+1);
 			}
 		}
 	}
@@ -319,15 +319,15 @@ public class FlashAnimation : MovieClip, IUpdatable
 		{
 						
 			DisplayObject d= mc.getChildAt(i);
-            AnimationAsset _asset = d as AnimationAsset;
+            AnimationAsset asset = d as AnimationAsset;
             
-			if(_asset != null)
-				recurPlayFromStart(_asset);
+			if(asset != null)
+				recurPlayFromStart(asset);
             else if (d as MovieClip != null && d as Button == null)
 			{
-				MovieClip mc2 = d as MovieClip;
-				recurPlayFromStart(mc2);
-                mc2.gotoAndPlay(1);
+				MovieClip childMc = d as MovieClip;
+				recurPlayFromStart(childMc);
+                childMc.gotoAndPlay(1);
 			}
 		}
 	}
@@ -340,9 +340,9 @@ public class FlashAnimation : MovieClip, IUpdatable
 			DisplayObject d= mc.getChildAt(i);
             if (d as MovieClip != null)
 			{
-				MovieClip mc2 = d as MovieClip;
-				recurStop(mc2);
-                mc2.gotoAndStop(1);
+				MovieClip childMc = d as MovieClip;
+				recurStop(childMc);
+                childMc.gotoAndStop(1);
 			}
 		}
 	}

@@ -57,8 +57,7 @@ public class FlashScreen : FactoryObject
 			DisplayObject displayObject = container.getChildAt(i);
 			if (displayObject as Button != null && displayObject.name != string.Empty)
 			{
-				int num = displayObject.name.IndexOf("instance");
-				if (num == -1)
+				if (displayObject.name.IndexOf("instance") == -1)
 				{
 					this.AddEvent(new MetaScreenBtnEvent(displayObject as MovieClip, new CallableAction<MouseEvent>(this.TrackBtnClick), MouseEvent.MOUSE_DOWN));
 					continue;
@@ -295,8 +294,7 @@ public class FlashScreen : FactoryObject
 	{
 		while (this._metaEvents.length > 0)
 		{
-			object item = this._metaEvents.shift();
-			MetaScreenBtnEvent metaScreenBtnEvent = (MetaScreenBtnEvent)Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(MetaScreenBtnEvent));
+			MetaScreenBtnEvent metaScreenBtnEvent = (MetaScreenBtnEvent)Boo.Lang.Runtime.RuntimeServices.Coerce(this._metaEvents.shift(), typeof(MetaScreenBtnEvent));
 			metaScreenBtnEvent.RemoveEvent();
 		}
 		while (this._objectViews.length > 0)

@@ -65,16 +65,13 @@ public class Game : MovieClip
 
 	public virtual Actor AddPlayerFromMeta(MetaActor metaHero, bool fromLevelLoaded)
 	{
-		Actor heroWorld = null;
-
 		if (fromLevelLoaded)
 		{
 			metaHero.x = _metaLevel.heroPos.x;
 			metaHero.y = _metaLevel.heroPos.y;
 		}
 
-		heroWorld = heroManager.CreateHero(metaHero);
-		return heroWorld;
+		return heroManager.CreateHero(metaHero);
 	}
 
 	protected virtual void LevelLoaded(Callback c)
@@ -119,7 +116,7 @@ public class Game : MovieClip
 			}
 		}
 
-		((AddInSightActorManager)enemyManager).Update();
+		enemyManager.Update();
 		levelEventManager.UpdateLevel(this);
 
 		if (_camera.IsEnabled())
@@ -152,11 +149,11 @@ public class Game : MovieClip
 
 	public virtual void UpdateAllActorColision()
 	{
-		UpdateCollisionInArray((UnityScript.Lang.Array)((FactoryObjectManager)ammoManager).activeFactoryObjects);
-		UpdateCollisionInArray((UnityScript.Lang.Array)((FactoryObjectManager)enemyManager).activeFactoryObjects);
-		UpdateCollisionInArray((UnityScript.Lang.Array)((FactoryObjectManager)heroManager).activeFactoryObjects);
-		UpdateCollisionInArray((UnityScript.Lang.Array)((FactoryObjectManager)gameEffectManager).activeFactoryObjects);
-		UpdateCollisionInArray((UnityScript.Lang.Array)((FactoryObjectManager)itemManager).activeFactoryObjects);
+		UpdateCollisionInArray((UnityScript.Lang.Array)ammoManager.activeFactoryObjects);
+		UpdateCollisionInArray((UnityScript.Lang.Array)enemyManager.activeFactoryObjects);
+		UpdateCollisionInArray((UnityScript.Lang.Array)heroManager.activeFactoryObjects);
+		UpdateCollisionInArray((UnityScript.Lang.Array)gameEffectManager.activeFactoryObjects);
+		UpdateCollisionInArray((UnityScript.Lang.Array)itemManager.activeFactoryObjects);
 	}
 
 	public virtual void UpdateCollisionInArray(UnityScript.Lang.Array a)
@@ -197,9 +194,9 @@ public class Game : MovieClip
 		levelEventManager.DestroyLevel(this);
 		heroManager.DestroyAllHero();
 		ammoManager.DestroyAllAmmo();
-		((AddInSightActorManager)enemyManager).DestroyAll();
+		enemyManager.DestroyAll();
 		gameEffectManager.DestroyAll();
-		((ActorManager)itemManager).DestroyAll();
+		itemManager.DestroyAll();
 		_eventManager.DestroyAllEventSwitch();
 
 		levelManager.DestroyAllLayer();

@@ -202,8 +202,8 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 	{
 		MovieClip animMC = obj.animationContainer;
 		float uf = _worldUnitFactor;
-		((DisplayObject)animMC).x = (obj.px + obj.xVisualOffSet - x + _widthView * .5f) * uf;
-		((DisplayObject)animMC).y = (obj.py + obj.yVisualOffSet - y + _heightView * .5f) * uf;
+		animMC.x = (obj.px + obj.xVisualOffSet - x + _widthView * .5f) * uf;
+		animMC.y = (obj.py + obj.yVisualOffSet - y + _heightView * .5f) * uf;
 		obj.Draw();
 	}
 
@@ -238,8 +238,7 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 
 	public virtual float GetParallaxMovePct(LevelLayer layer)
 	{
-		float pct = (Z_POSITION_START + layer.GetZ()) / Z_POSITION_START;
-		return pct;
+		return (Z_POSITION_START + layer.GetZ()) / Z_POSITION_START;
 	}
 
 	private void UpdateZoom(Game context)
@@ -252,10 +251,10 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 		{
 			layer = layers[i];
 			mc = layer.GetContainer();
-			((DisplayObject)mc).scaleX 	= zoom;
-			((DisplayObject)mc).scaleY 	= zoom;
-			((DisplayObject)mc).x 		= (_widthView * .5f - _widthView * .5f * zoom) * _worldUnitFactor;
-			((DisplayObject)mc).y 		= (_heightView * .5f - _heightView * .5f * zoom) * _worldUnitFactor;
+			mc.scaleX 	= zoom;
+			mc.scaleY 	= zoom;
+			mc.x 		= (_widthView * .5f - _widthView * .5f * zoom) * _worldUnitFactor;
+			mc.y 		= (_heightView * .5f - _heightView * .5f * zoom) * _worldUnitFactor;
 			layer.SetZoom(zoom);
 		}
 	}
@@ -371,8 +370,7 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 	{
 		if (_nShake > 1)
 		{
-			float r = Math.random() * _nShake;
-			int rx = (int)r;
+			int rx = (int)(Math.random() * _nShake);
 			int ry = (int)(Math.random() * _nShake);
 			MoveOf(context, rx - _oldShakeX, ry - _oldShakeY, 0, 1, 1, 1);
 			_oldShakeX = rx;
@@ -449,7 +447,7 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 
 	public virtual bool IsInFieldOfView(Actor obj, float offset)
 	{
-		return IsCoordInFieldOfView(obj.px, obj.py, obj.layer, offset + ((MovieClip)obj.animationContainer).width, offset + ((MovieClip)obj.animationContainer).height);
+		return IsCoordInFieldOfView(obj.px, obj.py, obj.layer, offset + obj.animationContainer.width, offset + obj.animationContainer.height);
 	}
 
 	public virtual bool IsInCamBounds(Actor obj, float offset)
@@ -473,13 +471,11 @@ public class GameCamera : IUpdatable, IControllable, IMessageListener
 
 	public virtual float GetWidthView(LevelLayer olevelLayer)
 	{
-		float w = _widthView * _worldUnitFactor * olevelLayer.GetPctOfView() / olevelLayer.GetZoom() / _worldUnitFactor;
-		return w;
+		return _widthView * _worldUnitFactor * olevelLayer.GetPctOfView() / olevelLayer.GetZoom() / _worldUnitFactor;
 	}
 	public virtual float GetHeightView(LevelLayer olevelLayer)
 	{
-		float h = _heightView * _worldUnitFactor * olevelLayer.GetPctOfView() / olevelLayer.GetZoom() / _worldUnitFactor;
-		return h;
+		return _heightView * _worldUnitFactor * olevelLayer.GetPctOfView() / olevelLayer.GetZoom() / _worldUnitFactor;
 	}
 
 	public virtual float GetXLeftBorder(LevelLayer oLayer)

@@ -66,7 +66,7 @@ public class GamePrefs : ISaveObject {
     void UpdateLanguage() {
         if(TextFactory.getinstance().GetLanguageFromLocale(_language) == null) _language = VersionInfo.defaultLanguage;
         TextFactory.getinstance().SetLanguageFromLocale(_language);
-        ((DisplayObjectContainer)SymbolManager.getInstance().stage).ReportLanguageChanged();
+        SymbolManager.getInstance().stage.ReportLanguageChanged();
     }
 
     virtual public void SetMusicOn(bool b) {

@@ -88,17 +88,17 @@ public class Language
 	public virtual UnityScript.Lang.Array Validate(int nbText)
 	{
 		UnityScript.Lang.Array notPresent = new UnityScript.Lang.Array();
-		for (int i2 = 0; i2 < nbText; i2++)
-			if (_texts.vectorArray[i2] == null)
-				notPresent.push(i2);
+		for (int i = 0; i < nbText; i++)
+			if (_texts.vectorArray[i] == null)
+				notPresent.push(i);
 		return notPresent;
 	}
 	
 	public virtual int FindIdFromText(string s)
 	{
-		for (int i2 = 0; i2 < _texts.length; i2++)
-			if (_texts.vectorArray[i2] == s)
-				return i2;
+		for (int i = 0; i < _texts.length; i++)
+			if (_texts.vectorArray[i] == s)
+				return i;
 		return -1;
 	}	
 	
@@ -200,10 +200,10 @@ public class LanguageFontReplace
 	public virtual bool IsEquals(TextFormat tf)
 	{
 		if(tf == null) return false;
-		bool b1 = (tf.font == _original);
-		bool b2 = (_originalIsBold == null) || object.Equals(_originalIsBold, tf.bold);
-		bool b3 = (_originalIsItalic == null) || object.Equals(_originalIsItalic, tf.italic);
-		return b1 && b2 && b3;
+		bool sameFont = (tf.font == _original);
+		bool sameBold = (_originalIsBold == null) || object.Equals(_originalIsBold, tf.bold);
+		bool sameItalic = (_originalIsItalic == null) || object.Equals(_originalIsItalic, tf.italic);
+		return sameFont && sameBold && sameItalic;
 	}
 	
 	public virtual string original 
@@ -423,23 +423,23 @@ public class TextFactory
 	}
 	
 	
-	private void ShowMissingTexts(Language language, UnityScript.Lang.Array a, UnityScript.Lang.Array otherLanguages)
+	private void ShowMissingTexts(Language language, UnityScript.Lang.Array notPresent, UnityScript.Lang.Array otherLanguages)
 	{
 		bool present = false;
-		for (int i = 0; i < a.length; i++)
+		for (int i = 0; i < notPresent.length; i++)
 		{
 			for(int j = 0; j < otherLanguages.length; j++)
 			{
 				Language l = otherLanguages[j] as Language;
-				if(l.HaveText((int)a[i]))
+				if(l.HaveText((int)notPresent[i]))
 				{
 					present = true;
-					Debug.Log("WARNING : No text for " + language.locale + " at " + a[i] + " msg : " + l.GetText((int)a[i]));
+					Debug.Log("WARNING : No text for " + language.locale + " at " + notPresent[i] + " msg : " + l.GetText((int)notPresent[i]));
 					break;
 				}
 			}
 			if(!present)
-				Debug.Log("WARNING : No text for " + language.locale + " at " + a[i]);
+				Debug.Log("WARNING : No text for " + language.locale + " at " + notPresent[i]);
 			present = false;
 		}
 	}

@@ -37,10 +37,10 @@ public class EquationVecto
 	private static Line[] _pTemplinePointArray = new Line[1];
 
 	[NonSerialized]
-	private static EquationVectoLineCol _pTempEquationVectoLineCol = new EquationVectoLineCol((Line)null, (Point)null);
+	private static EquationVectoLineCol _pTempEquationVectoLineCol = new EquationVectoLineCol(null, null);
 
 	[NonSerialized]
-	private static EquationVectoPointCol _pTempEquationVectoPointCol = new EquationVectoPointCol((Circle)null, (Point)null);
+	private static EquationVectoPointCol _pTempEquationVectoPointCol = new EquationVectoPointCol(null, null);
 
 	public EquationVecto()
 	{
@@ -92,50 +92,50 @@ public class EquationVecto
 		bool bTrace)
 	{
 		if ((double)ball.vx == 0.0 && (double)ball.vy == 0.0)
-			return (Collision2D)null;
-		EquationVectoLineCol nearestCollisionWithLine = tabLine != null ? GetNearestCollisionWithLine(tabLine, ball) : (EquationVectoLineCol)null;
-		EquationVectoPointCol nearestCollisionWithPoint = tabCircle != null ? GetNearestCollisionWithPoint(tabCircle, ball) : (EquationVectoPointCol)null;
-		if (RuntimeServices.EqualityOperator((object)nearestCollisionWithLine, (object)null) && RuntimeServices.EqualityOperator((object)nearestCollisionWithPoint, (object)null))
-			return (Collision2D)null;
-		if (RuntimeServices.EqualityOperator((object)nearestCollisionWithPoint, (object)null))
-			return GetObjCollision(nearestCollisionWithLine.line, nearestCollisionWithLine.pFirstCol, ball, nY, (Circle)null);
-		if (RuntimeServices.EqualityOperator((object)nearestCollisionWithLine, (object)null))
+			return null;
+		EquationVectoLineCol nearestCollisionWithLine = tabLine != null ? GetNearestCollisionWithLine(tabLine, ball) : null;
+		EquationVectoPointCol nearestCollisionWithPoint = tabCircle != null ? GetNearestCollisionWithPoint(tabCircle, ball) : null;
+		if (RuntimeServices.EqualityOperator(nearestCollisionWithLine, null) && RuntimeServices.EqualityOperator(nearestCollisionWithPoint, null))
+			return null;
+		if (RuntimeServices.EqualityOperator(nearestCollisionWithPoint, null))
+			return GetObjCollision(nearestCollisionWithLine.line, nearestCollisionWithLine.pFirstCol, ball, nY, null);
+		if (RuntimeServices.EqualityOperator(nearestCollisionWithLine, null))
 		{
 			Line line = CreateLineFromPoint(nearestCollisionWithPoint.point, nearestCollisionWithPoint.pFirstCol);
 			_pTemplinePointArray[0] = line;
-			EquationVectoLineCol lineWithLine = GetNearestCollisionWithLine(_pTemplinePointArray, (Actor) ball, true);
-			if (RuntimeServices.EqualityOperator((object)lineWithLine, (object)null))
+			EquationVectoLineCol lineWithLine = GetNearestCollisionWithLine(_pTemplinePointArray, ball, true);
+			if (RuntimeServices.EqualityOperator(lineWithLine, null))
 			{
-				PhysicManager.getinstance().DestroyPhysicObject((FactoryObject)line);
-				return (Collision2D)null;
+				PhysicManager.getinstance().DestroyPhysicObject(line);
+				return null;
 			}
 			return GetObjCollision(lineWithLine.line, lineWithLine.pFirstCol, ball, nY, nearestCollisionWithPoint.point);
 		}
 		_pTemp2.x = ball.px;
 		_pTemp2.y = ball.py;
-		float carre1 = GetDistAuCarre(nearestCollisionWithLine.pFirstCol, _pTemp2);
-		float carre2 = GetDistAuCarre(nearestCollisionWithPoint.pFirstCol, _pTemp2);
-		if (!((double)carre1 >= (double)carre2))
-			return GetObjCollision(nearestCollisionWithLine.line, nearestCollisionWithLine.pFirstCol, ball, nY, (Circle)null);
+		float distLineAuCarre = GetDistAuCarre(nearestCollisionWithLine.pFirstCol, _pTemp2);
+		float distPointAuCarre = GetDistAuCarre(nearestCollisionWithPoint.pFirstCol, _pTemp2);
+		if (!((double)distLineAuCarre >= (double)distPointAuCarre))
+			return GetObjCollision(nearestCollisionWithLine.line, nearestCollisionWithLine.pFirstCol, ball, nY, null);
 		Line line1 = CreateLineFromPoint(nearestCollisionWithPoint.point, nearestCollisionWithPoint.pFirstCol);
 		_pTemplinePointArray[0] = line1;
 		EquationVectoLineCol lineWithLine1 = GetNearestCollisionWithLine(_pTemplinePointArray, ball, true);
-		if (RuntimeServices.EqualityOperator((object)lineWithLine1, (object)null))
+		if (RuntimeServices.EqualityOperator(lineWithLine1, null))
 		{
-			PhysicManager.getinstance().DestroyPhysicObject((FactoryObject)line1);
-			return (Collision2D)null;
+			PhysicManager.getinstance().DestroyPhysicObject(line1);
+			return null;
 		}
 		return GetObjCollision(lineWithLine1.line, lineWithLine1.pFirstCol, ball, nY, nearestCollisionWithPoint.point);
 	}
 
 	public static Circle CollisionEntreCercle(Actor b, Circle[] tabPoint)
 	{
-		if (tabPoint == null || RuntimeServices.EqualityOperator((object)b, (object)null))
-			return (Circle)null;
+		if (tabPoint == null || RuntimeServices.EqualityOperator(b, null))
+			return null;
 		for (int index = 0; index < tabPoint.Length; ++index)
 		{
 			Circle circle = tabPoint[index];
-			if (!RuntimeServices.EqualityOperator((object)circle, (object)null) && !RuntimeServices.EqualityOperator((object)circle.metaInfo, (object)null))
+			if (!RuntimeServices.EqualityOperator(circle, null) && !RuntimeServices.EqualityOperator(circle.metaInfo, null))
 			{
 				_pTemp.x = b.px;
 				_pTemp.y = b.py;
@@ -143,26 +143,26 @@ public class EquationVecto
 					return circle;
 			}
 		}
-		return (Circle)null;
+		return null;
 	}
 
 	public static Array CollisionsEntreCercle(Actor b, Circle[] tabPoint)
 	{
-		Array array = (Array)null;
-		if (tabPoint == null || RuntimeServices.EqualityOperator((object)b, (object)null))
-			return (Array)null;
+		Array array = null;
+		if (tabPoint == null || RuntimeServices.EqualityOperator(b, null))
+			return null;
 		for (int index = 0; index < tabPoint.Length; ++index)
 		{
 			Circle circle = tabPoint[index];
-			if (!RuntimeServices.EqualityOperator((object)circle, (object)null) && !RuntimeServices.EqualityOperator((object)circle.metaInfo, (object)null))
+			if (!RuntimeServices.EqualityOperator(circle, null) && !RuntimeServices.EqualityOperator(circle.metaInfo, null))
 			{
 				_pTemp.x = b.px;
 				_pTemp.y = b.py;
 				if (!((double)GetDistAuCarre(_pTemp, circle.point) > Math.Pow((double)b.rayon + (double)circle.rayon, 2.0)))
 				{
-					if (RuntimeServices.EqualityOperator((object)array, (object)null))
+					if (RuntimeServices.EqualityOperator(array, null))
 						array = new Array();
-					array.push((object)circle);
+					array.push(circle);
 				}
 			}
 		}
@@ -185,7 +185,7 @@ public class EquationVecto
 		for (int index = 0; index < tabCircle.Length; ++index)
 		{
 			circle = tabCircle[index];
-			if (!RuntimeServices.EqualityOperator((object) circle, (object) null))
+			if (!RuntimeServices.EqualityOperator(circle, null))
 			{
 				dist = GetDistAuCarre(_pTemp, circle.point);
 				if ((double) minDist > (double) dist || (double) minDist == -1.0)
@@ -204,7 +204,7 @@ public class EquationVecto
 		_pTemp.y = objPoint.y - gP.y;
 		float dist = Mathf.Sqrt(_pTemp.x * _pTemp.x + _pTemp.y * _pTemp.y);
 		if (float.IsNaN(gP.x))
-			Debug.LogError((object) "Putain de probleme");
+			Debug.LogError("Putain de probleme");
 		Line newLine = PhysicManager.getinstance().CreateLine(objPoint.x, gP.x, objPoint.y, gP.y, false, false);
 		float edgeX = objPoint.x - objPoint.rayon / dist * _pTemp.x;
 		float edgeY = objPoint.y - objPoint.rayon / dist * _pTemp.y;
@@ -214,7 +214,7 @@ public class EquationVecto
 		float endY = edgeY + offsetY;
 		float startX = edgeX - offsetX;
 		float startY = edgeY - offsetY;
-		PhysicManager.getinstance().DestroyPhysicObject((FactoryObject)newLine);
+		PhysicManager.getinstance().DestroyPhysicObject(newLine);
 		return PhysicManager.getinstance().CreateLine(startX, endX, startY, endY, false, false);
 	}
 
@@ -225,8 +225,8 @@ public class EquationVecto
 		float nPrctBounce,
 		Circle pointOfCollision)
 	{
-		if (RuntimeServices.EqualityOperator((object)line, (object)null))
-			return (Collision2D)null;
+		if (RuntimeServices.EqualityOperator(line, null))
+			return null;
 		Collision2D collision2D = new Collision2D();
 		float nextX = ball.px + ball.vx;
 		float nextY = ball.py + ball.vy;
@@ -249,7 +249,7 @@ public class EquationVecto
 		collision2D.distV2 = (float) Math.Sqrt(((double) nextX - (double) colX) * ((double) nextX - (double) colX) + ((double) nextY - (double) colY) * ((double) nextY - (double) colY));
 		Point normal = new Point(lineEnd.y - lineStart.y, lineStart.x - lineEnd.x);
 		Point offset = MultiplyVec(NormalizeVec(normal), 0.0f);
-		nearestPoint = GetNpPoint(line, (Actor) ball);
+		nearestPoint = GetNpPoint(line, ball);
 		refX = nearestPoint.x;
 		refY = nearestPoint.y;
 		collision2D.vecFollow = new Point(nearestPoint.x - colX, nearestPoint.y - colY);
@@ -299,11 +299,11 @@ public class EquationVecto
 		for (int index = 0; index < tabCircle.Length; ++index)
 		{
 			Circle circle = tabCircle[index];
-			if (!RuntimeServices.EqualityOperator((object) circle, (object) null) && !RuntimeServices.EqualityOperator((object) circle.metaInfo, (object) null))
+			if (!RuntimeServices.EqualityOperator(circle, null) && !RuntimeServices.EqualityOperator(circle.metaInfo, null))
 			{
 				reachSquared = (float) (((double) speed / 2.0 + ((double) ball.rayon + (double) circle.rayon)) * ((double) speed / 2.0 + ((double) ball.rayon + (double) circle.rayon)));
 				gp = GetGpFromPoint(circle.point, ball, speed, circle.rayon, _pTemp4);
-				if (!RuntimeServices.EqualityOperator((object) gp, (object) null))
+				if (!RuntimeServices.EqualityOperator(gp, null))
 				{
 					Line newLine = PhysicManager.getinstance().CreateLine(circle.x, gp.x, circle.y, gp.y, false, false);
 					Line normLine = newLine.GetNormLine();
@@ -318,18 +318,18 @@ public class EquationVecto
 							nearestCircle = circle;
 						}
 					}
-					PhysicManager.getinstance().DestroyPhysicObject((FactoryObject)newLine);
-					PhysicManager.getinstance().DestroyPhysicObject((FactoryObject)normLine);
+					PhysicManager.getinstance().DestroyPhysicObject(newLine);
+					PhysicManager.getinstance().DestroyPhysicObject(normLine);
 				}
 			}
 		}
-		if (!RuntimeServices.EqualityOperator((object)nearestCircle, (object)null))
+		if (!RuntimeServices.EqualityOperator(nearestCircle, null))
 		{
 			_pTempEquationVectoPointCol.point = nearestCircle;
 			_pTempEquationVectoPointCol.pFirstCol = new Point(nearestPoint.x, nearestPoint.y);
 			return _pTempEquationVectoPointCol;
 		}
-		return (EquationVectoPointCol)null;
+		return null;
 	}
 
 	public static Array GetAllCollisionWithPoint(Circle[] tabPoint, Actor ball)
@@ -345,12 +345,12 @@ public class EquationVecto
 		Point pCentral = GetPCentral(p1, p2);
 		for (int index = 0; index < tabPoint.Length; ++index)
 		{
-			if (!RuntimeServices.EqualityOperator((object) tabPoint[index], (object) null))
+			if (!RuntimeServices.EqualityOperator(tabPoint[index], null))
 			{
 				reachSquared = (float) ((speed / 2.0 + ((double) ball.rayon + (double) tabPoint[index].rayon)) * (speed / 2.0 + ((double) ball.rayon + (double) tabPoint[index].rayon)));
 				float distAuCarre = GetDistAuCarre(pCentral, tabPoint[index].point);
 				if (!((double) distAuCarre > (double) reachSquared))
-					array.push((object) tabPoint[index]);
+					array.push(tabPoint[index]);
 			}
 		}
 		return array;
@@ -388,7 +388,7 @@ public class EquationVecto
 		for (int index = 0; index < tabLine.Length; ++index)
 		{
 			Line currentLine = tabLine[index];
-			if (!RuntimeServices.EqualityOperator((object)currentLine, (object)null) && !RuntimeServices.EqualityOperator((object)currentLine.metaInfo, (object)null))
+			if (!RuntimeServices.EqualityOperator(currentLine, null) && !RuntimeServices.EqualityOperator(currentLine.metaInfo, null))
 			{
 				lA = currentLine.A();
 				lB = currentLine.B();
@@ -407,15 +407,15 @@ public class EquationVecto
 					}
 					if (float.IsNaN(colX) || !FlashUtils.myIsFinite(colX))
 					{
-						Debug.Log((object)"ERROR:EQUATIONVECTO_c::GetNearestCollisionWithLine");
-						Debug.Log((object)("lA : " + lA));
-						Debug.Log((object)("lB : " + lB));
-						Debug.Log((object)("lC : " + lC));
-						Debug.Log((object)("Ab : " + ballA));
-						Debug.Log((object)("Bb : " + ballB));
-						Debug.Log((object)("Cb : " + ballC));
-						Debug.Log((object)("(Ab*lB - lA*Bb) : " + (lA * ballB - ballA * lB)));
-						return (EquationVectoLineCol)null;
+						Debug.Log("ERROR:EQUATIONVECTO_c::GetNearestCollisionWithLine");
+						Debug.Log("lA : " + lA);
+						Debug.Log("lB : " + lB);
+						Debug.Log("lC : " + lC);
+						Debug.Log("Ab : " + ballA);
+						Debug.Log("Bb : " + ballB);
+						Debug.Log("Cb : " + ballC);
+						Debug.Log("(Ab*lB - lA*Bb) : " + (lA * ballB - ballA * lB));
+						return null;
 					}
 					float dx = colX - ball.px;
 					float dy = colY - ball.py;
@@ -444,7 +444,7 @@ public class EquationVecto
 			_pTempEquationVectoLineCol.pFirstCol = new Point(nearestX, nearestY);
 			return _pTempEquationVectoLineCol;
 		}
-		return (EquationVectoLineCol)null;
+		return null;
 	}
 
 	public static Point GetPCentral(Point p1, Point p2)
@@ -482,9 +482,9 @@ public class EquationVecto
 		float gpY = 0.0f;
 		float gpDist = 0.0f;
 		if (distPoint > rayonCarre || (!(startSide < 0.0f) && startDist >= 0.0f))
-			return (Point)null;
+			return null;
 		if (perpA * moveB - moveA * perpB == 0.0f && moveA * perpB - perpA * moveB == 0.0f)
-			return (Point)null;
+			return null;
 		if (moveA != 0.0f)
 		{
 			npY = (moveA * perpC - perpA * moveC) / (perpA * moveB - moveA * perpB);
@@ -498,13 +498,13 @@ public class EquationVecto
 		float distNpCp = (npX - p.x) * (npX - p.x) + (npY - p.y) * (npY - p.y);
 		if (!(rayonCarre >= distNpCp))
 		{
-			Debug.Log((object) "WARNING :: EquationVecto_c :: GetGpFromPoint :: Ok, probleme icitte la");
-			Debug.Log((object) ("distNpCp : " + distNpCp));
-			Debug.Log((object) ("p : " + p));
-			Debug.Log((object) ("Npx : " + npX + "/" + npY));
-			Debug.Log((object) ("rayonCarre : " + rayonCarre + "/" + nRayon));
-			Debug.Log((object) ("distPoint : " + distPoint));
-			return (Point)null;
+			Debug.Log("WARNING :: EquationVecto_c :: GetGpFromPoint :: Ok, probleme icitte la");
+			Debug.Log("distNpCp : " + distNpCp);
+			Debug.Log("p : " + p);
+			Debug.Log("Npx : " + npX + "/" + npY);
+			Debug.Log("rayonCarre : " + rayonCarre + "/" + nRayon);
+			Debug.Log("distPoint : " + distPoint);
+			return null;
 		}
 		float backOffset = Mathf.Sqrt(rayonCarre - distNpCp);
 		float dirX = ball.vx / distT;
@@ -513,8 +513,8 @@ public class EquationVecto
 		gpY = npY - dirY * backOffset;
 		if (float.IsNaN(gpX))
 		{
-			Debug.Log((object) ("gPx :: " + npX + "/" + dirX + "/" + backOffset + "/" + rayonCarre + "/" + distNpCp + "/" + distPoint + "/" + npX + "/" + npY + "/" + p));
-			return (Point)null;
+			Debug.Log("gPx :: " + npX + "/" + dirX + "/" + backOffset + "/" + rayonCarre + "/" + distNpCp + "/" + distPoint + "/" + npX + "/" + npY + "/" + p);
+			return null;
 		}
 		gpDist = (ball.px - gpX) * (ball.px - gpX) + (ball.py - gpY) * (ball.py - gpY);
 		result.x = gpX;

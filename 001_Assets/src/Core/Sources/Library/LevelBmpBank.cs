@@ -69,8 +69,7 @@ public partial class LevelBmpBank {
 				if(queued != null && strPath == queued.path) return false;
 			}
 			
-			LayerAndPath l_and_p = new LayerAndPath(strPath, layer, isDynamic);
-			_tabPNGToLoad.push(l_and_p);
+			_tabPNGToLoad.push(new LayerAndPath(strPath, layer, isDynamic));
 		}
 		
 		return retBool;
@@ -128,18 +127,18 @@ public partial class LevelBmpBank {
 		
 		if(str == null) retBmd = null;
 		else if(_tabAvailablePNG[str] == null){
-			string[] stra = str.Split("~"[0]);
+			string[] parts = str.Split("~"[0]);
 			int id;
-			int posX = (int)FlashUtils.myParseFloat(stra[1]);
-			int posY = (int)FlashUtils.myParseFloat(stra[2]);
+			int posX = (int)FlashUtils.myParseFloat(parts[1]);
+			int posY = (int)FlashUtils.myParseFloat(parts[2]);
 			
-			if(FlashUtils.myIsNan(FlashUtils.myParseFloat(stra[0]))){
+			if(FlashUtils.myIsNan(FlashUtils.myParseFloat(parts[0]))){
 				
-				id = AnimationManager.getfactory().FindIdByString(stra[0]);
-				if(id == -1) throw new Error("Can't find the class : " + stra[0] + " Be sure to put it in AnimationFactory");
+				id = AnimationManager.getfactory().FindIdByString(parts[0]);
+				if(id == -1) throw new Error("Can't find the class : " + parts[0] + " Be sure to put it in AnimationFactory");
 			}else{
 				
-				id = (int)FlashUtils.myParseFloat(stra[0]);
+				id = (int)FlashUtils.myParseFloat(parts[0]);
 			}
 			
 			int widthPng = 1024;
