@@ -18,11 +18,10 @@ public class ObjectGroupView : ObjectView
 		base.Destroy();
 		while (this._views.length > 0)
 		{
-			object item = this._views.shift();
-			ObjectView objectView = (ObjectView)Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(ObjectView));
-			((DisplayObject)objectView.visual).removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<FlashEvent>(this.OnClickViewVisual));
-			((DisplayObject)objectView.visual).removeEventListener(MouseEvent.MOUSE_OVER, new CallableAction<FlashEvent>(this.OnRollOverViewVisual));
-			((DisplayObject)objectView.visual).removeEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.OnRollOutViewVisual));
+			ObjectView objectView = (ObjectView)Boo.Lang.Runtime.RuntimeServices.Coerce(this._views.shift(), typeof(ObjectView));
+			objectView.visual.removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<FlashEvent>(this.OnClickViewVisual));
+			objectView.visual.removeEventListener(MouseEvent.MOUSE_OVER, new CallableAction<FlashEvent>(this.OnRollOverViewVisual));
+			objectView.visual.removeEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.OnRollOutViewVisual));
 			objectView.Destroy();
 		}
 	}
@@ -30,9 +29,9 @@ public class ObjectGroupView : ObjectView
 	public virtual void AddView(ObjectView v)
 	{
 		this._views.push(v);
-		((DisplayObject)v.visual).addEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<FlashEvent>(this.OnClickViewVisual));
-		((DisplayObject)v.visual).addEventListener(MouseEvent.MOUSE_OVER, new CallableAction<FlashEvent>(this.OnRollOverViewVisual));
-		((DisplayObject)v.visual).addEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.OnRollOutViewVisual));
+		v.visual.addEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<FlashEvent>(this.OnClickViewVisual));
+		v.visual.addEventListener(MouseEvent.MOUSE_OVER, new CallableAction<FlashEvent>(this.OnRollOverViewVisual));
+		v.visual.addEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.OnRollOutViewVisual));
 	}
 
 	protected virtual void OnClickViewVisual(FlashEvent e)
@@ -77,28 +76,26 @@ public class ObjectGroupView : ObjectView
 	public virtual void RemoveView(ObjectView v)
 	{
 		Utils.RemoveFromArray(this._views, v);
-		((DisplayObject)v.visual).removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<FlashEvent>(this.OnClickViewVisual));
-		((DisplayObject)v.visual).removeEventListener(MouseEvent.MOUSE_OVER, new CallableAction<FlashEvent>(this.OnRollOverViewVisual));
-		((DisplayObject)v.visual).removeEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.OnRollOutViewVisual));
+		v.visual.removeEventListener(MouseEvent.MOUSE_DOWN, new CallableAction<FlashEvent>(this.OnClickViewVisual));
+		v.visual.removeEventListener(MouseEvent.MOUSE_OVER, new CallableAction<FlashEvent>(this.OnRollOverViewVisual));
+		v.visual.removeEventListener(MouseEvent.MOUSE_OUT, new CallableAction<MouseEvent>(this.OnRollOutViewVisual));
 	}
 
 	public override void Refresh()
 	{
 		base.Refresh();
-		for (int num = 0; num < this._views.length; num++)
+		for (int i = 0; i < this._views.length; i++)
 		{
-			object item = this._views[num];
-			ObjectView objectView = (ObjectView)Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(ObjectView));
+			ObjectView objectView = (ObjectView)Boo.Lang.Runtime.RuntimeServices.Coerce(this._views[i], typeof(ObjectView));
 			objectView.Refresh();
 		}
 	}
 
 	public virtual ObjectView GetViewFromVisual(DisplayObject mc)
 	{
-		for (int num = 0; num < this._views.length; num++)
+		for (int i = 0; i < this._views.length; i++)
 		{
-			object item = this._views[num];
-			ObjectView objectView = (ObjectView)Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(ObjectView));
+			ObjectView objectView = (ObjectView)Boo.Lang.Runtime.RuntimeServices.Coerce(this._views[i], typeof(ObjectView));
 			if (objectView.visual == mc)
 			{
 				return objectView;

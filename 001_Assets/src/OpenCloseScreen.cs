@@ -37,7 +37,7 @@ public class OpenCloseScreen : FlashScreen
 	public virtual void Open(Callback c)
 	{
 		this._openCallback = c;
-		((MovieClip)this.animation).gotoAndPlay(this.openFrame);
+		this.animation.gotoAndPlay(this.openFrame);
 		this.animation.SetCurrentFrame(this.openFrame);
 		this.animation.isPlayingAnim = true;
 		this.animation.AddCallbackAt(new AnimationCallback(this.idleFrame, new CallableAction(this.Idle), this, null));
@@ -99,8 +99,8 @@ public class OpenCloseScreen : FlashScreen
 			}
 			else
 			{
-				this.visual.gotoAndPlay(((MovieClip)this.animation).totalFrames);
-				this.animation.SetCurrentFrame(((MovieClip)this.animation).totalFrames);
+				this.visual.gotoAndPlay(this.animation.totalFrames);
+				this.animation.SetCurrentFrame(this.animation.totalFrames);
 			}
 			this.animation.isPlayingAnim = true;
 			this.state = FlashScreen.STATE_CLOSING;

@@ -95,9 +95,9 @@ public class ScreenManager : FactoryObjectManager
 		if (this._aScreenIndex >= this._aScreen.Length)
 		{
 			FlashScreen[] array = new FlashScreen[this._aScreen.Length + 5];
-			for (int num = 0; num < this._aScreen.Length; num++)
+			for (int i = 0; i < this._aScreen.Length; i++)
 			{
-				array[num] = this._aScreen[num];
+				array[i] = this._aScreen[i];
 			}
 			this._aScreen = array;
 		}
@@ -112,9 +112,9 @@ public class ScreenManager : FactoryObjectManager
 	public virtual void ShowSuiteScreen(UnityScript.Lang.Array iScreens)
 	{
 		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-		for (int num = 0; num < iScreens.length; num++)
+		for (int i = 0; i < iScreens.length; i++)
 		{
-			MetaScreen metaScreen = this.CreateMetaScreen(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(iScreens[num]), false, false);
+			MetaScreen metaScreen = this.CreateMetaScreen(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(iScreens[i]), false, false);
 			array.push(metaScreen);
 		}
 		this._suiteScreens = this._suiteScreens.concat(array, new object[0]);
@@ -139,17 +139,16 @@ public class ScreenManager : FactoryObjectManager
 		}
 		else
 		{
-			object item = this._suiteScreens.shift();
-			MetaScreen metaScreen = (MetaScreen)Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(MetaScreen));
+			MetaScreen metaScreen = (MetaScreen)Boo.Lang.Runtime.RuntimeServices.Coerce(this._suiteScreens.shift(), typeof(MetaScreen));
 			this._screenSuitePlaying = this.ShowScreenFromMeta(metaScreen);
 		}
 	}
 
 	public virtual bool IsOnStage(FlashScreen obj)
 	{
-		for (int num = 0; num < this._aScreen.Length - 1; num++)
+		for (int i = 0; i < this._aScreen.Length - 1; i++)
 		{
-			if (this._aScreen[num] == obj)
+			if (this._aScreen[i] == obj)
 			{
 				return true;
 			}
@@ -185,31 +184,31 @@ public class ScreenManager : FactoryObjectManager
 
 	private void RemoveScreenFromArray(FlashScreen s)
 	{
-		bool flag = false;
-		int num = 0;
-		for (; num < this._aScreen.Length - 1; num++)
+		bool found = false;
+		int i = 0;
+		for (; i < this._aScreen.Length - 1; i++)
 		{
-			if (!flag && this._aScreen[num] == s)
+			if (!found && this._aScreen[i] == s)
 			{
-				flag = true;
+				found = true;
 			}
-			if (flag)
+			if (found)
 			{
-				this._aScreen[num] = this._aScreen[num + 1];
+				this._aScreen[i] = this._aScreen[i + 1];
 			}
 		}
-		if (flag)
+		if (found)
 		{
-			this._aScreen[num] = null;
+			this._aScreen[i] = null;
 			this._aScreenIndex--;
 		}
 	}
 
 	public virtual void Update(MainGame context)
 	{
-		for (int num = 0; num < this._aScreenIndex; num++)
+		for (int i = 0; i < this._aScreenIndex; i++)
 		{
-			this._aScreen[num].Update(context);
+			this._aScreen[i].Update(context);
 		}
 	}
 
@@ -222,9 +221,9 @@ public class ScreenManager : FactoryObjectManager
 
 	public virtual void RefreshAll()
 	{
-		for (int num = 0; num < this._aScreenIndex; num++)
+		for (int i = 0; i < this._aScreenIndex; i++)
 		{
-			this._aScreen[num].Refresh();
+			this._aScreen[i].Refresh();
 		}
 	}
 

@@ -38,7 +38,7 @@ public class ObjectFactory {
 			
 			        //On recup que le nom de la class sans le namespace
 			        String[] tmp = className.Split(new char[] { "."[0] });
-			        String myClassName = tmp[tmp.Length - 1] as String;
+			        String myClassName = tmp[tmp.Length - 1];
 			        String currentClassName = pClass.ToString();
 			
 			        if(currentClassName == myClassName) return i;	

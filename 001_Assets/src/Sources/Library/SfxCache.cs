@@ -37,7 +37,7 @@ public class SfxCache {
 		SfxArray  arraySfx = null;
 		
 		if( _cache[sfxClassId] == null) _cache[sfxClassId] = new SfxArray();
-		arraySfx = _cache[sfxClassId] as SfxArray;
+		arraySfx = _cache[sfxClassId];
 		arraySfx.push( gameElement );
 		_activeCacheId.AddIfNotIn( sfxClassId );
 	}

@@ -142,7 +142,7 @@ public class DisplayObject
 	public virtual void removeEventListener(MetaFlashEvent e, ICallable fct, bool useCapture) { removeEventListener(e,fct); }
 	public virtual bool CheckIfHasMouseEvent()
 	{
-		return (mouseEnabled && ((_callbackEvents[MouseEvent.MOUSE_DOWN.id]!= null && (_callbackEvents[MouseEvent.MOUSE_DOWN.id] as Array).length >= 1) || (_callbackEvents[MouseEvent.MOUSE_OVER.id] != null && (_callbackEvents[MouseEvent.MOUSE_OVER.id] as Array).length >= 1) || (_callbackEvents[MouseEvent.MOUSE_OUT.id] != null && (_callbackEvents[MouseEvent.MOUSE_OUT.id] as Array).length >= 1) || (_callbackEvents[MouseEvent.MOUSE_UP.id] != null && (_callbackEvents[MouseEvent.MOUSE_UP.id] as Array).length >= 1))); 
+		return (mouseEnabled && ((_callbackEvents[MouseEvent.MOUSE_DOWN.id]!= null && _callbackEvents[MouseEvent.MOUSE_DOWN.id].length >= 1) || (_callbackEvents[MouseEvent.MOUSE_OVER.id] != null && _callbackEvents[MouseEvent.MOUSE_OVER.id].length >= 1) || (_callbackEvents[MouseEvent.MOUSE_OUT.id] != null && _callbackEvents[MouseEvent.MOUSE_OUT.id].length >= 1) || (_callbackEvents[MouseEvent.MOUSE_UP.id] != null && _callbackEvents[MouseEvent.MOUSE_UP.id].length >= 1))); 
 	}
 	/* return the backup link */
     public virtual MetaDisplayObject metaDisplayObject

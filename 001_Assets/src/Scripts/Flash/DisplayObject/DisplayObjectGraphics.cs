@@ -7,11 +7,11 @@ public class DisplayObjectGraphics{
 	{
 
 	}
-	public virtual void lineStyle(uint l, uint thickness, float alpha)
+	public virtual void lineStyle(uint thickness, uint color, float alpha)
 	{
 
 	}
-	public virtual void lineStyle(uint l, uint thickness)
+	public virtual void lineStyle(uint thickness, uint color)
 	{
 
 	}

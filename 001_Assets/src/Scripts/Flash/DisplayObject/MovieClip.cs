@@ -129,7 +129,6 @@ public class MovieClip : DisplayObjectContainer{
 	 */
     public virtual void ConstructFrame()
     {
-        bool debug = true;
         MetaMovieClipFrame mf = crntMetaFrame;
         DisplayObject d = null;
         DisplayObject e = null;
@@ -193,7 +192,7 @@ public class MovieClip : DisplayObjectContainer{
             _lastFrameConstructed = mf;
         }
         
-        if (metaMovieClip.stopOnEnter[currentFrame-1] == debug)
+        if (metaMovieClip.stopOnEnter[currentFrame-1])
             stop();
     }
 	/* Miscelaneous helper */

@@ -112,21 +112,17 @@ public class FadeGUI : MonoBehaviour
 			newGO.transform.position = new Vector3(0, 0, 1000);
 
 			_newFadeGui.gui.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-			int x = 0;
 			Rect inset = _newFadeGui.gui.pixelInset;
-			inset.x = x;
+			inset.x = 0;
 			_newFadeGui.gui.pixelInset = inset;
-			int y = 0;
 			inset = _newFadeGui.gui.pixelInset;
-			inset.y = y;
+			inset.y = 0;
 			_newFadeGui.gui.pixelInset = inset;
-			int width = UnityEngine.Screen.width;
 			inset = _newFadeGui.gui.pixelInset;
-			inset.width = width;
+			inset.width = UnityEngine.Screen.width;
 			_newFadeGui.gui.pixelInset = inset;
-			int height = UnityEngine.Screen.height;
 			inset = _newFadeGui.gui.pixelInset;
-			inset.height = height;
+			inset.height = UnityEngine.Screen.height;
 			_newFadeGui.gui.pixelInset = inset;
 		}
 

@@ -32,16 +32,16 @@ public class MetaFla : ScriptableObject
 		XMLParser xmlParser = new XMLParser();
 		XML dataXML = xmlParser.Parse(xmlText);
 		XML objXMLAll = (XML)dataXML.GetNodeList("All")[0];
-		XMLNodeList jeansXMLList = objXMLAll.GetNodeList("Symbol");
+		XMLNodeList symbolsXMLList = objXMLAll.GetNodeList("Symbol");
 
 		this.docName = objXMLAll.GetValue("@docName");
 
 		this._numTextures = (int)FlashUtils.myParseFloat(objXMLAll.GetValue("@numTexture"));
 
-		this._allSymbol = new MetaMovieClip[jeansXMLList.length];
-		for (int i = 0;i < jeansXMLList.length;i++)
+		this._allSymbol = new MetaMovieClip[symbolsXMLList.length];
+		for (int i = 0;i < symbolsXMLList.length;i++)
 		{
-			this._allSymbol[i] = (MetaMovieClip)this.CreateMetaDisplayObject((XML)jeansXMLList[i]);
+			this._allSymbol[i] = (MetaMovieClip)this.CreateMetaDisplayObject((XML)symbolsXMLList[i]);
 		}
 	}
 
@@ -98,10 +98,10 @@ public class MetaFla : ScriptableObject
 
 		 for (int i = 0; i < framesXMLList.length; i++ )
 		 {
-		 	XML oneObject = (XML)framesXMLList[i];
+		 	XML frameXML = (XML)framesXMLList[i];
 		 	
 		 	// get display objects data
-		 	XMLNodeList objectsXMLList = oneObject.GetNodeList("DisplayObject");
+		 	XMLNodeList objectsXMLList = frameXML.GetNodeList("DisplayObject");
 
 		 	int numSymbols = 0;
 		 	if (!object.ReferenceEquals(objectsXMLList, null))
@@ -118,7 +118,7 @@ public class MetaFla : ScriptableObject
 		 	frame.metaDisplayObjects = new MetaDisplayObject[numSymbols]; 
 		 	
 		 	// get bounds from XML
-		 	string bounds = oneObject.GetValue("@bounds");
+		 	string bounds = frameXML.GetValue("@bounds");
 		 	if (bounds == null)
 		 	{
 		 		UnityEngine.Debug.Log("no bounds "+theClass);
@@ -127,10 +127,10 @@ public class MetaFla : ScriptableObject
 		 	{
 			 	string[] bArray = bounds.Split(new char[] {","[0]});
 
-			 	frame.bounds.x = FlashUtils.myParseFloat(bArray[0] as string);
-			 	frame.bounds.y = FlashUtils.myParseFloat(bArray[1] as string);
-			 	frame.bounds.width = FlashUtils.myParseFloat(bArray[2] as string);
-			 	frame.bounds.height = FlashUtils.myParseFloat(bArray[3] as string);
+			 	frame.bounds.x = FlashUtils.myParseFloat(bArray[0]);
+			 	frame.bounds.y = FlashUtils.myParseFloat(bArray[1]);
+			 	frame.bounds.width = FlashUtils.myParseFloat(bArray[2]);
+			 	frame.bounds.height = FlashUtils.myParseFloat(bArray[3]);
 		 	}
 		 	
 		 	for (int j =0; j < numSymbols; j++)
@@ -166,9 +166,9 @@ public class MetaFla : ScriptableObject
 		 			newObj.textSize = (int)FlashUtils.myParseFloat(data.GetValue("@size")); 
 		 			newObj.textAlign = data.GetValue("@align");
 		 			uint rgb = (uint)FlashUtils.myParseFloat(data.GetValue("@color"));
-		 			newObj.r = (float)((((rgb >> 16) & 0xFF) + 0f) / (float)0xFF);
-		 			newObj.g = (float)((((rgb >> 8) & 0xFF) + 0f) / (float)0xFF);
-		 			newObj.b = (float)(((rgb >> 0) & 0xFF) + 0f) / (float)0xFF;
+		 			newObj.r = (((rgb >> 16) & 0xFF) + 0f) / (float)0xFF;
+		 			newObj.g = (((rgb >> 8) & 0xFF) + 0f) / (float)0xFF;
+		 			newObj.b = (((rgb >> 0) & 0xFF) + 0f) / (float)0xFF;
 		 			
 		 			newObj.theClassId = -1;
 		 		}
@@ -232,12 +232,12 @@ public class MetaFla : ScriptableObject
 		 		frame.metaDisplayObjects[j] = newObj;
 		 	}	
 		 	
-		 	string index = oneObject.GetValue("@i");
-		 	int target = ( index.Split(new char[] {","[0]})).Length;
+		 	string index = frameXML.GetValue("@i");
+		 	int numTimelineFrames = ( index.Split(new char[] {","[0]})).Length;
 		 	
 		 	// store the number of frames labeled with index
 		 	res[i] = frame;
-		 	for (int j = 0; j < target; j++) frameToMetaIndex.push(i);
+		 	for (int j = 0; j < numTimelineFrames; j++) frameToMetaIndex.push(i);
 		 }
 		 
 		 newClip.maxDisplayObjects = maxNumObjects;
