@@ -23,8 +23,8 @@ public class WaitForTheEndScreen : FlashScreen
 
 	public virtual void Skip()
 	{
-		this.animation.SetCurrentFrame(((MovieClip)this.animation).totalFrames);
-		((MovieClip)this.animation).gotoAndStop(((MovieClip)this.animation).totalFrames);
+		this.animation.SetCurrentFrame(this.animation.totalFrames);
+		this.animation.gotoAndStop(this.animation.totalFrames);
 	}
 
 	protected virtual void Close()

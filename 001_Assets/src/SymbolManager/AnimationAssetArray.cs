@@ -30,21 +30,21 @@ public class AnimationAssetArray
 	
 	public virtual void RemoveObject(AnimationAsset obj)
 	{
-		var b = false;
+		var found = false;
 		var i = 0;
 		while (i < length)
 		{
-			if (b == false && vectorArray[i] == obj)
+			if (found == false && vectorArray[i] == obj)
 			{
-				b = true;
+				found = true;
 			}
-			if (b)
+			if (found)
 			{
 				vectorArray[i] = vectorArray[i + 1];
 			}
 			i++;
 		}
-		if (b)
+		if (found)
 		{
 			vectorArray[i] = null;
 			length--;

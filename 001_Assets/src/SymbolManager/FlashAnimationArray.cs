@@ -30,29 +30,29 @@ public class FlashAnimationArray
 	
 	public virtual void RemoveObject(FlashAnimation obj)
 	{
-		var b = false;
+		var found = false;
 		var i = 0;
 		var j = 0;
 		if (obj.iInArrayTemp >= 0 && obj.iInArrayTemp < length && System.Object.ReferenceEquals(obj, vectorArray[obj.iInArrayTemp]))
 		{
 			j = obj.iInArrayTemp;
-			b = true;
+			found = true;
 		}
 		i = j;
 		while (i < length)
 		{
-			if (b == false && System.Object.ReferenceEquals(vectorArray[i], obj))
+			if (found == false && System.Object.ReferenceEquals(vectorArray[i], obj))
 			{
-				b = true;
+				found = true;
 			}
-			if (b && i < length - 1)
+			if (found && i < length - 1)
 			{
 				vectorArray[i] = vectorArray[i + 1];
 				vectorArray[i].iInArrayTemp = i;
 			}
 			i++;
 		}
-		if (b)
+		if (found)
 		{
 			obj.iInArrayTemp = -1;
 			vectorArray[i] = null;

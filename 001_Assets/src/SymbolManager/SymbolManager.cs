@@ -183,14 +183,14 @@ public class SymbolManager : MonoBehaviour
 			}
 		}
 		var c = d as DisplayObjectContainer;
-		DisplayObject cc = null;
+		DisplayObject child = null;
 		if (c != null)
 		{
 			while (c.numChildren > 0)
 			{
-				cc = c.firstChild;
-				c.removeChild(cc);
-				CacheDisplayObject(cc);
+				child = c.firstChild;
+				c.removeChild(child);
+				CacheDisplayObject(child);
 			}
 		}
 	}

@@ -44,9 +44,9 @@ public class LevelEvent : FactoryObject
         return AddLine(layer, x1, y1, x2, y2, false, false);
     }
 
-    protected virtual Line  AddLine(LevelLayer  layer, float  x1, float  y1, float  x2, float  y2, bool  canDrop, bool  canWallCkick)
+    protected virtual Line  AddLine(LevelLayer  layer, float  x1, float  y1, float  x2, float  y2, bool  canDrop, bool  canWallKick)
     {
-        Line l = PhysicManager.getinstance().CreateLine(x1, x2, y1, y2, canDrop, canWallCkick);
+        Line l = PhysicManager.getinstance().CreateLine(x1, x2, y1, y2, canDrop, canWallKick);
         layer.AddLine(l);
         _lines.push(l);
         return l;
@@ -143,7 +143,7 @@ public class LevelEvent : FactoryObject
 
         for (int i = 0; i < anim.numChildren; i++)
         {
-            DisplayObject child = ((DisplayObjectContainer)anim).getChildAt(i);
+            DisplayObject child = anim.getChildAt(i);
             CreateFx(metaLayer, child);
         }
 
@@ -157,7 +157,7 @@ public class LevelEvent : FactoryObject
 
         for (int i = 0; i < anim.numChildren; i++)
         {
-            DisplayObject child = ((DisplayObjectContainer)anim).getChildAt(i);
+            DisplayObject child = anim.getChildAt(i);
             CreateEnemy(metaLayer, child);
         }
 

@@ -6,8 +6,7 @@ public class LevelEventFactory : ObjectFactory
 
     public LevelEventFactory()
     {
-        LevelEventFactory factory = this;
-        factory.AddEngineClass();
+        AddEngineClass();
         AddGameClass();
     }
 
@@ -15,7 +14,6 @@ public class LevelEventFactory : ObjectFactory
 
     private void  AddEngineClass()
     {
-        LevelEventFactory factory = this;
-        ID_LEVEL_NONE = factory.PushClassLink(typeof(LevelEventNull));
+        ID_LEVEL_NONE = PushClassLink(typeof(LevelEventNull));
     }
 }

@@ -7,10 +7,9 @@ public class LevelEventManager : FactoryObjectManager
 
     public virtual void  InitLevel(Game context, int levelEventId)
     {
-        LevelEventManager manager = this;
         DestroyLevel(context);
         MetaLevelEvent meta = MetaManager.getinstance().CreateMetaLevelEvent(levelEventId);
-        _crntLevel = (object)manager.Create(meta) as LevelEvent;
+        _crntLevel = Create(meta) as LevelEvent;
     }
 
     public virtual LevelEvent GetCurrentLevelEvent()
@@ -28,11 +27,9 @@ public class LevelEventManager : FactoryObjectManager
 
     public virtual void  DestroyLevel(Game  context)
     {
-        LevelEventManager manager = this;
-
         if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(_crntLevel, null))
         {
-            manager.Destroy(_crntLevel);
+            Destroy(_crntLevel);
             _crntLevel = null;
         }
     }

@@ -53,62 +53,58 @@ public class LevelPartManager : IUpdatable
 
     private void  DeleteRightColumn()
     {
-        LevelPartManager manager = this;
         LevelPart part = _crntBottomRight;
         _crntBottomRight = _crntBottomRight.left;
 
         while (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(part.up, null))
         {
             part = part.up;
-            manager.HideLevel(part.down);
+            HideLevel(part.down);
         }
 
-         manager.HideLevel(part);
+         HideLevel(part);
     }
 
     private void  DeleteLeftColumn()
     {
-        LevelPartManager manager = this;
         LevelPart part = _crntTopLeft;
         _crntTopLeft = _crntTopLeft.right;
 
         while (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(part.down, null))
         {
             part = part.down;
-            manager.HideLevel(part.up);
+            HideLevel(part.up);
         }
 
-         manager.HideLevel(part);
+         HideLevel(part);
     }
 
     private void  DeleteUpRow()
     {
-        LevelPartManager manager = this;
         LevelPart part = _crntTopLeft;
         _crntTopLeft = _crntTopLeft.down;
 
         while (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(part.right, null))
         {
             part = part.right;
-            manager.HideLevel(part.left);
+            HideLevel(part.left);
         }
 
-         manager.HideLevel(part);
+         HideLevel(part);
     }
 
     private void  DeleteDownRow()
     {
-        LevelPartManager manager = this;
         LevelPart part = _crntBottomRight;
         _crntBottomRight = _crntBottomRight.up;
 
         while (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(part.left, null))
         {
             part = part.left;
-            manager.HideLevel(part.right);
+            HideLevel(part.right);
         }
 
-         manager.HideLevel(part);
+         HideLevel(part);
     }
 
     public virtual LevelPart  GetLevelPart(int  x, int  y) { return null; }

@@ -42,7 +42,7 @@ public class MetaActor : MetaObject
     {
         base.cloneAttributes(metaObject);
 
-        MetaActor source = (object)metaObject as MetaActor;
+        MetaActor source = metaObject as MetaActor;
         metaLayer				=	source.metaLayer;
 
         tag						=	source.tag;

@@ -31,7 +31,7 @@ public class MetaAmmo : MetaActor
     {
         base.cloneAttributes(metaObject);
 
-        MetaAmmo source = (object)metaObject as MetaAmmo;
+        MetaAmmo source = metaObject as MetaAmmo;
         owner				=	source.owner;
         dmg					=	source.dmg;
         rayon				=	source.rayon;

@@ -23,36 +23,33 @@ public class MetaFactory : ObjectFactory
 
     public MetaFactory()
     {
-        MetaFactory factory = this;
         AddGameClass();
-        factory.AddEngineClass();
+        AddEngineClass();
     }
 
     protected virtual void  AddGameClass() { }
 
     private void  AddEngineClass()
     {
-        MetaFactory factory = this;
-
-        _metaActor				=	factory.PushClassLink(typeof(MetaActor));
-        _metaAnimation			=	factory.PushClassLink(typeof(MetaAnimation));
-        _metaAmmo				=	factory.PushClassLink(typeof(MetaAmmo));
-        _metaBehavior				=	factory.PushClassLink(typeof(MetaBehavior));
-        _metaEffect				=	factory.PushClassLink(typeof(MetaGameEffect));
-        _metaGame				=	factory.PushClassLink(typeof(MetaGame));
-        _metaItem				=	factory.PushClassLink(typeof(MetaItem));
-        _metaLevel				=	factory.PushClassLink(typeof(MetaLevel));
-        _metaLevelEvent			=	factory.PushClassLink(typeof(MetaLevelEvent));
-        _metaLayer				=	factory.PushClassLink(typeof(MetaLayer));
-        _metaScreen				=	factory.PushClassLink(typeof(MetaScreen));
-        _metaSound2D				=	factory.PushClassLink(typeof(MetaSound2D));
-        _metaMusic				=	factory.PushClassLink(typeof(MetaMusic));
-        _metaWeapon				=	factory.PushClassLink(typeof(MetaWeapon));
-        _metaGameEventSwitch				=	factory.PushClassLink(typeof(MetaGameEventSwitch));
-        _metaCircle					=	factory.PushClassLink(typeof(MetaCircle));
-        _metaCircleCollision					=	factory.PushClassLink(typeof(MetaCircleCollision));
-        _metaLine					=	factory.PushClassLink(typeof(MetaLine));
-        _metaLineCollision					=	factory.PushClassLink(typeof(MetaLineCollision));        
+        _metaActor				=	PushClassLink(typeof(MetaActor));
+        _metaAnimation			=	PushClassLink(typeof(MetaAnimation));
+        _metaAmmo				=	PushClassLink(typeof(MetaAmmo));
+        _metaBehavior				=	PushClassLink(typeof(MetaBehavior));
+        _metaEffect				=	PushClassLink(typeof(MetaGameEffect));
+        _metaGame				=	PushClassLink(typeof(MetaGame));
+        _metaItem				=	PushClassLink(typeof(MetaItem));
+        _metaLevel				=	PushClassLink(typeof(MetaLevel));
+        _metaLevelEvent			=	PushClassLink(typeof(MetaLevelEvent));
+        _metaLayer				=	PushClassLink(typeof(MetaLayer));
+        _metaScreen				=	PushClassLink(typeof(MetaScreen));
+        _metaSound2D				=	PushClassLink(typeof(MetaSound2D));
+        _metaMusic				=	PushClassLink(typeof(MetaMusic));
+        _metaWeapon				=	PushClassLink(typeof(MetaWeapon));
+        _metaGameEventSwitch				=	PushClassLink(typeof(MetaGameEventSwitch));
+        _metaCircle					=	PushClassLink(typeof(MetaCircle));
+        _metaCircleCollision					=	PushClassLink(typeof(MetaCircleCollision));
+        _metaLine					=	PushClassLink(typeof(MetaLine));
+        _metaLineCollision					=	PushClassLink(typeof(MetaLineCollision));        
     } 
     
     public virtual int 

@@ -15,14 +15,14 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaActor CreateMetaActor(MetaLayer metaLayer)
     {
-        MetaActor meta = (object)CreateMetaData((typedFactory).META_ACTOR) as MetaActor;
+        MetaActor meta = CreateMetaData(typedFactory.META_ACTOR) as MetaActor;
         meta.metaLayer = metaLayer;
         return meta;
     }
 
     public virtual MetaAmmo CreateMetaAmmo(int idAmmo, MetaLayer metaLayer, int targetTeam, IHeurtableContainer owner)
     {
-        MetaAmmo meta = (object)CreateMetaData((typedFactory).META_AMMO) as MetaAmmo;
+        MetaAmmo meta = CreateMetaData(typedFactory.META_AMMO) as MetaAmmo;
         meta.instanceType = idAmmo;
         meta.metaLayer = metaLayer;
         meta.targetTeam = targetTeam;
@@ -32,15 +32,14 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaAnimation CreateMetaAnimation(int idAnim)
     {
-        MetaObject metaData = CreateMetaData((typedFactory).META_ANIMATION);
-        MetaAnimation meta = (object)metaData as MetaAnimation;
+        MetaAnimation meta = CreateMetaData(typedFactory.META_ANIMATION) as MetaAnimation;
         meta.instanceType = idAnim;
         return meta;
     }
 
     public virtual MetaBehavior CreateMetaBehavior(int idBehavior, UnityScript.Lang.Array @params)
     {
-        MetaBehavior meta = (object)CreateMetaData((typedFactory).META_BEHAVIOR) as MetaBehavior;
+        MetaBehavior meta = CreateMetaData(typedFactory.META_BEHAVIOR) as MetaBehavior;
         meta.param = @params;
         meta.instanceType = idBehavior;
         return meta;
@@ -48,7 +47,7 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaGameEffect CreateMetaGameEffect(int  idGameFx, int  idAnim, int  idContainer, int  px, int  py, int  repeat, bool  loop, MetaLayer  metaLayer)
     {
-        MetaGameEffect meta = (object)CreateMetaData((typedFactory).META_GAME_EFFECT) as MetaGameEffect;
+        MetaGameEffect meta = CreateMetaData(typedFactory.META_GAME_EFFECT) as MetaGameEffect;
         meta.instanceType = idGameFx;
         meta.idAnim = idAnim;
         meta.idContainer = idContainer;
@@ -62,7 +61,7 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaItem CreateMetaItem(int  idItem, MetaLayer  metaLayer)
     {
-        MetaItem meta = (object)CreateMetaData((typedFactory).META_ITEM) as MetaItem;
+        MetaItem meta = CreateMetaData(typedFactory.META_ITEM) as MetaItem;
         meta.instanceType = idItem;
         meta.metaLayer = metaLayer;
         return meta;
@@ -70,14 +69,14 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaLevelEvent CreateMetaLevelEvent(int  idLevelEvent)
     {
-        MetaLevelEvent meta = (object)CreateMetaData((typedFactory).META_LEVEL_EVENT) as MetaLevelEvent;
+        MetaLevelEvent meta = CreateMetaData(typedFactory.META_LEVEL_EVENT) as MetaLevelEvent;
         meta.instanceType = idLevelEvent;
         return meta;
     }
 
     public virtual MetaMusic CreateMetaMusic(int  idSfx)
     {
-        MetaMusic meta = (object)CreateMetaData((typedFactory).META_MUSIC) as MetaMusic;
+        MetaMusic meta = CreateMetaData(typedFactory.META_MUSIC) as MetaMusic;
         meta.instanceType = idSfx;
         meta.loop = true;
         return meta;
@@ -85,28 +84,28 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaScreen CreateMetaScreen(int  idScreen)
     {
-        MetaScreen meta = (object)CreateMetaData((typedFactory).META_SCREEN) as MetaScreen;
+        MetaScreen meta = CreateMetaData(typedFactory.META_SCREEN) as MetaScreen;
         meta.instanceType = idScreen;
         return meta;
     }
 
     public virtual MetaSound2D CreateMetaSound2D(int  idSfx)
     {
-        MetaSound2D meta = (object)CreateMetaData((typedFactory).META_SOUND) as MetaSound2D;
+        MetaSound2D meta = CreateMetaData(typedFactory.META_SOUND) as MetaSound2D;
         meta.instanceType = idSfx;
         return meta;
     }
 
     public virtual MetaWeapon CreateMetaWeapon(int  idWeapon)
     {
-        MetaWeapon meta = (object)CreateMetaData((typedFactory).META_WEAPON) as MetaWeapon;
+        MetaWeapon meta = CreateMetaData(typedFactory.META_WEAPON) as MetaWeapon;
         meta.instanceType = idWeapon;
         return meta;
     }
 
     public virtual MetaGame CreateMetaGame(float  w, float  h)
     {
-        MetaGame meta = (object)CreateMetaData((typedFactory).META_GAME) as MetaGame;
+        MetaGame meta = CreateMetaData(typedFactory.META_GAME) as MetaGame;
         meta.width = (int)w;
         meta.height = (int)h;
         return meta;
@@ -114,21 +113,21 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaLayer CreateMetaLayer(XML  layerXML, Game  context)
     {
-        MetaLayer meta = (object)CreateMetaData((typedFactory).META_LAYER) as MetaLayer;
+        MetaLayer meta = CreateMetaData(typedFactory.META_LAYER) as MetaLayer;
         meta.LoadFromXml(layerXML, context);
         return meta;
     }
 
     public virtual MetaLevel CreateMetaLevel(XML  lvlXml, Game  context)
     {
-        MetaLevel meta = (object)CreateMetaData((typedFactory).META_LEVEL) as MetaLevel;
+        MetaLevel meta = CreateMetaData(typedFactory.META_LEVEL) as MetaLevel;
         meta.LoadFromXML(lvlXml, context);
         return meta;
     }
 
     public virtual MetaGameEventSwitch CreateMetaGameEventSwitch(MetaLayer  metaLayer, float  x, float  y, float  nRayon, string  strTeam)
     {
-        MetaGameEventSwitch meta = (object)CreateMetaData((typedFactory).META_GAME_EVENT_SWITCH) as MetaGameEventSwitch;
+        MetaGameEventSwitch meta = CreateMetaData(typedFactory.META_GAME_EVENT_SWITCH) as MetaGameEventSwitch;
         meta.metaLayer = metaLayer;
         meta.x = x;
         meta.y = y;
@@ -139,7 +138,7 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaCircle CreateMetaCircle(float  x, float  y, float  rayon)
     {
-        MetaCircle meta = (object)CreateMetaData((typedFactory).META_CIRCLE) as MetaCircle;
+        MetaCircle meta = CreateMetaData(typedFactory.META_CIRCLE) as MetaCircle;
         meta.x = x;
         meta.y = y;
         meta.rayon = rayon;
@@ -148,7 +147,7 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaCircleCollision CreateMetaCircleCollision(float  x, float  y, float  rayon)
     {
-        MetaCircleCollision meta = (object)CreateMetaData((typedFactory).META_CIRCLE_COLLISION) as MetaCircleCollision;
+        MetaCircleCollision meta = CreateMetaData(typedFactory.META_CIRCLE_COLLISION) as MetaCircleCollision;
         meta.x = x;
         meta.y = y;
         meta.rayon = rayon;
@@ -158,7 +157,7 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaLine CreateMetaLine(float  x1, float  x2, float  y1, float  y2, bool  canDrop, bool canWallKick)
     {
-        MetaLine meta = (object)CreateMetaData((typedFactory).META_LINE) as MetaLine;
+        MetaLine meta = CreateMetaData(typedFactory.META_LINE) as MetaLine;
         meta.x1 = x1;
         meta.x2 = x2;
         meta.y1 = y1;
@@ -170,7 +169,7 @@ public class MetaManager : FactoryObjectManager
 
     public virtual MetaLineCollision CreateMetaLineCollision(float  x1, float  x2, float  y1, float  y2, bool  canDrop, bool  canWallKick, IHeurtableContainer owner)
     {
-        MetaLineCollision meta = (object)CreateMetaData((typedFactory).META_LINE_COLLISION) as MetaLineCollision;
+        MetaLineCollision meta = CreateMetaData(typedFactory.META_LINE_COLLISION) as MetaLineCollision;
         meta.x1 = x1;
         meta.x2 = x2;
         meta.y1 = y1;
@@ -202,7 +201,7 @@ public class MetaManager : FactoryObjectManager
     {
         get
         {
-            return (object)factory as MetaFactory;
+            return factory as MetaFactory;
         }
     }
 

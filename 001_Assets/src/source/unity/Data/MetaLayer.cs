@@ -313,35 +313,35 @@ public class MetaLayer : MetaObject
 	{
 		XML visual = (XML)_xml.GetNodeList("Visual")[0];
 
-		XMLNodeList strHors = visual.GetNodeList("hor");
+		XMLNodeList horNodes = visual.GetNodeList("hor");
 
-		XML strHor = null;
+		XML horNode = null;
 
-		for (int i = 0; i<strHors.length; i++)
+		for (int i = 0; i<horNodes.length; i++)
 		{
-			strHor = (XML)strHors[i];
+			horNode = (XML)horNodes[i];
 
-			XMLNodeList strVers = strHor.GetNodeList("ver");
+			XMLNodeList verNodes = horNode.GetNodeList("ver");
 
-			for (int j = 0; j < strVers.length; j++)
+			for (int j = 0; j < verNodes.length; j++)
 			{
-				string hor = strHor.GetValue("@x");
+				string hor = horNode.GetValue("@x");
 
-				string ver = strVers[j].ToString();
+				string partLink = verNodes[j].ToString();
 
-				string verStr = ((XML)strVers[j]).GetValue("@y");
+				string verStr = ((XML)verNodes[j]).GetValue("@y");
 
 				int startHor = -1;
 
 				int startVer = -1;
 
-				int endHor = -1;
+				int xFrom = -1;
 
-				int endVer = -1;
+				int xTo = -1;
 
-				int ludVer = -1;
+				int yFrom = -1;
 
-				int ludHor = -1;
+				int yTo = -1;
 
 				if (FlashUtils.myIsNan(FlashUtils.myParseFloat(hor)))
 				{
@@ -353,17 +353,17 @@ public class MetaLayer : MetaObject
 
 					startHor = (int)FlashUtils.myParseFloat(hor.Split('~')[0]);
 
-					endHor = startHor;
+					xFrom = startHor;
 
-					endVer = (int)FlashUtils.myParseFloat(hor.Split('~')[1]);
+					xTo = (int)FlashUtils.myParseFloat(hor.Split('~')[1]);
 				}
 				else
 				{
 					startHor = (int)FlashUtils.myParseFloat(hor);
 
-					endHor = startHor;
+					xFrom = startHor;
 
-					endVer = startHor;
+					xTo = startHor;
 				}
 
 				if (FlashUtils.myIsNan(FlashUtils.myParseFloat(verStr)))
@@ -376,24 +376,24 @@ public class MetaLayer : MetaObject
 
 					startVer = (int)FlashUtils.myParseFloat(verStr.Split('~')[0]);
 
-					ludVer = startVer;
+					yFrom = startVer;
 
-					ludHor = (int)FlashUtils.myParseFloat(verStr.Split('~')[1]);
+					yTo = (int)FlashUtils.myParseFloat(verStr.Split('~')[1]);
 				}
 				else
 				{
 					startVer = (int)FlashUtils.myParseFloat(verStr);
 
-					ludVer = startVer;
+					yFrom = startVer;
 
-					ludHor = startVer;
+					yTo = startVer;
 				}
 
-				for (int k = endHor; k <= endVer; k++)
+				for (int k = xFrom; k <= xTo; k++)
 				{
-					for (int l = ludVer; l <= ludHor; l++)
+					for (int l = yFrom; l <= yTo; l++)
 					{
-						SetLevelPart(ver, k, l);
+						SetLevelPart(partLink, k, l);
 					}
 				}
 			}

@@ -63,7 +63,7 @@ public class MetaLevel : MetaObject
 
 		if (FlashUtils.myIsNan(FlashUtils.myParseFloat(_levelEventStr)))
 		{
-			_levelEventId = ((LevelEventFactory)((FactoryObjectManager)context.levelEventManager).factory).FindIdByString(_levelEventStr);
+			_levelEventId = ((LevelEventFactory)context.levelEventManager.factory).FindIdByString(_levelEventStr);
 		
 			if (_levelEventId == -1)
 				throw new Error("Can't find the class : " + _levelEventStr + " Be sure to put it in your LevelEventFactory");	

@@ -58,12 +58,12 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
         this.yVisualOffSet = (float) (0);
         this.vitesse = (float) (0);
         this.vitesseAngulaire = (float) (0);
-        this.lastCol = (Collision2D) (null);
+        this.lastCol = null;
         this._nMass = (float) (2);
         this._nGravite = (float) (0);
         this._nBounce = (float) (1);
         this._rayon = (float) (20);
-        this._circonference = ((float) (((float) (((float) (System.Math.PI)) * 2)) * this._rayon));
+        this._circonference = (float) System.Math.PI * 2 * this._rayon;
         this._isEnable = true;
         this.UpdateGravite(Moteur.GetGravite());
         this._isOnFloor = false;
@@ -130,11 +130,11 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 		py = metaActor.y;
         vx = metaActor.vx;
         vy = metaActor.vy;
-		_cercleVision = PhysicManager.getinstance().CreateCircle(px, py, ((float) (_rayonVision * 0.5f)));
+		_cercleVision = PhysicManager.getinstance().CreateCircle(px, py, _rayonVision * 0.5f);
 		_animationContainer = AnimationManager.getinstance().CreateAnimation(AnimationManager.getfactory().ID_EMPTY);
-		(_animationContainer as DisplayObject).scaleX = metaActor.scaleX;
-		(_animationContainer as DisplayObject).scaleY = metaActor.scaleY;
-		(_animationContainer as DisplayObject).rotation = metaActor.rotation;
+		_animationContainer.scaleX = metaActor.scaleX;
+		_animationContainer.scaleY = metaActor.scaleY;
+		_animationContainer.rotation = metaActor.rotation;
 		_animationContainer.visible = true;
 		cameraCanControlMe = true;
 		_pausable = true;
@@ -172,10 +172,10 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 				p.x = px - curI * layer.levelPartWidth;
 				p.y = py - curJ * layer.levelPartHeight;
 				Matrix mat = new Matrix();
-				mat.scale((_animationContainer as DisplayObject).scaleX * layer.compression, (_animationContainer as DisplayObject).scaleY * layer.compression);
-				mat.rotate(((_animationContainer as DisplayObject).rotation / 180) * (Mathf.PI));
+				mat.scale(_animationContainer.scaleX * layer.compression, _animationContainer.scaleY * layer.compression);
+				mat.rotate((_animationContainer.rotation / 180) * (Mathf.PI));
 				mat.translate(p.x * layer.compression, p.y * layer.compression);
-				bmpData.draw(_animationContainer as DisplayObject, mat, _animationContainer.transform.colorTransform);
+				bmpData.draw(_animationContainer, mat, _animationContainer.transform.colorTransform);
 			}
 		}
 	}
@@ -183,7 +183,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 	public virtual void  SetRayon(float n)
 	{
 		_rayon = n;
-		_circonference = ((float) (((float) (((float) (System.Math.PI)) * 2)) * _rayon));
+		_circonference = (float) System.Math.PI * 2 * _rayon;
 	}
 
 	public virtual Point GetMatrixPos()
@@ -201,7 +201,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 
 	public virtual void  UpdateGravite(float nGravite)
 	{
-		_nGravite = ((float) (((float) (_nMass * nGravite)) * 0.5f));
+		_nGravite = _nMass * nGravite * 0.5f;
 	}
 
     public virtual void Update(Game context)
@@ -249,7 +249,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 		base.Destroy();
 		SetTint(0, 0, 0);
 		_animationContainer.RemoveAllChild();
-        PhysicManager.getinstance().DestroyPhysicObject(_cercleVision as FactoryObject);
+        PhysicManager.getinstance().DestroyPhysicObject(_cercleVision);
 		AnimationManager.getinstance().Destroy(_animationContainer);
 		RemoveAllBehavior(_context);
 		_cercleVision = null;
@@ -260,8 +260,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 	public virtual void OnMessage(string s)
 	{
 		string[] split = s.Split(',');
-		string str = split[0];
-		if (str == BehaviorManager.ID_CREATE_BEHAVIOR)
+		if (split[0] == BehaviorManager.ID_CREATE_BEHAVIOR)
 		{
 		}
 	}
@@ -316,7 +315,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 	
 	public virtual Behavior AddBehavior(Game context, int idBehav, UnityScript.Lang.Array @params, bool bSync)
 	{
-		MetaBehavior meta = (MetaManager.getinstance() as MetaManager).CreateMetaBehavior(idBehav, @params);
+		MetaBehavior meta = MetaManager.getinstance().CreateMetaBehavior(idBehav, @params);
 		return AddBehaviorFromMeta(context, meta, bSync);
 	}
 
@@ -574,7 +573,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 		
 		get
 		{
-			return (_context as Game);
+			return _context;
 		}
 	}
 	
@@ -622,7 +621,7 @@ public class Actor : FactoryObject, IUpdatable, IControllable, IMessageListener
 		{
 			_rayonVision = value;
 			if (_cercleVision != null && _cercleVision.metaCircle != null)
-				_cercleVision.rayon = ((float) (_rayonVision * 0.5f));
+				_cercleVision.rayon = _rayonVision * 0.5f;
 		}
 	}
 	

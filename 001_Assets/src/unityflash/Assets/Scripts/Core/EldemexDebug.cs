@@ -142,8 +142,7 @@ public class EldemexDebug{
 	
 	// recupere le movieclip dans (a changé risque d'être boguer)
 	public static MovieClip GetContainer(){
-		MovieClip mc = (MovieClip)tabGrpDessin[(int)GD_LIGNE];
-		return mc;
+		return (MovieClip)tabGrpDessin[(int)GD_LIGNE];
 	}	
 	public static bool getshowLines(){
 		return _showLines;

@@ -19,7 +19,7 @@ public class DebugMovieClipTree : DebugTree{
 		DebugMovieClipClassTree child;
 		
 		for(int i = 0; i < _movieClip.numChildren; i++){
-			DisplayObject obj = _movieClip.getChildAt(i) as DisplayObject;
+			DisplayObject obj = _movieClip.getChildAt(i);
 			string className = obj.GetType().ToString();
 			int indexArray = this.findInArray(className);
 			if(indexArray != -1){

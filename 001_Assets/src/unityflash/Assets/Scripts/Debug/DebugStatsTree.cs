@@ -12,8 +12,7 @@ public class DebugStatsTree : DebugTree{
 		_statGroup = statGroup;
 		
 		for (int i = 0; i < _statGroup.numStats; i++) {
-			DebugTree qualif = new DebugTree();
-			AddChild(qualif);
+			AddChild(new DebugTree());
 		}
 		name = _statGroup.name;
 	}
@@ -21,8 +20,7 @@ public class DebugStatsTree : DebugTree{
 		base.Update(context);
 		for (int i = 0; i < _statGroup.numStats; i++) {
 			if(GetChildAt(i) == null){
-				DebugTree qualif = new DebugTree();
-				AddChild(qualif);
+				AddChild(new DebugTree());
 			}
 			if(_statGroup.GetStats(i).debugName == StatsGroup.AUTO_NAME)
 				GetChildAt(i).name = "Stats["+i+"] : " +_statGroup.GetValue(i);

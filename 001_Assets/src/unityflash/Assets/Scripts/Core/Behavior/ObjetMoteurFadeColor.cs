@@ -29,8 +29,8 @@ public class ObjetMoteurFadeColor : Behavior{
 
 	public override void  Init (MetaObject metaObject, Game context) {
 		base.Init (metaObject, context);
-		MetaBehavior evt = metaObject as MetaBehavior;
-		Array tabParam = evt.param;
+		MetaBehavior meta = metaObject as MetaBehavior;
+		Array tabParam = meta.param;
 	
 		if(! IsValid(tabParam)){
 			Debug.Log("ERROR :: MoveTo_c :: Init :: Wrong Paramaters : "+tabParam);
