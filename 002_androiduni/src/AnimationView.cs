@@ -42,7 +42,7 @@ public class AnimationView : ObjectView
 		DestroyAnimation();
 		_animId = idAnim;
 		_anim = AnimationManager.getinstance().CreateAnimation(idAnim);
-		((DisplayObjectContainer)visual).addChild(_anim);
+		visual.addChild(_anim);
 	}
 
 	public override void Update()

@@ -49,7 +49,7 @@ public class CheckPointReachedView : ObjectView
     public override void Update()
     {
         base.Update();
-        visual.scaleX += (float)((1 - visual.scaleX) * 0.1f);
+        visual.scaleX += (1 - visual.scaleX) * 0.1f;
         visual.scaleY = visual.scaleX;
     }
 

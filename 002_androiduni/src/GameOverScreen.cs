@@ -4,13 +4,13 @@ public class GameOverScreen : SK_Screen {
     private bool _newHighscore = false;
     private int _height = 0;
     private int _oldHighscore = 0;
-    private UnityScript.Lang.Array _checkpoitnReached = new UnityScript.Lang.Array();
+    private UnityScript.Lang.Array _checkpointReached = new UnityScript.Lang.Array();
     private int _myMoney = 0;
     public override void Init(MetaObject metaObject, Game context) {
         base.Init(metaObject, context);
         this.animation.playChildren = false;
-        while (_checkpoitnReached.length > 0) {
-            _checkpoitnReached.pop();
+        while (_checkpointReached.length > 0) {
+            _checkpointReached.pop();
         }
         _heightMeterView = new HeightMeterView(this.heightMeter);
         _height = 0;
@@ -22,7 +22,7 @@ public class GameOverScreen : SK_Screen {
         for (int i = 0; i < 8; i++) {
             int money = (int)(SK_Game.GetCheckPointCash(i) + (SK_Game.GetCheckPointCash(i) * SK_GameProgress.getGameProgess().metaHeroProgress.ingameCashBonus));
             CheckPointReachedView checkpoint = new CheckPointReachedView(this.GetCheckPoint(i), money, -SK_Game.GetCheckPoint(i));
-            _checkpoitnReached.push(checkpoint);
+            _checkpointReached.push(checkpoint);
         }
         newHighscoreMc.visible = false;
         if (_newHighscore) {
@@ -52,8 +52,8 @@ public class GameOverScreen : SK_Screen {
             _oldHighscore = _height;
             newHighscoreMc.visible = true;
         }
-        for (int i = 0; i < _checkpoitnReached.length; i++) {
-            CheckPointReachedView view = (CheckPointReachedView)_checkpoitnReached[i];
+        for (int i = 0; i < _checkpointReached.length; i++) {
+            CheckPointReachedView view = (CheckPointReachedView)_checkpointReached[i];
             if (!view.isOn && _height >= view.height) {
                 view.SetOn();
                 SK_GameProgress.getGameProgess().metaHeroProgress.cash += view.bonus;

@@ -11,14 +11,13 @@ public class MK_Ammo : Ammo
 	{
 		base.Init(metaObject, context);
 		_anim = AnimationManager.getinstance().CreateAnimation(animId);
-		((DisplayObjectContainer)animationContainer).addChild(_anim);
+		animationContainer.addChild(_anim);
 	}
 
 	public override void Destroy()
 	{
-		MK_Ammo self = this;
 		base.Destroy();
-		self.DestroyAnimation();
+		DestroyAnimation();
 	}
 
 	private void DestroyAnimation()

@@ -343,12 +343,11 @@ public class MetaHeroProgress
 	public virtual float ingameMainSpeed
 	{
 		get {
-			float cMain0f = -3.5f;
 			int id = _equippedMain.id;
 			if(id == ModelShopItemEnum.ITEM_MAIN_0.id) return -1;
 			if(id == ModelShopItemEnum.ITEM_MAIN_1.id) return -2;
 			if(id == ModelShopItemEnum.ITEM_MAIN_2.id) return -3;
-			if(id == ModelShopItemEnum.ITEM_MAIN_3.id) return cMain0f;
+			if(id == ModelShopItemEnum.ITEM_MAIN_3.id) return -3.5f;
 			if(id == ModelShopItemEnum.ITEM_MAIN_4.id) return -4;
 			return -1;
 		}
@@ -357,15 +356,12 @@ public class MetaHeroProgress
 	public virtual float ingameSideSpeed
 	{
 		get {
-			float cSide0f = -1.5f;
-			float cSide1f = -2.5f;
-			float cSide2f = -3.5f;
 			int id = _equippedSide.id;
-			if(id == ModelShopItemEnum.ITEM_SIDE_0.id) return cSide0f;
+			if(id == ModelShopItemEnum.ITEM_SIDE_0.id) return -1.5f;
 			if(id == ModelShopItemEnum.ITEM_SIDE_1.id) return -2;
-			if(id == ModelShopItemEnum.ITEM_SIDE_2.id) return cSide1f;
+			if(id == ModelShopItemEnum.ITEM_SIDE_2.id) return -2.5f;
 			if(id == ModelShopItemEnum.ITEM_SIDE_3.id) return -3;
-			if(id == ModelShopItemEnum.ITEM_SIDE_4.id) return cSide2f;
+			if(id == ModelShopItemEnum.ITEM_SIDE_4.id) return -3.5f;
 			return -1;
 		}
 	}

@@ -36,24 +36,24 @@ public class ModelUpgradeEnum
 	{
 		ALL = new Array();
 		NULL = new ModelUpgrade(-1, -1, -1);
-		int num = _id;
-		_id = num + 1;
-		UPGRADE_FUEL_TANK = Create(num, SK_TextFactory.ID_UPGRADE_FUEL_TANK, 1);
-		num = _id;
-		_id = num + 1;
-		UPGRADE_SIDE_TANK = Create(num, SK_TextFactory.ID_UPGRADE_SIDE_TANK, 2);
-		num = _id;
-		_id = num + 1;
-		UPGRADE_CASH_BONUS = Create(num, SK_TextFactory.ID_UPGRADE_CASH_BONUS, 3);
-		num = _id;
-		_id = num + 1;
-		UPGRADE_COIN_RATE = Create(num, SK_TextFactory.ID_UPGRADE_COIN_RATE, 4);
-		num = _id;
-		_id = num + 1;
-		UPGRADE_FUEL_RATE = Create(num, SK_TextFactory.ID_UPGRADE_FUEL_RATE, 5);
-		num = _id;
-		_id = num + 1;
-		UPGRADE_ROCKET_RATE = Create(num, SK_TextFactory.ID_UPGRADE_ROCKET_RATE, 6);
+		int id = _id;
+		_id = id + 1;
+		UPGRADE_FUEL_TANK = Create(id, SK_TextFactory.ID_UPGRADE_FUEL_TANK, 1);
+		id = _id;
+		_id = id + 1;
+		UPGRADE_SIDE_TANK = Create(id, SK_TextFactory.ID_UPGRADE_SIDE_TANK, 2);
+		id = _id;
+		_id = id + 1;
+		UPGRADE_CASH_BONUS = Create(id, SK_TextFactory.ID_UPGRADE_CASH_BONUS, 3);
+		id = _id;
+		_id = id + 1;
+		UPGRADE_COIN_RATE = Create(id, SK_TextFactory.ID_UPGRADE_COIN_RATE, 4);
+		id = _id;
+		_id = id + 1;
+		UPGRADE_FUEL_RATE = Create(id, SK_TextFactory.ID_UPGRADE_FUEL_RATE, 5);
+		id = _id;
+		_id = id + 1;
+		UPGRADE_ROCKET_RATE = Create(id, SK_TextFactory.ID_UPGRADE_ROCKET_RATE, 6);
 	}
 
 	public static ModelUpgrade Create(int id, int titleId, int iconFrame)

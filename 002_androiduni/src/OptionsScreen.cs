@@ -45,7 +45,7 @@ public class OptionsScreen : SK_Screen
 		this.moreGamesBtn.addEventListener( MouseEvent.MOUSE_DOWN, 
 			delegate( MouseEvent @event )
 			{
-				onMoresGames( @event );
+				onMoreGames( @event );
 			}
 		);
 		
@@ -129,7 +129,7 @@ public class OptionsScreen : SK_Screen
 		this.CloseToScreen( SK_ScreenFactory.ID_TITLE_SCREEN, null );
 	}
 	
-	private void onMoresGames( MouseEvent @event )
+	private void onMoreGames( MouseEvent @event )
 	{
 		SK_Main.MoreGames();
 		SK_Main.RecordFlurryEvent( "Options MoreGamesClicked", false );

@@ -11,7 +11,7 @@ public class PlayerControl : Behavior
 		Hero hero = obj as Hero;
 		if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor)
 		{
-			SK_Actor actor = (SK_Actor)hero;
+			SK_Actor actor = hero;
 			actor.handleMove.x = (hero.layer.mousePosOnLayer.x - hero.px) * 0.5f * context.speedManager.GetSpeed();
 			int moveLength = (int)actor.handleMove.length;
 			int maxSpeed = Hero.X_SPEED;
@@ -24,6 +24,6 @@ public class PlayerControl : Behavior
 			return;
 		}
 		Vector3 acceleration = Input.acceleration;
-		((SK_Actor)hero).handleMove.x = (0f - acceleration.y * 2f) * (float)Hero.X_SPEED;
+		hero.handleMove.x = (0f - acceleration.y * 2f) * (float)Hero.X_SPEED;
 	}
 }

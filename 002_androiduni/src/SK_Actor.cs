@@ -27,7 +27,6 @@ public class SK_Actor : Actor, IHeurtableContainer
 
 	public override void Init(MetaObject metaObject, Game context)
 	{
-		SK_Actor self = this;
 		base.Init(metaObject, context);
 		_circleCol = PhysicManager.getinstance().CreateCircleCollision(px, py, rayon, this);
 		SetRayon(13f);
@@ -36,14 +35,13 @@ public class SK_Actor : Actor, IHeurtableContainer
 		_hp.value = metaMKActor.hp;
 		_handleMove.x = (_handleMove.y = (_handleAim.x = (_handleAim.y = 0)));
 		_handleShoot = false;
-		self.SwitchBehavior(metaMKActor.metaBehavior);
+		SwitchBehavior(metaMKActor.metaBehavior);
 	}
 
 	public override void Destroy()
 	{
-		SK_Actor self = this;
-		self.RemoveCol();
-		self.DestroyBehavior();
+		RemoveCol();
+		DestroyBehavior();
 		base.Destroy();
 		_isDead = true;
 	}
@@ -59,8 +57,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 
 	private void SwitchBehavior(MetaBehavior metaBehavior)
 	{
-		SK_Actor self = this;
-		self.DestroyBehavior();
+		DestroyBehavior();
 		if (RuntimeServices.EqualityOperator(metaBehavior, null))
 		{
 			_behavior = SK_BehaviorFactory.BEHAVIOR_NULL;
@@ -176,8 +173,7 @@ public class SK_Actor : Actor, IHeurtableContainer
 
 	protected virtual void Hit(Ammo ammo)
 	{
-		SK_Actor self = this;
-		self.hp = self.hp - ammo.dmg;
+		hp = hp - ammo.dmg;
 		if (IsDead())
 		{
 			Die();

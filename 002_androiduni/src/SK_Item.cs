@@ -14,13 +14,12 @@ public class SK_Item : SK_Actor
 	{
 		base.Init(metaObject, context);
 		_anim = AnimationManager.getinstance().CreateAnimation(animId);
-		((DisplayObjectContainer)animationContainer).addChild((DisplayObject)(object)_anim);
+		animationContainer.addChild(_anim);
 		_hero = SK_Game.getinstance().hero;
 		_speed = speed;
 		mass = 0.25f;
 		_collected = false;
-		float num = SK_GameProgress.getGameProgess().metaHeroProgress.ingameMainSpeed;
-		vy = (float)(-1 + 10 * (num + 1));
+		vy = -1 + 10 * (SK_GameProgress.getGameProgess().metaHeroProgress.ingameMainSpeed + 1);
 		SetRayon((float)2);
 	}
 
@@ -31,9 +30,8 @@ public class SK_Item : SK_Actor
 
 	public override void Destroy()
 	{
-		SK_Item sK_Item = this;
 		base.Destroy();
-		sK_Item.DestroyAnimation();
+		DestroyAnimation();
 	}
 
 	private void DestroyAnimation()
@@ -55,7 +53,7 @@ public class SK_Item : SK_Actor
 		}
 		if (py < _hero.py - 1000 || !(py <= _hero.py + 200))
 		{
-			((ActorManager)context.itemManager).DestroyActor((Actor)(object)this);
+			context.itemManager.DestroyActor(this);
 		}
 	}
 
@@ -75,7 +73,7 @@ public class SK_Item : SK_Actor
 			_collected = true;
 			if (destroyedOnCollect)
 			{
-				((ActorManager)context.itemManager).DestroyActor((Actor)(object)this);
+				context.itemManager.DestroyActor(this);
 			}
 		}
 	}

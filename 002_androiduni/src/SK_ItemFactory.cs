@@ -20,10 +20,10 @@ public class SK_ItemFactory : ItemFactory
 
 	public SK_ItemFactory()
 	{
-		ID_ITEM_CASH1 = ((ObjectFactory)this).PushClassLink(typeof(CashBonus1));
-		ID_ITEM_CASH2 = ((ObjectFactory)this).PushClassLink(typeof(CashBonus2));
-		ID_ITEM_CASH3 = ((ObjectFactory)this).PushClassLink(typeof(CashBonus3));
-		ID_ITEM_FUEL = ((ObjectFactory)this).PushClassLink(typeof(FuelBonus));
-		ID_ITEM_ROCKET = ((ObjectFactory)this).PushClassLink(typeof(RocketBonus));
+		ID_ITEM_CASH1 = PushClassLink(typeof(CashBonus1));
+		ID_ITEM_CASH2 = PushClassLink(typeof(CashBonus2));
+		ID_ITEM_CASH3 = PushClassLink(typeof(CashBonus3));
+		ID_ITEM_FUEL = PushClassLink(typeof(FuelBonus));
+		ID_ITEM_ROCKET = PushClassLink(typeof(RocketBonus));
 	}
 }

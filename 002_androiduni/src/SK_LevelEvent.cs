@@ -22,7 +22,7 @@ public class SK_LevelEvent : LevelEvent
 
 	private Hero _hero;
 
-	private bool _hasPassedGamed;
+	private bool _hasPassedGame;
 
 	public SK_LevelEvent()
 	{
@@ -34,7 +34,7 @@ public class SK_LevelEvent : LevelEvent
 		base.Init(metaLevelEvent, context);
 		_backAnimView = new AnimationView(context.actionLayer.GetLevelPartContainer());
 		_backAnimView.SetAnim(SK_AnimationFactory.ID_LEVELDUMMY);
-		((DisplayObject)_backAnimView.anim).y = ((float)720);
+		_backAnimView.anim.y = ((float)720);
 		_actionFx = context.gameEffectManager.CreateStaticFx(SK_AnimationFactory.ID_LEVEL_1_ACTION, GameEffectContainerId.BELOW, -36, 0, context.actionLayer.metaLayer, -1, true);
 		_fxCanon = context.gameEffectManager.CreateStaticFx(SK_AnimationFactory.ID_FX_CANON, GameEffectContainerId.ABOVE, 240, 0, context.actionLayer.metaLayer, -1, true);
 		_fxCanon.animation.SetCurrentFrame(SK_GameProgress.getGameProgess().metaHeroProgress.equippedCanon.frameIngame);
@@ -52,22 +52,22 @@ public class SK_LevelEvent : LevelEvent
 		}
 		for (int i = 0; i < 5; i++)
 		{
-			_clouds.push((object)(context.gameEffectManager as SK_GameEffectManager).CreateCloud((int)(Math.random() * ((double)480.0)), (int)(-720.0 + Math.random() * ((double)720.0))));
+			_clouds.push((object)(context.gameEffectManager as SK_GameEffectManager).CreateCloud((int)(Math.random() * 480.0), (int)(-720.0 + Math.random() * 720.0)));
 		}
-		_hasPassedGamed = SK_GameProgress.getGameProgess().metaHeroProgress.hasPassedGame;
+		_hasPassedGame = SK_GameProgress.getGameProgess().metaHeroProgress.hasPassedGame;
 		_hero = context.GetPlayer1() as Hero;
 	}
 
 	public virtual void Falling()
 	{
-		((Actor)_actionFx).px = hero.px - 240 - 36 - 41;
+		_actionFx.px = hero.px - 240 - 36 - 41;
 	}
 
 	public override void Destroy()
 	{
 		base.Destroy();
 		_backAnimView.Destroy();
-		PhysicManager.getinstance().DestroyPhysicObject((FactoryObject)(object)_actorCam);
+		PhysicManager.getinstance().DestroyPhysicObject(_actorCam);
 	}
 
 	public override void UpdateLevel(Game context)
@@ -77,25 +77,25 @@ public class SK_LevelEvent : LevelEvent
 		{
 			return;
 		}
-		if (_hasPassedGamed)
+		if (_hasPassedGame)
 		{
 			SK_Game.instance.camera.SetBounds(-500000f, 5300000f, -99999999f, 80f);
 		}
 		if (SK_Game.getinstance().hasCalledVictory)
 		{
-			((DisplayObject)_backAnimView.anim).y = SK_Game.MAX_HEIGHT * 0.1f;
+			_backAnimView.anim.y = SK_Game.MAX_HEIGHT * 0.1f;
 		}
 		else
 		{
-			((DisplayObject)_backAnimView.anim).y = 720f + (0f - hero.py) / SK_Game.MAX_HEIGHT * 3888f;
-			((DisplayObject)_backAnimView.anim).y = Math.min(((DisplayObject)_backAnimView.anim).y, SK_Game.MAX_HEIGHT * 0.1f);
+			_backAnimView.anim.y = 720f + (0f - hero.py) / SK_Game.MAX_HEIGHT * 3888f;
+			_backAnimView.anim.y = Math.min(_backAnimView.anim.y, SK_Game.MAX_HEIGHT * 0.1f);
 		}
 		_actorCam.px = hero.px;
 		_actorCam.py = hero.py - 140 + hero.vy * 2;
 		_actorCam.py = (float)(_actorCam.py + _vySmooth);
 		if (!(_actorCam.py >= -1000))
 		{
-			((DisplayObject)((Actor)_fxCanon).animationContainer).visible = false;
+			_fxCanon.animationContainer.visible = false;
 		}
 		if (hero.isFalling)
 		{
@@ -118,7 +118,7 @@ public class SK_LevelEvent : LevelEvent
 			if (!(_nextItem > 0))
 			{
 				_nextItem = 30;
-				float num2 = (float)Math.random();
+				float roll = Math.random();
 				float ingameCoin1Rate = SK_GameProgress.getGameProgess().metaHeroProgress.ingameCoin1Rate;
 				float ingameCoin2Rate = SK_GameProgress.getGameProgess().metaHeroProgress.ingameCoin2Rate;
 				float ingameCoin3Rate = SK_GameProgress.getGameProgess().metaHeroProgress.ingameCoin3Rate;
@@ -128,23 +128,23 @@ public class SK_LevelEvent : LevelEvent
 				{
 					ingameRocketRate = 0f;
 				}
-				if (!(num2 >= ingameCoin1Rate))
+				if (!(roll >= ingameCoin1Rate))
 				{
 					(SK_Game.getinstance().itemManager as SK_ItemManager).SpawnCashBonus1((int)(Math.random() * 400.0 - 200.0 + 40.0 + hero.px), (int)(context.camera.GetYUpBorder(context.actionLayer) + hero.vy - 50.0 - Math.random() * 200.0));
 				}
-				if (!(num2 >= ingameCoin2Rate))
+				if (!(roll >= ingameCoin2Rate))
 				{
 					(SK_Game.getinstance().itemManager as SK_ItemManager).SpawnCashBonus2((int)(Math.random() * 400.0 - 200.0 + 40.0 + hero.px), (int)(context.camera.GetYUpBorder(context.actionLayer) + hero.vy - 50.0 - Math.random() * 200.0));
 				}
-				if (!(num2 >= ingameCoin3Rate))
+				if (!(roll >= ingameCoin3Rate))
 				{
 					(SK_Game.getinstance().itemManager as SK_ItemManager).SpawnCashBonus3((int)(Math.random() * 400.0 - 200.0 + 40.0 + hero.px), (int)(context.camera.GetYUpBorder(context.actionLayer) + hero.vy - 50.0 - Math.random() * 200.0));
 				}
-				if (!(num2 >= ingameFuelRate))
+				if (!(roll >= ingameFuelRate))
 				{
 					(SK_Game.getinstance().itemManager as SK_ItemManager).SpawnFuelBonus((int)(Math.random() * 400.0 - 200.0 + 40.0 + hero.px), (int)(context.camera.GetYUpBorder(context.actionLayer) + hero.vy - 50.0 - Math.random() * 200.0));
 				}
-				if (!(num2 >= ingameRocketRate))
+				if (!(roll >= ingameRocketRate))
 				{
 					(SK_Game.getinstance().itemManager as SK_ItemManager).SpawnRocket((int)(Math.random() * 400.0 - 200.0 + 40.0 + hero.px), (int)(context.camera.GetYUpBorder(context.actionLayer) + hero.vy - 50.0 - Math.random() * 200.0));
 				}

@@ -5,6 +5,6 @@ public class SK_LevelEventFactory : LevelEventFactory
 {
 	public SK_LevelEventFactory()
 	{
-		((ObjectFactory)this).PushClassLink(typeof(LevelEvent1));
+		PushClassLink(typeof(LevelEvent1));
 	}
 }

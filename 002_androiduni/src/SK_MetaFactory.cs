@@ -11,7 +11,7 @@ public class SK_MetaFactory : MetaFactory
 
 	public SK_MetaFactory()
 	{
-		ID_META_MK_ACTOR = ((ObjectFactory)this).PushClassLink(typeof(MetaMKActor));
-		ID_META_MK_HERO = ((ObjectFactory)this).PushClassLink(typeof(MetaMKHero));
+		ID_META_MK_ACTOR = PushClassLink(typeof(MetaMKActor));
+		ID_META_MK_HERO = PushClassLink(typeof(MetaMKHero));
 	}
 }

@@ -11,7 +11,7 @@ public class SK_MetaManager : MetaManager
 	public virtual MetaMKActor CreateCustomMetaMKActor(int metaDataFactoryId, int logicInstanceFactoryId, int px, int py, int hp, int vx, int vy, int team, int targetTeam, MetaLayer metaLayer, MetaBehavior metaBehavior)
 	{
 		MetaMKActor metaMKActor = CreateMetaData(metaDataFactoryId) as MetaMKActor;
-		((MetaObject)metaMKActor).instanceType = logicInstanceFactoryId;
+		metaMKActor.instanceType = logicInstanceFactoryId;
 		metaMKActor.hp = hp;
 		metaMKActor.x = (float)px;
 		metaMKActor.y = (float)py;

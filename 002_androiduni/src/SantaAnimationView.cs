@@ -23,17 +23,15 @@ public class SantaAnimationView : AnimationView
 
 	public virtual void SetIdle()
 	{
-		SantaAnimationView self = this;
 		SetAnim(SK_AnimationFactory.ID_SANTA_FLIGHT);
-		self.RefreshHead();
+		RefreshHead();
 		_idle = true;
 	}
 
 	public virtual void SetFall()
 	{
-		SantaAnimationView self = this;
 		SetAnim(SK_AnimationFactory.ID_SANTA_FALL);
-		self.RefreshHead();
+		RefreshHead();
 		_idle = false;
 	}
 
@@ -59,10 +57,9 @@ public class SantaAnimationView : AnimationView
 
 	public override void SetAnim(int idAnim)
 	{
-		SantaAnimationView self = this;
 		base.SetAnim(idAnim);
 		anim.playChildren = false;
-		self.RefreshRocket();
+		RefreshRocket();
 	}
 
 	private void RefreshRocket()

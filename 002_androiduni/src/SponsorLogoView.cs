@@ -22,8 +22,7 @@ public class SponsorLogoView : ObjectView
     {
         get
         {
-            var marketLogo = logo;
-            return marketLogo.getChildByName("spilGroupBrand") as MovieClip;
+            return logo.getChildByName("spilGroupBrand") as MovieClip;
         }
     }
 

@@ -67,7 +67,7 @@ public class PrefabManager : SymbolManager
 		_textprefab_aharoni = numPrefabs;
 		_textprefab_arial = numPrefabs+1;
 		
-		_stageRenderer = (DisplayObjectRenderer)gameObject.AddComponent(typeof(DisplayObjectRenderer)) as DisplayObjectRenderer;
+		_stageRenderer = (DisplayObjectRenderer)gameObject.AddComponent(typeof(DisplayObjectRenderer));
 		_stageRenderer.displayObject = stage;
 		
 		_allPrerendered = false;
@@ -178,7 +178,7 @@ public class PrefabManager : SymbolManager
 	}
 	void CheckPreRender(){
 		if(_numPreloads<_prefabsToPreload.Length){
-			string toPing = (string)_prefabsToPreload[_numPreloads];
+			string toPing = _prefabsToPreload[_numPreloads];
 			PreloadSingle(toPing);
 			_numPreloads++;
 		}
@@ -427,8 +427,7 @@ public class PrefabManager : SymbolManager
 			if(i != transitionIndex){
 				if(_loadedSprite[i]){
 					if(metaFlas[i]) Debug.Log("Destroyed : "+i+"/"+metaFlas[i].docName);
-					GameObject g1 = _masterPackedSprite[i];
-					Object.DestroyImmediate(g1);
+					Object.DestroyImmediate(_masterPackedSprite[i]);
 					
 					UnloadMetaFla(i);
 					
@@ -455,10 +454,7 @@ public class PrefabManager : SymbolManager
 			s.prefabId = 
 					getInstance().GetPrefabIdFromFontName(s.fontNameUsed);
 		}
-		MetaCachedGO retour = 
-			GetPrefabById(s.prefabId, s.prefabName, s, -1, false, false);
-		
-		return retour;
+		return GetPrefabById(s.prefabId, s.prefabName, s, -1, false, false);
 	}
 	
 	int _textprefab_aharoni       ;
@@ -520,7 +516,7 @@ public class PrefabManager : SymbolManager
 	public virtual void Unload(UnityScript.Lang.Array flaToUnload){
 		String metaFlaName = null;
 			int index = 0;
-			bool FinalTest = false;
+			bool anyUnloaded = false;
 			for(int k = 0; k < flaToUnload.length; k++){
 				metaFlaName = (String)RuntimeServices.Coerce(flaToUnload[k], typeof(String));
 				index = GetMetaFlaIdByName(metaFlaName);
@@ -529,8 +525,7 @@ public class PrefabManager : SymbolManager
 				}
 				if(!_loadedSprite[index]) continue;
 				Debug.Log("Unloading : "+metaFlaName);
-				GameObject g = _masterPackedSprite[index];
-				Object.DestroyImmediate(g);
+				Object.DestroyImmediate(_masterPackedSprite[index]);
 				
 				UnloadMetaFla(index);
 				
@@ -542,18 +537,16 @@ public class PrefabManager : SymbolManager
 				_prefabById[index] = null;
 				
 				_loadedSprite[index] = false;
-				FinalTest = true;
+				anyUnloaded = true;
 			}
 			
-			if(FinalTest){
+			if(anyUnloaded){
 				Resources.UnloadUnusedAssets();
 			}
 	}
   	
 	public virtual MetaCachedGO GetPrefabByShapeObject(ShapeObject s){
-		MetaCachedGO m = GetPrefabById(s.prefabId, s.prefabName, s, s.packedSpriteframe, true, true);
-		
-		return m;
+		return GetPrefabById(s.prefabId, s.prefabName, s, s.packedSpriteframe, true, true);
 	}
 	
 	public virtual int numPrefabs {

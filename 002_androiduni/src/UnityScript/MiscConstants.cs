@@ -159,84 +159,84 @@ public class MiscConstants
 	}
 	public static int GetItemCost(ModelShopItem m)
 	{
-		int num = m.id;
-		if (num == ModelShopItemEnum.ITEM_AIR_0.id)
+		int itemId = m.id;
+		if (itemId == ModelShopItemEnum.ITEM_AIR_0.id)
 		{
 			return ITEM_AIR_0_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_AIR_1.id)
+		if (itemId == ModelShopItemEnum.ITEM_AIR_1.id)
 		{
 			return ITEM_AIR_1_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_AIR_2.id)
+		if (itemId == ModelShopItemEnum.ITEM_AIR_2.id)
 		{
 			return ITEM_AIR_2_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_AIR_3.id)
+		if (itemId == ModelShopItemEnum.ITEM_AIR_3.id)
 		{
 			return ITEM_AIR_3_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_AIR_4.id)
+		if (itemId == ModelShopItemEnum.ITEM_AIR_4.id)
 		{
 			return ITEM_AIR_4_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_MAIN_0.id)
+		if (itemId == ModelShopItemEnum.ITEM_MAIN_0.id)
 		{
 			return ITEM_MAIN_0_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_MAIN_1.id)
+		if (itemId == ModelShopItemEnum.ITEM_MAIN_1.id)
 		{
 			return ITEM_MAIN_1_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_MAIN_2.id)
+		if (itemId == ModelShopItemEnum.ITEM_MAIN_2.id)
 		{
 			return ITEM_MAIN_2_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_MAIN_3.id)
+		if (itemId == ModelShopItemEnum.ITEM_MAIN_3.id)
 		{
 			return ITEM_MAIN_3_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_MAIN_4.id)
+		if (itemId == ModelShopItemEnum.ITEM_MAIN_4.id)
 		{
 			return ITEM_MAIN_4_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_SIDE_0.id)
+		if (itemId == ModelShopItemEnum.ITEM_SIDE_0.id)
 		{
 			return ITEM_SIDE_0_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_SIDE_1.id)
+		if (itemId == ModelShopItemEnum.ITEM_SIDE_1.id)
 		{
 			return ITEM_SIDE_1_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_SIDE_2.id)
+		if (itemId == ModelShopItemEnum.ITEM_SIDE_2.id)
 		{
 			return ITEM_SIDE_2_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_SIDE_3.id)
+		if (itemId == ModelShopItemEnum.ITEM_SIDE_3.id)
 		{
 			return ITEM_SIDE_3_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_SIDE_4.id)
+		if (itemId == ModelShopItemEnum.ITEM_SIDE_4.id)
 		{
 			return ITEM_SIDE_4_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_CANON_0.id)
+		if (itemId == ModelShopItemEnum.ITEM_CANON_0.id)
 		{
 			return ITEM_CANON_0_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_CANON_1.id)
+		if (itemId == ModelShopItemEnum.ITEM_CANON_1.id)
 		{
 			return ITEM_CANON_1_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_CANON_2.id)
+		if (itemId == ModelShopItemEnum.ITEM_CANON_2.id)
 		{
 			return ITEM_CANON_2_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_CANON_3.id)
+		if (itemId == ModelShopItemEnum.ITEM_CANON_3.id)
 		{
 			return ITEM_CANON_3_COST;
 		}
-		if (num == ModelShopItemEnum.ITEM_CANON_4.id)
+		if (itemId == ModelShopItemEnum.ITEM_CANON_4.id)
 		{
 			return ITEM_CANON_4_COST;
 		}
@@ -244,28 +244,28 @@ public class MiscConstants
 	}
 	public static int GetUpgradeCost(MetaUpgradeItem m)
 	{
-		int num = m.modelShopUpgrade.id;
-		if (num == ModelUpgradeEnum.UPGRADE_FUEL_TANK.id)
+		int upgradeId = m.modelShopUpgrade.id;
+		if (upgradeId == ModelUpgradeEnum.UPGRADE_FUEL_TANK.id)
 		{
 			return (int)UPGRADE_FUEL_TANK_COST[m.lvl];
 		}
-		if (num == ModelUpgradeEnum.UPGRADE_SIDE_TANK.id)
+		if (upgradeId == ModelUpgradeEnum.UPGRADE_SIDE_TANK.id)
 		{
 			return (int)UPGRADE_SIDE_TANK_COST[m.lvl];
 		}
-		if (num == ModelUpgradeEnum.UPGRADE_CASH_BONUS.id)
+		if (upgradeId == ModelUpgradeEnum.UPGRADE_CASH_BONUS.id)
 		{
 			return (int)UPGRADE_CASH_BONUS_COST[m.lvl];
 		}
-		if (num == ModelUpgradeEnum.UPGRADE_COIN_RATE.id)
+		if (upgradeId == ModelUpgradeEnum.UPGRADE_COIN_RATE.id)
 		{
 			return (int)UPGRADE_COIN_RATE_COST[m.lvl];
 		}
-		if (num == ModelUpgradeEnum.UPGRADE_FUEL_RATE.id)
+		if (upgradeId == ModelUpgradeEnum.UPGRADE_FUEL_RATE.id)
 		{
 			return (int)UPGRADE_FUEL_RATE_COST[m.lvl];
 		}
-		if (num == ModelUpgradeEnum.UPGRADE_ROCKET_RATE.id)
+		if (upgradeId == ModelUpgradeEnum.UPGRADE_ROCKET_RATE.id)
 		{
 			return (int)UPGRADE_ROCKET_RATE_COST[m.lvl];
 		}

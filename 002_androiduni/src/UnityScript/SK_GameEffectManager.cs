@@ -54,7 +54,6 @@ public class SK_GameEffectManager : GameEffectManager
 	public virtual FxCloud CreateCloud(int px, int py)
 	{
 		MetaGameEffect me = MetaManager.getinstance().CreateMetaGameEffect(SK_GameEffectFactory.ID_FX_CLOUD, -1, GameEffectContainerId.BELOW, px, py, -1, false, context.actionLayer.metaLayer);
-		FxCloud expl = CreateGameEffect(me) as FxCloud;
-		return expl;
+		return CreateGameEffect(me) as FxCloud;
 	}
 }

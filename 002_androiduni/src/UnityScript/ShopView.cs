@@ -10,20 +10,20 @@ public class ShopView : ObjectGroupView
 		int i = 0;
 		while (i < ModelUpgradeEnum.GetNum())
 		{
-			MovieClip visual2 = this.GetUpgradeVisual(i);
-			ShopUpgradeView shopUpgradeView = new ShopUpgradeView(visual2);
+			MovieClip upgradeVisual = this.GetUpgradeVisual(i);
+			ShopUpgradeView shopUpgradeView = new ShopUpgradeView(upgradeVisual);
 			shopUpgradeView.SetMetaUpgrade(SK_GameProgress.getGameProgess().metaHeroProgress.GetMetaUpgradeItem(ModelUpgradeEnum.GetFromId(i)));
-			shopScreen.InitOkBtn(visual2);
+			shopScreen.InitOkBtn(upgradeVisual);
 			this.AddView(shopUpgradeView);
 			i++;
 		}
 		i = 0;
 		while (i < ModelShopItemEnum.GetNum())
 		{
-			MovieClip visual3 = this.GetItemVisual(i);
-			ShopItemView shopItemView = new ShopItemView(visual3);
+			MovieClip itemVisual = this.GetItemVisual(i);
+			ShopItemView shopItemView = new ShopItemView(itemVisual);
 			shopItemView.SetModelShopItem(ModelShopItemEnum.GetFromId(i));
-			shopScreen.InitOkBtn(visual3);
+			shopScreen.InitOkBtn(itemVisual);
 			this.AddView(shopItemView);
 			i++;
 		}

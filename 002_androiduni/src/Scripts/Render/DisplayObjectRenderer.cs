@@ -218,7 +218,7 @@ public class DisplayObjectRenderer : MonoBehaviour {
         SpriteText sp = p.packedSprite as SpriteText;
         int resX;
         int resY;
-        int sizeAux;
+        int minCharSize;
             
         if (p.firstDrawPerCache)
         {
@@ -226,7 +226,7 @@ public class DisplayObjectRenderer : MonoBehaviour {
 
             resY = 0;
             resX = 0;
-            sizeAux = 12;
+            minCharSize = 12;
             txt.yOffset = 0;
             string fontToDraw = txt.fontNameUsed;
             if (fontToDraw == "cronos pro light")
@@ -264,7 +264,7 @@ public class DisplayObjectRenderer : MonoBehaviour {
 
             int charSize = (int)(txt.size + resY);
             bool firstTime = true;
-            for (int limitHeight = 0; (!(txt.height >= limitHeight)) && (charSize > sizeAux) || firstTime; charSize-- )
+            for (int limitHeight = 0; (!(txt.height >= limitHeight)) && (charSize > minCharSize) || firstTime; charSize-- )
             {
                 firstTime = false;
                 sp.SetCharacterSize(charSize);
@@ -302,9 +302,8 @@ public class DisplayObjectRenderer : MonoBehaviour {
         aux.y = resY2;
         p.transform.position = aux;
 
-        int v =_depth;
         aux = p.transform.position;
-        aux.z = v;
+        aux.z = _depth;
         p.transform.position = aux;
         
         float rotation = txt.transform.concatenedRot / -360 * Mathf.PI;
@@ -323,9 +322,8 @@ public class DisplayObjectRenderer : MonoBehaviour {
 
         Transform2D tr = s.transform;
         
-        int v = _depth;
         Vector3 aux = p.transform.position;
-        aux.z = v;
+        aux.z = _depth;
         p.transform.position = aux;
 
         if (p.firstDraw)

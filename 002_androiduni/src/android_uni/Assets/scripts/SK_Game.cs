@@ -23,7 +23,7 @@ public class SK_Game : Game
     private int _maxHeight;
 
     [NonSerialized]
-    static public UnityScript.Lang.Array KEYS_OK = new UnityScript.Lang.Array((object[])new object[]
+    static public UnityScript.Lang.Array KEYS_OK = new UnityScript.Lang.Array(new object[]
         {
             Keyboard.ENTER,
             Keyboard.SPACE,
@@ -33,30 +33,30 @@ public class SK_Game : Game
             76
         });
     [NonSerialized]
-    static public UnityScript.Lang.Array KEYS_CANCEL = new UnityScript.Lang.Array((object[])new object[]
+    static public UnityScript.Lang.Array KEYS_CANCEL = new UnityScript.Lang.Array(new object[]
         {
             Keyboard.BACKSPACE
         });
     [NonSerialized]
-    static public UnityScript.Lang.Array KEYS_JUMP = new UnityScript.Lang.Array((object[])new object[]
+    static public UnityScript.Lang.Array KEYS_JUMP = new UnityScript.Lang.Array(new object[]
         {
             90,
             75
         });
     [NonSerialized]
-    static public UnityScript.Lang.Array KEYS_SHOOT = new UnityScript.Lang.Array((object[])new object[]
+    static public UnityScript.Lang.Array KEYS_SHOOT = new UnityScript.Lang.Array(new object[]
         {
             88,
             76
         });
     [NonSerialized]
-    static public UnityScript.Lang.Array KEYS_LEFT = new UnityScript.Lang.Array((object[])new object[]
+    static public UnityScript.Lang.Array KEYS_LEFT = new UnityScript.Lang.Array(new object[]
         {
             37,
             65
         });
     [NonSerialized]
-    static public UnityScript.Lang.Array KEYS_RIGHT = new UnityScript.Lang.Array((object[])new object[]
+    static public UnityScript.Lang.Array KEYS_RIGHT = new UnityScript.Lang.Array(new object[]
         {
             39,
             68
@@ -76,22 +76,22 @@ public class SK_Game : Game
 
     static SK_Game()
     {
-        KEYS_UP = new UnityScript.Lang.Array((object[])new object[]
+        KEYS_UP = new UnityScript.Lang.Array(new object[]
         {
             38,
             87
         });
-        KEYS_DOWN = new UnityScript.Lang.Array((object[])new object[]
+        KEYS_DOWN = new UnityScript.Lang.Array(new object[]
         {
             40,
             83
         });
-        KEYS_PAUSE = new UnityScript.Lang.Array((object[])new object[]
+        KEYS_PAUSE = new UnityScript.Lang.Array(new object[]
         {
             80,
             79
         });
-        CHECK_POINT = new UnityScript.Lang.Array((object[])new object[]
+        CHECK_POINT = new UnityScript.Lang.Array(new object[]
         {
             -2000,
             -4000,
@@ -102,7 +102,7 @@ public class SK_Game : Game
             -33000,
             -45000
         });
-        CHECK_POINT_CASH = new UnityScript.Lang.Array((object[])new object[]
+        CHECK_POINT_CASH = new UnityScript.Lang.Array(new object[]
         {
             25,
             50,

@@ -48,8 +48,8 @@ public class ResolutionManager
 		float winH = (float)Screen.height;
 		float scaleW = winW / winH;
 		float scale = winH / (float)h;
-		float w3 = ((winW - ((float)w) * scale) * 1.0f) * (0.5f / scale);
-		return ((int)w3);
+		float offset = ((winW - ((float)w) * scale) * 1.0f) * (0.5f / scale);
+		return ((int)offset);
 	}
 	
 	public static int GetOffsetY(int w, int h)
@@ -58,8 +58,8 @@ public class ResolutionManager
 		float winH = (float)Screen.height;
 		float scaleW = winW / winH;
 		float scale = winH / (float)h;
-		float w3 = ((winH - ((float)h) * scale) * 1.0f) * (0.5f / scale);
-		return ((int)w3);
+		float offset = ((winH - ((float)h) * scale) * 1.0f) * (0.5f / scale);
+		return ((int)offset);
 	}
 
 	public virtual void Update()
