@@ -200,12 +200,12 @@ public class Line : FactoryObject
 		return m_nFriction;
 	}
 	
-	public virtual void SetIndexAAA(int i)
+	public virtual void SetIndex(int i)
 	{
 		m_iIndex = i;
 	}
 	
-	public virtual int GetIndexAAA()
+	public virtual int GetIndex()
 	{
 		return m_iIndex;
 	}

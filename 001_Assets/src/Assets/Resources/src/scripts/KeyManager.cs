@@ -260,7 +260,7 @@ public class KeyManager
 		return KeyManager._mouseMove;
 	}
 
-	public static  bool HasNoTouches()
+	public static  bool HasTouch()
 	{
 		return KeyManager._hasTouch;
 	}

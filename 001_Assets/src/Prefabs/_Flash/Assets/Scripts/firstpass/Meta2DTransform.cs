@@ -15,7 +15,7 @@ public class Meta2DTransform
 	public Meta2DTransform() { }
 
 	/* rows of the flash matrix (a,b,c,d,tx,ty): m0 = (a, b, 0, tx), m1 = (c, d, 0, -ty) */
-	public virtual void LoadFromFromRows(Vector4 m0, Vector4 m1)
+	public virtual void LoadFromRows(Vector4 m0, Vector4 m1)
 	{
 		float a = m0.x, b = m0.y, c = m1.x, d = m1.y;
 		x = m0.w;

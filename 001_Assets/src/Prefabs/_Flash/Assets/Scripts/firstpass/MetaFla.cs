@@ -220,7 +220,7 @@ public class MetaFla : ScriptableObject
 		 		m1.w = -FlashUtils.myParseFloat(transform[5] as string);
 
 		 		newObj.transform = new Meta2DTransform();
-		 		newObj.transform.LoadFromFromRows(m0, m1);
+		 		newObj.transform.LoadFromRows(m0, m1);
 		 		
 		 		uint colorPrefab = (uint)FlashUtils.myParseFloat(ct);
 
