@@ -36,7 +36,7 @@ public class DisplayObjectRenderer : MonoBehaviour {
     virtual public IEnumerator DrawCoRoute(){
         while(true){
             _depth = 0;
-            DrawRecur2();
+            DrawDisplayTree();
             yield return null;
         }
     }
@@ -44,10 +44,10 @@ public class DisplayObjectRenderer : MonoBehaviour {
     virtual public void Draw()
     {
         _depth = 0;
-        DrawRecur2();
+        DrawDisplayTree();
     }
 
-    virtual public void DrawRecur2()
+    virtual public void DrawDisplayTree()
     {
         displayObject.transform.concatenedMatrix = _startMatrix;
         int numChildren=0;

@@ -13,7 +13,7 @@ public class SK_Game : Game
     private bool _gameOverCalled = false;
     private ShopScreen _shop;
 
-    private bool _hasPassedGamed = false;
+    private bool _hasPassedGame = false;
     private bool _hasCalledVictory = false;
 
     [NonSerialized]
@@ -147,7 +147,7 @@ public class SK_Game : Game
         _gameOverCalled = false;
         ScreenManager.getinstance().CreateFlashScreen(0xffffff, 15);
 
-        _hasPassedGamed = SK_GameProgress.getGameProgess()
+        _hasPassedGame = SK_GameProgress.getGameProgess()
                           .metaHeroProgress.hasPassedGame;
         _hasCalledVictory = false;
 
@@ -157,7 +157,7 @@ public class SK_Game : Game
 
         _hero = hero;
 
-        if (_hasPassedGamed)
+        if (_hasPassedGame)
         {
             camera.SetBounds(-500000, 5300000, -99999999, 80);
         }
@@ -203,7 +203,7 @@ public class SK_Game : Game
 
         this.stage.focus = null;
 
-        if ( !_hasPassedGamed
+        if ( !_hasPassedGame
             && !_hasCalledVictory 
              && !(hero.py >= -MAX_HEIGHT))
         {
