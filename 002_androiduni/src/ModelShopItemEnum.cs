@@ -143,7 +143,7 @@ public class ModelShopItemEnum
 	public static ModelShopItem Create(int id, int titleId, int iconFrame, int frameIngame)
 	{
 		ModelShopItem modelShopItem = new ModelShopItem(id, titleId, iconFrame, frameIngame);
-		ALL.push((object)modelShopItem);
+		ALL.push(modelShopItem);
 		return modelShopItem;
 	}
 

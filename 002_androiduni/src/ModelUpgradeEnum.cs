@@ -59,7 +59,7 @@ public class ModelUpgradeEnum
 	public static ModelUpgrade Create(int id, int titleId, int iconFrame)
 	{
 		ModelUpgrade modelUpgrade = new ModelUpgrade(id, titleId, iconFrame);
-		ALL.push((object)modelUpgrade);
+		ALL.push(modelUpgrade);
 		return modelUpgrade;
 	}
 

@@ -165,9 +165,9 @@ public class SK_Actor : Actor, IHeurtableContainer
 
 	public virtual void OnOwnerHit(IHeurtable victimCol, IHeurtable attackerCol, Collision2D oCol)
 	{
-		if (canBeHit && RuntimeServices.EqualityOperator(victimCol, _circleCol) && (object)attackerCol is Ammo)
+		if (canBeHit && RuntimeServices.EqualityOperator(victimCol, _circleCol) && attackerCol is Ammo)
 		{
-			Hit((object)attackerCol as Ammo);
+			Hit(attackerCol as Ammo);
 		}
 	}
 

@@ -36,7 +36,7 @@ public class SK_Item : SK_Actor
 
 	private void DestroyAnimation()
 	{
-		if (!RuntimeServices.EqualityOperator(_anim, (object)null))
+		if (!RuntimeServices.EqualityOperator(_anim, null))
 		{
 			AnimationManager.getinstance().Destroy(_anim);
 			_anim = null;
@@ -66,7 +66,7 @@ public class SK_Item : SK_Actor
 	protected override void Hit(Ammo ammo)
 	{
 		base.Hit(ammo);
-		if (!_collected && RuntimeServices.EqualityOperator(ammo.owner, (object)context.GetPlayer1()))
+		if (!_collected && RuntimeServices.EqualityOperator(ammo.owner, context.GetPlayer1()))
 		{
 			Hero hero = context.GetPlayer1() as Hero;
 			Collect(hero);

@@ -52,7 +52,7 @@ public class SK_LevelEvent : LevelEvent
 		}
 		for (int i = 0; i < 5; i++)
 		{
-			_clouds.push((object)(context.gameEffectManager as SK_GameEffectManager).CreateCloud((int)(Math.random() * 480.0), (int)(-720.0 + Math.random() * 720.0)));
+			_clouds.push((context.gameEffectManager as SK_GameEffectManager).CreateCloud((int)(Math.random() * 480.0), (int)(-720.0 + Math.random() * 720.0)));
 		}
 		_hasPassedGame = SK_GameProgress.getGameProgess().metaHeroProgress.hasPassedGame;
 		_hero = context.GetPlayer1() as Hero;
